@@ -1,0 +1,23 @@
+using System;
+using System.Globalization;
+using Cirrious.CrossCore.Converters;
+
+namespace Chat.Core.Converters
+{
+    public class BoolToFloatValueConverter : MvxValueConverter<bool, float>
+    {
+        protected override float Convert(bool value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // The parameter is "trueValue;falseValue", e.g. "1;0.5", and false picks the second.
+            // Parsing uses the current culture.
+            var values = (parameter as string).Split(';');
+
+            if (!value)
+            {
+                return System.Convert.ToSingle(values[1]);
+            }
+
+            return System.Convert.ToSingle(values[0]);
+        }
+    }
+}

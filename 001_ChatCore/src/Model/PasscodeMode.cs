@@ -1,0 +1,12 @@
+namespace Chat.Core.Model
+{
+	/// <summary>
+	/// Verify is zero and is the default mode.
+	/// </summary>
+	public enum PasscodeMode
+	{
+		Verify,
+		Configure,
+		Disable
+	}
+}

@@ -1,0 +1,8 @@
+using Android.Runtime;
+
+namespace Com.Sytalia.Android
+{
+	public partial class OtLog
+	{
+	}
+}
