@@ -43,7 +43,7 @@ namespace Chat.Core
 
             Mvx.TaggedTrace("[APP]", "starting services - registering types");
 
-            this.RegisterAppStart(new AppStart<SplashViewModel>(new { logoutReason = LogoutReason.None }));
+            this.RegisterAppStart(new AppStart<SplashViewModel>(new { reason = LogoutReason.None }));
 
             // RegisterType gives a new instance on every resolve, unlike the singleton
             // registrations around it.

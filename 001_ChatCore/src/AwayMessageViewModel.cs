@@ -175,6 +175,7 @@ namespace Chat.Core
 
 		public DateTime StartDateNoValidation
 		{
+			get { return _startDate; }
 			set {
 				_startDate = value;
 				RaisePropertyChanged(() => StartDateNoValidation);

@@ -587,7 +587,7 @@ namespace Chat.Core
 
 		private async Task StartNewCallRequest()
 		{
-			CallType callType = _defaultVideoEnabled ? CallType.Video : CallType.Voice;
+			CallType callType = _defaultVideoEnabled ? CallType.Video : CallType.Audio;
 			Mvx.TaggedTrace("[CVM]", string.Format("Starting new call request of type {0}.", callType.ToString()));
 			var response = await _callService.RequestCall(Group, callType, _ctqContext);
 
@@ -647,10 +647,10 @@ namespace Chat.Core
 			var connectError = await Mvx.Resolve<IDialogService>().Confirm("We couldn’t connect this call, possibly due to firewall or security settings on your network. We can help sort this out, just send us an email.", "Couldn't connect");
 			if (connectError)
 			{
-				string message = string.Format(emailSubject, error);
-				string subject = string.Format(emailBody, error);
+				string subject = string.Format(emailSubject, error);
+				string message = string.Format(emailBody, error);
 				var recipients = new[] { supportEmail };
-				Mvx.Resolve<IComposeEmailService>().ComposeEmail(message, subject, recipients);
+				Mvx.Resolve<IComposeEmailService>().ComposeEmail(subject, message, recipients);
 			}
 		}
 
@@ -992,12 +992,12 @@ namespace Chat.Core
 					// An incoming ring uses the speaker even for voice calls, unless a headset is
 					// connected.
 					IsSpeakerEnabled = IsSpeakerDefault(ignoreDefaultForVideo: true);
-					_soundService.SetRinging(RingingAction.PlayIncomingRing);
+					_soundService.SetRinging(RingingAction.PlayIncomingRing, _defaultVideoEnabled);
 					break;
 
 				case CallState.OutgoingCall:
 					IsSpeakerEnabled = IsSpeakerDefault(ignoreDefaultForVideo: false);
-					_soundService.SetRinging(RingingAction.PlayOutgoingRing);
+					_soundService.SetRinging(RingingAction.PlayOutgoingRing, _defaultVideoEnabled);
 					break;
 
 				case CallState.CallInProgress:
@@ -1005,12 +1005,12 @@ namespace Chat.Core
 					// the call was answered.
 					IsAudioPublishingEnabled = true;
 					IsSpeakerEnabled = IsSpeakerDefault();
-					_soundService.SetRinging(RingingAction.StopRinging);
+					_soundService.SetRinging(RingingAction.StopRinging, _defaultVideoEnabled);
 					break;
 
 				case CallState.CallEnded:
 					IsSpeakerEnabled = false;
-					_soundService.SetRinging(RingingAction.StopRinging);
+					_soundService.SetRinging(RingingAction.StopRinging, _defaultVideoEnabled);
 					break;
 			}
 		}

@@ -13,6 +13,6 @@ namespace Chat.Core
         void CheckIfOutlookInstalled();
         void ComposeOutlookEmail(string subject, string body, string[] to);
         Task<bool> SelectOutlookEmail();
-        void ComposeEmail(string subject, string body, string[] to, string[] cc);
+        void ComposeEmail(string subject, string body, string[] to, string[] cc = null);
     }
 }

@@ -13,7 +13,7 @@ namespace Chat.Core.Converters
         {
             var converted = when.FromUnixTime().ToLocalTime();
 
-            if (Mvx.Resolve<IDeviceService>().GetPlatform() == DevicePlatform.WindowsPhone)
+            if (Mvx.Resolve<IDeviceService>().GetPlatform() == PlatformType.WP)
             {
                 return FormatForWp(converted);
             }

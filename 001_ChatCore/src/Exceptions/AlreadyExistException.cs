@@ -1,3 +1,5 @@
+using System;
+
 namespace Chat.Core.Exceptions
 {
     public class AlreadyExistException : Exception

@@ -41,10 +41,12 @@ namespace Chat.Core.Helpers
                 return string.Empty;
         }
 
-        public void AddError(string propertyName, string error, bool isWarning)
+        public void AddError(string propertyName, string error, bool isWarning = false, bool singleShortMessageOnly = false)
         {
             if (!_errors.ContainsKey(propertyName))
                 _errors[propertyName] = new List<string>();
+            if (singleShortMessageOnly)
+                _errors[propertyName].Clear();
             // The same message is never stored twice for one property.
             if (!_errors[propertyName].Contains(error))
             {
@@ -90,7 +92,7 @@ namespace Chat.Core.Helpers
             return _errors[propertyName];
         }
 
-        public IEnumerable GetErrors()
+        public IEnumerable<string> GetErrors()
         {
             var list = new List<string>();
             foreach (string key in _errors.Keys)

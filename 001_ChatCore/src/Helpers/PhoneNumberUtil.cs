@@ -203,7 +203,7 @@ namespace Chat.Core.Helpers
             return "+1";
         }
 
-        public static string GetPhoneNumberWithoutCountryCode(string phone)
+        public static string GetPhoneNumberWithoutCountryCode(this string phone)
         {
             if (!string.IsNullOrWhiteSpace(phone))
             {

@@ -494,7 +494,7 @@ namespace Chat.Core.Helpers
             }
         }
 
-        public static byte[] AesEncryptAsByteArray(byte[] buffer, string key)
+        public static byte[] AesEncryptAsByteArray(this byte[] buffer, string key)
         {
             try
             {
@@ -507,7 +507,7 @@ namespace Chat.Core.Helpers
             }
         }
 
-        public static string AesDecryptAsString(string cipherText, string key)
+        public static string AesDecryptAsString(this string cipherText, string key)
         {
             try
             {
@@ -520,7 +520,7 @@ namespace Chat.Core.Helpers
             }
         }
 
-        public static byte[] AesDecryptAsByteArray(byte[] buffer, string key)
+        public static byte[] AesDecryptAsByteArray(this byte[] buffer, string key)
         {
             try
             {
@@ -591,7 +591,7 @@ namespace Chat.Core.Helpers
                     if (reason == LogoutReason.Unknown || reason == LogoutReason.NoThreads)
                     {
                         // eliminate the situation of "caller didn't pass reason argument"
-                        DeviceService.ReportError(new HandledException("HandleUnrecoverableOperation"), UploadLogReason.UnrecoverableError, "ignore");
+                        DeviceService.ReportError(new HandledException("HandleUnrecoverableOperation"), UploadLogReason.UnrecoverableError, new[] { "ignore" });
                     }
                 }
                 catch (Exception)

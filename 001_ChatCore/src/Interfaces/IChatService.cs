@@ -127,7 +127,7 @@ namespace Chat.Core.Interfaces
         /// The enqueue methods only queue work and return at once; the shared messageId and sentAt
         /// tie the upload to its chat message.
         /// </summary>
-        void EnqueueImageSend(string mediaId, int groupId, string encryptionKey, string messageId, double sentAt);
+        void EnqueueImageSend(string mediaId, int groupId, string encryptionKey, string messageId = null, double sentAt = -1);
 
         void EnqueueAudioSend(string mediaId, int groupId, string encryptionKey, string messageId, double sentAt);
 

@@ -1,7 +1,6 @@
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
-using Chat.Core.Model.MessageObjects;
 
 namespace Chat.Core.Messages
 {

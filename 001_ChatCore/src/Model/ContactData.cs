@@ -116,27 +116,4 @@ namespace Chat.Core.Model
             return result;
         }
     }
-
-    public class ContactData
-    {
-        public int id { get; set; }
-        public string first_name { get; set; }
-        public string last_name { get; set; }
-        public string prefs { get; set; }
-        public string app_name { get; set; }
-        public IList<string> phones { get; set; }
-        public IList<string> emails { get; set; }
-        public IList<string> digests { get; set; }
-        public string shared_key { get; set; }
-        public string title { get; set; }
-        public string location { get; set; }
-        public string url { get; set; }
-    }
-
-    public class ContactDataShort
-    {
-        public string first_name { get; set; }
-        public string last_name { get; set; }
-        public string email { get; set; }
-    }
 }

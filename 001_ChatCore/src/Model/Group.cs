@@ -169,7 +169,7 @@ namespace Chat.Core.Model
                         return Recipient.Url;
                     }
 
-                    CacheService.Download(Recipient.Url, ContentType.Image, keyOwner: CryptKeyOwner.KeyProvided, keyOverride: Recipient.SharedKey, success: () => RaisePropertyChanged("CachedImageUrl"));
+                    CacheService.Download(Recipient.Url, ContentType.Image, null, cryptKeyOwner: CryptKeyOwner.KeyProvided, decryptId: Recipient.SharedKey, callback: () => RaisePropertyChanged("CachedImageUrl"));
                     return ChatConstants.ContactWithNoPictureImageKey;
                 }
 
@@ -183,7 +183,7 @@ namespace Chat.Core.Model
                     return _url;
                 }
 
-                CacheService.Download(_url, ContentType.Image, keyOwner: CryptKeyOwner.KeyProvided, keyOverride: SharedKey, success: () => RaisePropertyChanged("CachedImageUrl"));
+                CacheService.Download(_url, ContentType.Image, null, cryptKeyOwner: CryptKeyOwner.KeyProvided, decryptId: SharedKey, callback: () => RaisePropertyChanged("CachedImageUrl"));
                 return ChatConstants.GroupWithNoPictureImageKey;
             }
         }

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cirrious.CrossCore;
-using Chat.Core.ChatService;
-using Chat.Core.Data;
 using Chat.Core.Model;
-using Chat.Core.Notifications;
 using Chat.Core.Helpers;
 using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Messages;
@@ -31,7 +28,7 @@ namespace Chat.Core.Model
                 SharedKey = Settings.RsaDecrypt(group.shared_key),
                 MembersString = string.Join(",", group.members.Select(m => m.user_id)),
                 MoreMessagesOnServer = true,
-                Status = (GroupStatus)(Enum.TryParse(group.status, true, out GroupStatus s) ? s : GroupStatus.Normal),
+                Status = (GroupStatus)(Enum.TryParse(group.status, true, out GroupStatus s) ? s : GroupStatus.Open),
             };
 
             // Messages are expected newest first: index 0 becomes the last message and the final
@@ -61,7 +58,7 @@ namespace Chat.Core.Model
             group.MembersString = string.Join(",", serverData.members.Select(m => m.user_id));
             // Only the exact lowercase "locked" locks the group here, unlike Convert, which parses
             // the status without regard to case.
-            group.Status = serverData.status == "locked" ? GroupStatus.Locked : GroupStatus.Normal;
+            group.Status = serverData.status == "locked" ? GroupStatus.Locked : GroupStatus.Open;
             // A shared key that is already present is kept, so the RSA decryption runs only once
             // per group.
             if(string.IsNullOrEmpty(group.SharedKey))
@@ -81,7 +78,7 @@ namespace Chat.Core.Model
         {
             group.Name = update.name;
             group.Url = update.url;
-            group.Status = (GroupStatus)(Enum.TryParse(update.status, true, out GroupStatus s) ? s : GroupStatus.Normal);
+            group.Status = (GroupStatus)(Enum.TryParse(update.status, true, out GroupStatus s) ? s : GroupStatus.Open);
 
             group.RunUnderLock(() =>
             {

@@ -14,6 +14,10 @@ namespace Chat.Core.Model
         OrgSearch = 0x4,
         ResetPassword = 0x8,
         SSOFromQuickRegisterLogin = 0x10,
+        Unknown = 0x20,
+        JustPassword = 0x40,
+        Open = 0x80,
+        NoSSO = 0x100,
 
         // helpers
         AllLoginPages = EBLogin | SSOLogin,

@@ -13,6 +13,9 @@ namespace Chat.Core.Model
         BadToken = 4,
         Wipe = 5,
         Lock = 6,
-        ClosedNetwork = 7
+        ClosedNetwork = 7,
+        Unknown = 8,
+        Home = 9,
+        PasswordExpired = 10
     }
 }

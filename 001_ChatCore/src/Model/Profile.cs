@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Chat.Core.Helpers;
 using Chat.Core.Resources;
 using Cirrious.MvvmCross.Community.Plugins.Sqlite;
@@ -269,6 +270,12 @@ namespace Chat.Core.Model
             }
 
             return isValid;
+        }
+
+        private static bool IsPasswordStrengthEnough(string password)
+        {
+            // Strong enough when letters are mixed with digits or symbols.
+            return password.Any(char.IsLetter) && password.Any(c => !char.IsLetter(c));
         }
 
         public bool IsPhoneValid()

@@ -389,7 +389,7 @@ namespace Chat.Core.Model
         /// <summary>
         /// Fills empty fields of b with values from a. A null a returns b unchanged.
         /// </summary>
-        public static Profile MergeProfiles(Profile a, Profile b)
+        public static Profile MergeProfiles(this Profile a, Profile b)
         {
             var p = a;
             return (p != null) ? MergeWithSavedValues(b, p.FirstName, p.LastName, p.Phone, p.Url, p.SavedSecurityAnswer) : b;
@@ -400,7 +400,7 @@ namespace Chat.Core.Model
         /// returned empty can be restored afterwards. Does nothing when the fetch returns null.
         /// </summary>
         public static async System.Threading.Tasks.Task UpdateAndMergeProfile(
-            IChatService chatService,
+            this IChatService chatService,
             IDataService dataService,
             Func<Profile> getter,
             Action<Profile> setter)

@@ -222,13 +222,13 @@ namespace Chat.Core.Services
 
 		    var callViewModel = new
 		    {
-		        isOutgoing = false,
-		        isVideoCall = isvideoCall,
+		        startCall = false,
+		        videoEnabled = isvideoCall,
 		        groupId = message.GroupId,
 		        messageId = message.Id,
-		        key = callInfo.key,
-		        session = callInfo.session,
-		        token = callInfo.token,
+		        apiKey = callInfo.key,
+		        sessionId = callInfo.session,
+		        userToken = callInfo.token,
 		    };
 			ShowViewModel<CallViewModel>(callViewModel);
 			return true;
@@ -248,13 +248,13 @@ namespace Chat.Core.Services
             // values from the message body.
             var callViewModel = new
             {
-                isOutgoing = true,
-                isVideoCall = isVideoCall,
+                startCall = true,
+                videoEnabled = isVideoCall,
                 groupId = groupId,
                 messageId = string.Empty,
-                key = string.Empty,
-                session = string.Empty,
-                token = string.Empty,
+                apiKey = string.Empty,
+                sessionId = string.Empty,
+                userToken = string.Empty,
             };
             ShowViewModel<CallViewModel>(callViewModel);
 			return true;

@@ -6,6 +6,7 @@ using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
 using Chat.Core.Helpers;
+using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Interfaces;
 using Chat.Core.Messages;
 using Chat.Core.Model;
@@ -64,7 +65,7 @@ namespace Chat.Core.Services
         /// Returns true only when the final state is Authenticated. Any exception is swallowed and
         /// reported as not authenticated.
         /// </summary>
-        public async Task<bool> Authenticate(Telemetry.CTQContext ctqContext = null)
+        public async Task<bool> Authenticate(CTQContext ctqContext = null)
         {
             Mvx.TaggedTrace("[AS]", "AuthenticationService.Authenticate()");
             // ctqContext defaults to null but is used here without a check, so callers must pass a
@@ -145,7 +146,7 @@ namespace Chat.Core.Services
                 return;
             }
 
-            var ctqContext = Telemetry.CTQ.GetContext(args.CtqContextId);
+            var ctqContext = CTQ.GetContext(args.CtqContextId);
             ctqContext.AddCTQStage("", "OnAuthenticationStateChangedMessage");
 
             if (args.AuthenticationState == AuthenticationState.Authenticated)
@@ -180,11 +181,11 @@ namespace Chat.Core.Services
                             (args.QuickRegisterCompleted && Settings.LoginType == LoginScreenType.SSOFromQuickRegisterLogin));
                     if (shouldGoToSignup)
                     {
-                        ShowViewModel<SignupViewModel>(new { ctqId = ctqContext.GetContextId()});
+                        ShowViewModel<SignupViewModel>(new { ctqContextId = ctqContext.GetContextId()});
                     }
                     else
                     {
-                        ShowViewModel<MainViewModel>(new {from_notification = true, ctqId = ctqContext.GetContextId(), quick_registration = args.QuickRegisterCompleted});
+                        ShowViewModel<MainViewModel>(new {from_notification = true, ctqContextId = ctqContext.GetContextId(), afterQuickRegistration = args.QuickRegisterCompleted});
                         // The back stack is cleared after going to the main screen, so Back cannot
                         // return to login screens.
                         ChangePresentation(new ClearBackEntryPresentationHint());
@@ -195,7 +196,7 @@ namespace Chat.Core.Services
             {
                 // On every platform except Android, the back stack is cleared before showing the
                 // logged-out screen.
-                if (Mvx.Resolve<IDeviceService>().GetPlatform() != Platform.Android)
+                if (Mvx.Resolve<IDeviceService>().GetPlatform() != PlatformType.Droid)
                 {
                     ChangePresentation(new ClearBackEntryPresentationHint());
                 }
@@ -208,7 +209,7 @@ namespace Chat.Core.Services
                     }
                     else if (Settings.LoginType.HasFlag(LoginScreenType.SSOLoginPages) && Settings.LoginType != LoginScreenType.JustPassword && Settings.Instance.SSORequest != null)
                     {
-                        ShowViewModel<AuthSSOViewModel>(new { start = Settings.Instance.SSORequest.start, end = Settings.Instance.SSORequest.end, usingExternalBrowser = true, forceToContinueAfterSso = false });
+                        ShowViewModel<AuthSSOViewModel>(new { authUrl = Settings.Instance.SSORequest.start, authEnd = Settings.Instance.SSORequest.end, usingExternalBrowser = true, forceToContinueAfterSso = false });
                     }
                     else
                     {
@@ -219,7 +220,7 @@ namespace Chat.Core.Services
                 {
                     // A logout with a reason goes to the splash screen, which receives that
                     // reason.
-                    ShowViewModel<SplashViewModel>(new {logoutReason = args.LogoutReason});
+                    ShowViewModel<SplashViewModel>(new {reason = args.LogoutReason});
                 }
             }
         }
@@ -240,9 +241,9 @@ namespace Chat.Core.Services
                 case MvxLifetimeEvent.ActivatedFromMemory:
                 case MvxLifetimeEvent.ActivatedFromDisk:
                     {
-                        var ctqContext = Telemetry.CTQ.Start(Telemetry.CTQ.Scenarios.AppActivation, startIt: true);
+                        var ctqContext = CTQ.Start(CTQ.Scenarios.AppActivation, trackDuration: true);
 
-                        Telemetry.CTQ.ResumeAll(Telemetry.CTQ.Partials.AppInBackground);
+                        CTQ.ResumeAll(CTQ.Partials.AppInBackground);
                         Mvx.TaggedTrace("[AS]", "OnLifetimeChanged: {0} has set IsActive to TRUE", e.LifetimeEvent);
                         Settings.AppIsActive = true;
                         Mvx.TaggedTrace("[AS]", "OnLifetimeChanged: CurrentThreadGroupId {0}, SaveCurrentThreadGroupId {1}", Settings.CurrentThreadGroupId, SaveCurrentThreadGroupId);
@@ -277,7 +278,7 @@ namespace Chat.Core.Services
                 case MvxLifetimeEvent.Deactivated:
                 case MvxLifetimeEvent.Closing:
                     {
-                        Telemetry.CTQ.PauseAll(Telemetry.CTQ.Partials.AppInBackground);
+                        CTQ.PauseAll(CTQ.Partials.AppInBackground);
 
                         // The passcode deactivation state is saved only on the switch from active
                         // to inactive, so repeated deactivation events save it once.

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 
 using Cirrious.MvvmCross.ViewModels;
 using Chat.Core.Helpers;
+using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
 using Newtonsoft.Json;
@@ -87,10 +88,10 @@ namespace Chat.Core.Services
         /// Returns null when the server gives no session. In that case the partial started above is
         /// never ended.
         /// </summary>
-        public async Task<VideoCallSytaLiaObject> RequestCall(Group group, CallType callType, Telemetry.CTQContext ctqContext)
+        public async Task<VideoCallSytaLiaObject> RequestCall(Group group, CallType callType, CTQContext ctqContext)
         {
             Mvx.TaggedTrace("[CallSrv]", "RequestCall");
-            ctqContext.AddCTQPartial(Telemetry.CTQ.Partials.RequestCallSession, isStart: true);
+            ctqContext.AddCTQPartial(CTQ.Partials.RequestCallSession, isStart: true);
 
             var sytaLiaResponse = await _netService.PostServerStringGetObjectAsync<VideoCallResponseRoot>(ChatConstants.VideoCallRequestNew, string.Empty);
             if (sytaLiaResponse == null)
@@ -98,7 +99,7 @@ namespace Chat.Core.Services
                 Mvx.TaggedTrace("[CallSrv]", "Failed to created a new session");
                 return null;
             }
-            ctqContext.EndCTQPartial(Telemetry.CTQ.Partials.RequestCallSession);
+            ctqContext.EndCTQPartial(CTQ.Partials.RequestCallSession);
 
             var sytaLiaObject = new VideoCallSytaLiaObject()
             {
@@ -222,7 +223,7 @@ namespace Chat.Core.Services
 
                 // The message is not stored in the database beforehand, and mention checks do not
                 // apply to call messages.
-                await _senderService.SendSimpleMessageAsync(messageToSend, dbAlreadyUpdated: false, shouldSkipMentionsValidation: true);
+                await _senderService.SendSimpleMessageAsync(messageToSend);
             });
         }
 

@@ -162,7 +162,7 @@ namespace Chat.Core.Services
                         {
                             Message firstMessage = _userConnection.Table<Message>()
                                                      .OrderBy(m => m.SentAt).Take(1).FirstOrDefault();
-                            if (firstMessage != null && firstMessage.State == MessageState.Undefined)
+                            if (firstMessage != null && firstMessage.State == MessageState.None)
                             {
                                 // this is for the upgrade path from 1.0.1(30)
                                 // that did not implement MessageData.state = undefined

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Chat.Core.Helpers;
+using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Model;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
@@ -385,7 +386,7 @@ namespace Chat.Core.Services
 
                             if (!hadMessages)
                             {
-                                Telemetry.CTQ.End(Telemetry.CTQ.Scenarios.AppActivation); // no messages nothing to download
+                                CTQ.End(CTQ.Scenarios.AppActivation); // no messages nothing to download
                             }
                         }
                         catch (Exception e)

@@ -1,4 +1,5 @@
 using Chat.Core.Helpers;
+using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
 using Cirrious.CrossCore.Platform;
@@ -69,7 +70,7 @@ namespace Chat.Core.Services
             return GetDataFromCache(id, out dataValue) ? dataValue : default(TValue);
         }
 
-        public Task<TValue> GetStoreDataAsync(TKey id, Telemetry.CTQContext ctqContext = null)
+        public Task<TValue> GetStoreDataAsync(TKey id, CTQContext ctqContext = null)
         {
             TValue dataValue;
             return GetDataFromCache(id, out dataValue, ctqContext) 
@@ -129,7 +130,7 @@ namespace Chat.Core.Services
             CleanUpsDone = 0;
         }
 
-        private bool GetDataFromCache(TKey id, out TValue dataValue, Telemetry.CTQContext ctqContext = null)
+        private bool GetDataFromCache(TKey id, out TValue dataValue, CTQContext ctqContext = null)
         {
             // Called on a null context by default, so AddCTQStage has to accept null.
             ctqContext.AddCTQStage(string.Empty, "GetDataFromCache");
@@ -148,7 +149,7 @@ namespace Chat.Core.Services
             return false;
         }
 
-        private TValue FetchData(TKey id, Telemetry.CTQContext ctqContext = null)
+        private TValue FetchData(TKey id, CTQContext ctqContext = null)
         {
             var evt = new ManualResetEvent(false);
 
@@ -293,7 +294,7 @@ namespace Chat.Core.Services
             return default(TValue);
         }
 
-        public Task<TValue> GetStoreDataAsync(TKey id, Telemetry.CTQContext ctqContext = null)
+        public Task<TValue> GetStoreDataAsync(TKey id, CTQContext ctqContext = null)
         {
             CacheMisses++;
             return TaskEx.Run(() => _getOrDownloadFunc.Invoke(id));

@@ -109,7 +109,7 @@ namespace Chat.Core.Services
             _requestingPasscode = true;
             Mvx.TaggedTrace("[MPS]", "ShowEnablePasscodeUI: started request"); 
 
-            ShowViewModel<PasscodeViewModel>(new {mode = mode, passcodeModeIsEnforceConfigure = PasscodeModeIsEnforceConfigure});
+            ShowViewModel<PasscodeViewModel>(new {mode = mode, enforced = PasscodeModeIsEnforceConfigure});
         }
 
         public void PasscodeEnteringAborted()

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Chat.Core.Dto;
 using Chat.Core.Helpers;
 using Chat.Core.Interfaces;
 using Chat.Core.Messages;

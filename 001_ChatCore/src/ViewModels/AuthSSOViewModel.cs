@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using Chat.Core.Interfaces;
-using Chat.Core.Interfaces.Storage;
 using Chat.Core.Model;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;

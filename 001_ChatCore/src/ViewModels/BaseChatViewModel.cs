@@ -3,6 +3,7 @@ using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Messages;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
+using Chat.Core.Services;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.File;
 using Cirrious.MvvmCross.Plugins.Messenger;
@@ -15,7 +16,6 @@ using Newtonsoft.Json;
 using Chat.Core.Resources;
 using System.Windows.Input;
 using System.Threading.Tasks;
-using PCLTimerFix;
 using Cirrious.CrossCore.WeakSubscription;
 
 namespace Chat.Core.ViewModels
@@ -102,11 +102,11 @@ namespace Chat.Core.ViewModels
             {
                 ShowViewModel<PermissionRequestViewModel>(new
                 {
-                    Title = @"Allow Push Notifications",
-                    Message = @"So you will know when someone texts you.",
-                    YesButton = "OK",
-                    NoButton = "Not Now",
-                    Note = "You will NEVER get spam. Just messages from your colleagues."
+                    title = @"Allow Push Notifications",
+                    subTitle = @"So you will know when someone texts you.",
+                    yesLabel = "OK",
+                    noLabel = "Not Now",
+                    remarks = "You will NEVER get spam. Just messages from your colleagues."
                 });
             }
 
@@ -492,7 +492,7 @@ namespace Chat.Core.ViewModels
             // Flag read by OnActivated so returning from the info screen does not reload the
             // conversation.
             _wentToGroupInfoView = true;
-            ShowViewModel<GroupInfoViewModel>(new { groupid = Group.Id });
+            ShowViewModel<GroupInfoViewModel>(new { groupId = Group.Id });
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace Chat.Core.ViewModels
         /// <param name="message">the message on display.</param>
         private void DoGotoMessageInfoCommand(Message message)
         {
-            ShowViewModel<MessageViewModel>(new { messageid = message.Id });
+            ShowViewModel<MessageViewModel>(new { messageId = message.Id });
         }
 
         private void DoFetchPreviousMessagesCommand()
@@ -537,7 +537,7 @@ namespace Chat.Core.ViewModels
                 PlatformType platform = _deviceService.GetPlatform();
                 // On these platforms the current chat is removed from the back stack through the
                 // navigation hint; elsewhere this view model is closed before navigating.
-                if (platform == PlatformType.Retro || platform == PlatformType.Wpf)
+                if (platform == PlatformType.Touch || platform == PlatformType.Wpf)
                 {
                     clearBack = WhatToClearOnBackStack.Previous;
                 }
@@ -552,7 +552,7 @@ namespace Chat.Core.ViewModels
                     ShowViewModel<ContactsPickerViewModel>(new 
                     {
                         mode = ContactsPickerMode.PrivateChatWithEscalation,
-                        recipientid = message.EscalationContact.UserId
+                        userId = message.EscalationContact.UserId
                     });
                 }
                 else
@@ -562,7 +562,7 @@ namespace Chat.Core.ViewModels
                         groupid = privGroup.Id, 
                         recipientid = message.EscalationContact.UserId,
                         groupname = message.EscalationContact.Name,
-                        clearBackStack = clearBack, 
+                        clearBack = clearBack, 
                         ctqContextId = 0, 
                         groupCreateExecuteOperation = GroupCreateExecuteOperation.None
                     });
@@ -605,7 +605,7 @@ namespace Chat.Core.ViewModels
             if (!msg.MediaBody.uploading && !msg.DownloadingMedia)
             {
                 ShowViewModel<ImageViewModel>(new {
-                    imageId = msg.MediaBody.path
+                    path = msg.MediaBody.path
                 });
             }
         }
@@ -746,7 +746,7 @@ namespace Chat.Core.ViewModels
         {
             // Runs on a thread pool thread; acts only when this chat is showing and the user
             // accepted the push permission prompt.
-            if ((!this._beingCreated && !this.IsActive && !this._wentToGroupInfoView) || msg.Result != PermissionResult.Ok)
+            if ((!this._beingCreated && !this.IsActive && !this._wentToGroupInfoView) || msg.Result != PermissionResult.Yes)
                 return;
 
             _versioningService.PushNotificationsWereAccepted();

@@ -290,7 +290,7 @@ namespace Chat.Core.ViewModels
             var canCallFilterInBackground =
                 !string.IsNullOrEmpty(_filterBy) ||
                 !FilteredContactsAreEmptyByDefault ||
-                _deviceService.GetPlatform() == PlatformType.Android ||
+                _deviceService.GetPlatform() == PlatformType.Droid ||
                 _deviceService.GetPlatform() == PlatformType.Wpf;
 
             if (canCallFilterInBackground)

@@ -167,7 +167,7 @@ namespace Chat.Core.ViewModels
 		#region Countries
 		public Dictionary<string, string> Countries{
 			get{
-				return ChatConstants.SupportedCountries;	
+				return (Dictionary<string, string>)ChatConstants.SupportedCountries;	
 			}
 		}
 

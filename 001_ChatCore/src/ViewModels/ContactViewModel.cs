@@ -108,11 +108,11 @@ namespace Chat.Core.ViewModels
                 if (conversationId > 0)
                     ShowViewModel<ChatViewModel>(new
                     {
-                        userId = Contact.UserId,
-                        groupId = conversationId,
-                        groupName = groupName,
-                        backStackClear = WhatToClearOnBackStack.FromGroupInfo,
-                        operation = GroupCreateExecuteOperation.None
+                        recipientid = Contact.UserId,
+                        groupid = conversationId,
+                        groupname = groupName,
+                        clearBack = WhatToClearOnBackStack.FromGroupInfo,
+                        groupCreateExecuteOperation = GroupCreateExecuteOperation.None
                     });
             }
             finally

@@ -599,7 +599,7 @@ namespace Chat.Core.ViewModels
                 // On iOS and WPF the chat view replaces the picker through the back stack rule. On
                 // other platforms the picker is closed first and the chat is shown without
                 // clearing anything.
-                if (platform == PlatformType.iOS || platform == PlatformType.Wpf)
+                if (platform == PlatformType.Touch || platform == PlatformType.Wpf)
                 {
                     if (IsPrivateChatWithEscalation == true)
                     {
@@ -610,13 +610,13 @@ namespace Chat.Core.ViewModels
                         clearBackStack = WhatToClearOnBackStack.Previous;
                     }
 
-                    ShowViewModel<ChatViewModel>(new { groupId = threadId, userId = userId, groupName = existingThread.Name, clearBackStack = clearBackStack, operation = operation });
+                    ShowViewModel<ChatViewModel>(new { groupid = threadId, recipientid = userId, groupname = existingThread.Name, clearBack = clearBackStack, groupCreateExecuteOperation = operation });
                 }
                 else
                 {
                     Mvx.TaggedTrace("[CPVM]", "Closing contact picker: CreateAndShowPrivateGroup() Navigate to ChatViewModel, groupId:{0} groupName:{1}", threadId, GroupName);
                     Close(this);
-                    ShowViewModel<ChatViewModel>(new { groupId = threadId, userId = userId, groupName = existingThread.Name, clearBackStack = clearBackStack, operation = operation });
+                    ShowViewModel<ChatViewModel>(new { groupid = threadId, recipientid = userId, groupname = existingThread.Name, clearBack = clearBackStack, groupCreateExecuteOperation = operation });
                 }
                 return;
             }
@@ -638,15 +638,15 @@ namespace Chat.Core.ViewModels
                 SendPendingMessages(group);
 
                 var platform = _deviceService.GetPlatform();
-                if (platform == PlatformType.iOS || platform == PlatformType.Wpf)
+                if (platform == PlatformType.Touch || platform == PlatformType.Wpf)
                 {
-                    ShowViewModel<GroupChatViewModel>(new { groupId = _groupId, clearBackStack = WhatToClearOnBackStack.Previous, operation = GroupCreateExecuteOperation.None });
+                    ShowViewModel<GroupChatViewModel>(new { groupid = _groupId, clearBack = WhatToClearOnBackStack.Previous, groupCreateExecuteOperation = GroupCreateExecuteOperation.None });
                 }
                 else
                 {
                     Mvx.TaggedTrace("[CPVM]", "Closing contact picker: CreateAndShowPublicGroup() Navigate to GroupChatViewModel, groupId:{0} groupName:{1}", _groupId, GroupName);
                     Close(this);
-                    ShowViewModel<GroupChatViewModel>(new { groupId = _groupId, clearBackStack = WhatToClearOnBackStack.None, operation = GroupCreateExecuteOperation.None });
+                    ShowViewModel<GroupChatViewModel>(new { groupid = _groupId, clearBack = WhatToClearOnBackStack.None, groupCreateExecuteOperation = GroupCreateExecuteOperation.None });
                 }
                 return;
             }

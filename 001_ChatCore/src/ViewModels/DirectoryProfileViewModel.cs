@@ -157,7 +157,7 @@ namespace Chat.Core.ViewModels
                                 new Group
                                 {
                                     //but if it doesn't exist we wave our magic wand and create a group with this contact, ourselves and only the 2 of us
-                                    Id = await _chatService.CreateGroupAsync(groupName, ThreadType.Private, this._smContact.UserId),   
+                                    Id = await _chatService.CreateGroupAsync(groupName, ThreadType.Private, new[] { this._smContact.UserId }),   
                                 };
                 }
                 finally
@@ -173,7 +173,7 @@ namespace Chat.Core.ViewModels
                 if (group.Id > 0)
                 {
                     //and now we move the ship to the destination
-                    this.ShowViewModel<ChatViewModel>(new { userId = this._smContact.UserId, groupId = group.Id, groupName, clearBackStackLevel = WhatToClearOnBackStack.FromDirectoryProfile, canExecute = groupCreateExecuteOperation });
+                    this.ShowViewModel<ChatViewModel>(new { recipientid = this._smContact.UserId, groupid = group.Id, groupname = groupName, clearBack = WhatToClearOnBackStack.FromDirectoryProfile, groupCreateExecuteOperation = groupCreateExecuteOperation });
                 }
 
             }

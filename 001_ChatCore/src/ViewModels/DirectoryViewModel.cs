@@ -386,7 +386,7 @@ namespace Chat.Core.ViewModels
                     {
                         mode = ContactsPickerMode.GroupChat,
                         toAddToGroup = -1,
-                        directoryMemberNames,
+                        userList = directoryMemberNames,
                     });
                 
                 CreateGroupInProgress = false;

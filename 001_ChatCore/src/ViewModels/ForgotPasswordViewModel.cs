@@ -3,7 +3,6 @@ using System.Windows.Input;
 using Chat.Core.Helpers;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
-using Chat.Core.Interfaces.Storage;
 using Chat.Core.Resources;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;

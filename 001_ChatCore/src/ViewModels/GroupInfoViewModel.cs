@@ -451,12 +451,12 @@ namespace Chat.Core.ViewModels
 
         private void DoAddPeopleToGroupCommand()
         {
-            ShowViewModel<ContactsPickerViewModel>(new { mode = ContactsPickerMode.GroupChat, current_conversation_id = -1, conversationId = Group.Id });
+            ShowViewModel<ContactsPickerViewModel>(new { mode = ContactsPickerMode.GroupChat, current_conversation_id = -1, groupId = Group.Id });
         }
 
 		private void DoShowContact(Contact contact)
 		{
-            ShowViewModel<ContactViewModel>(new { userId = contact.UserId });
+            ShowViewModel<ContactViewModel>(new { contactId = contact.UserId });
 		}
 
 		private async void DoLeaveGroup()

@@ -210,7 +210,7 @@ namespace Chat.Core.ViewModels
                     break;
             }
             var selectedUri = new Uri(pageUrl, UriKind.Absolute);
-            ShowViewModel<InAppWebViewModel>(new { pageUrl = selectedUri.AbsoluteUri, caption = caption });
+            ShowViewModel<InAppWebViewModel>(new { startAddress = selectedUri.AbsoluteUri, title = caption });
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ namespace Chat.Core.ViewModels
 
     using Core.Messages;
 
-    using View.Interfaces;
     using Cirrious.MvvmCross.Plugins.File;
 
     using Interfaces;

@@ -514,7 +514,7 @@ namespace Chat.Core.ViewModels
         private void DoBackToLoginCommand()
         {
             UserLogin = Password = string.Empty;
-            ScreenType = _rootScreenWas == LoginScreenType.EBLogin || _rootScreenWas == LoginScreenType.SSOLogin ? _rootScreenWas : LoginScreenType.Login;
+            ScreenType = _rootScreenWas == LoginScreenType.EBLogin || _rootScreenWas == LoginScreenType.SSOLogin ? _rootScreenWas : LoginScreenType.EBLogin;
         }
 
         private void DoEnableSSOCommand()
@@ -526,7 +526,7 @@ namespace Chat.Core.ViewModels
         private void DoDisableSSOCommand()
         {
             UserLogin = Password = string.Empty;
-            Settings.LoginType = ScreenType = LoginScreenType.Login;
+            Settings.LoginType = ScreenType = LoginScreenType.EBLogin;
         }
 
         /// <summary>
@@ -576,10 +576,10 @@ namespace Chat.Core.ViewModels
                     Settings.LoginType = LoginScreenType.SSOLogin;
                     ShowViewModel<AuthSSOViewModel>(new
                     {
-                        ologinurl = ssoRequest.start,
-                        registerurl = ssoRequest.end,
+                        authUrl = ssoRequest.start,
+                        authEnd = ssoRequest.end,
                         closeIfSSOWrong = false,
-                        fromQuickLogin = false
+                        quickRegister = false
                     });
                 }
             }

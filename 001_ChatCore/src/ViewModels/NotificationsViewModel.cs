@@ -34,6 +34,7 @@ namespace Chat.Core.ViewModels
         MvxSubscriptionToken _unreadChangedToken;
         bool _justInitiatedSkipNavigationRefresh;
         bool _viewIsActive;
+        CTQContext ctq;
         /// <summary>
         /// Static, so it is shared by every instance: starting any thread screen cancels the
         /// background start of the previous one.
@@ -423,12 +424,12 @@ namespace Chat.Core.ViewModels
 
         private void DoShowImageCommand(AttachmentData attachment)
         {
-            ShowViewModel<ImageViewModel>(new { url = attachment.Url });
+            ShowViewModel<ImageViewModel>(new { path = attachment.Url });
         }
 
         private void DoShowPdfCommand(AttachmentData attachment)
         {
-            ShowViewModel<PdfViewModel>(new { url = attachment.Url });
+            ShowViewModel<PdfViewModel>(new { path = attachment.Url });
         }
 
         /// <summary>

@@ -37,6 +37,15 @@ namespace Chat.Core.ViewModels
         MvxSubscriptionToken _fetchTaskFinishedToken;
 		string _version;
 
+        public ProfileViewModel(IChatService chatService, IMvxMessenger messenger, IDataService dataService, ISettingsService settings, IDeviceService deviceService, IMvxPictureChooserTaskImproved pictureChooserTask)
+            : base(chatService, messenger, dataService, settings, deviceService)
+        {
+            _pictureChooserTask = pictureChooserTask;
+            _settingsService = settings;
+            _lockServer = new object();
+            _fetchTaskFinishedToken = messenger.SubscribeOnThreadPoolThread<FetchTaskFinished>(OnFetchTaskFinishedMessage);
+        }
+
 		public override void Start ()
 		{
 			base.Start ();

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using Chat.Core.Exceptions;
 using Chat.Core.Helpers;
-using Chat.Core.Helpers.Auth0;
+using Chat.Core.Helpers.Telemetry;
 using Chat.Core.Hints;
 using Chat.Core.Interfaces;
 using Chat.Core.Messages;
@@ -14,7 +14,6 @@ using Cirrious.CrossCore.Platform;
 using Cirrious.CrossCore.UI;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using Cirrious.MvvmCross.ViewModels;
-using Chat.Core.Interfaces.Storage;
 
 
 namespace Chat.Core.ViewModels
@@ -239,7 +238,7 @@ namespace Chat.Core.ViewModels
             // through to the login screen without a dialog.
             if (StringHelper.HasValue(tokenResponse.jwtToken))
             {
-                var tokenVerified = await _chatService.VerifyTokenAsync(tokenResponse.jwtToken,this);
+                var tokenVerified = await _chatService.VerifyTokenAsync(tokenResponse.jwtToken,aiv);
                 // Non-short-circuit &, so both conditions are evaluated. An unrecoverable
                 // operation with a valid token skips both branches and leaves errorMessage empty.
                 if (!Settings.UnrecoverableOperationInProgress & tokenVerified)
@@ -351,7 +350,7 @@ namespace Chat.Core.ViewModels
                     // The invitation is cleared only after the server accepts the profile.
                     Settings.QuickRegistration = null;
                     _messenger.Publish(new AuthenticationStateChangedMessage(this
-                        , AuthenticationState.Authenticated, false, this.GetContextId()
+                        , AuthenticationState.Authenticated, false, aiv.GetContextId()
                     ) { QuickRegisterCompleted = true });
 
                     Mvx.Resolve<ISenderService>().Load();

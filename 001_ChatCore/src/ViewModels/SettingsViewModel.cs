@@ -123,7 +123,7 @@ namespace Chat.Core.ViewModels
 				return;
 
             // Opens the passcode screen in the mode opposite to the current state.
-            _passcodeProvider.ShowPasscodeUI( IsPasscodeEnabled ? PasscodeMode.Disable : PasscodeMode.Enable);
+            _passcodeProvider.ShowPasscodeUI( IsPasscodeEnabled ? PasscodeMode.Disable : PasscodeMode.Configure);
 		}
 
 		private void DoStatusCommand ()

@@ -1,6 +1,7 @@
 namespace Chat.Core.ViewModels
 {
     using Chat.Core.Helpers;
+    using Chat.Core.Helpers.Telemetry;
     using Chat.Core.Interfaces;
     using Chat.Core.Messages;
     using Chat.Core.Model;
@@ -25,6 +26,7 @@ namespace Chat.Core.ViewModels
         private MvxCommand _pickImage;
         private MvxCommand _logout;
         private MvxCommand _saveAndContinue;
+        private CTQContext ctq;
 
         public SignupViewModel(IChatService chatService, IVersioningService versioningService, IMvxMessenger messenger, IDataService dataService, ISettingsService settings, IMvxPictureChooserTaskImproved pictureChooserTask, IDeviceService deviceService, IPolicyManagerService policyService)
             : base(chatService, messenger, dataService, settings, deviceService)
@@ -170,7 +172,7 @@ namespace Chat.Core.ViewModels
         /// </summary>
         public void Init(int ctqContextId)
         {
-            ctq = Telemetry.CTQ.GetContext(ctqContextId);
+            ctq = CTQ.GetContext(ctqContextId);
         }
 
         private void OnLogoutExecuted()

@@ -5,6 +5,7 @@ using Cirrious.MvvmCross.Plugins.Messenger;
 
 using Chat.Core.Interfaces;
 using Chat.Core.Hints;
+using Chat.Core.Messages;
 using Chat.Core.Helpers;
 using Chat.Core.Services;
 using Chat.Core.Model;
@@ -20,6 +21,7 @@ namespace Chat.Core.ViewModels
 		: BaseViewModel
 	{
 		readonly IAuthenticationService _authenticationService;
+		CTQContext _ctqContext;
 
 		public SplashViewModel(
 			IMvxMessenger messenger
@@ -65,7 +67,7 @@ namespace Chat.Core.ViewModels
 			{
 				// Clears the back stack so that going back cannot return to the splash screen.
 				ChangePresentation(new ClearBackEntryPresentationHint());
-				_messenger.Publish(new AuthenticationStateChangedMessage(this, _authenticationService.AuthenticationState));
+				_messenger.Publish(new AuthenticationStateChangedMessage(this, _authenticationService.AuthenticationState, false));
 			}
 		}
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
-using Chat.Core.Extensions;
 using Cirrious.CrossCore;
 
 namespace Chat.Core.Helpers.Telemetry
@@ -10,7 +9,7 @@ namespace Chat.Core.Helpers.Telemetry
     /// CTQ Context is the data container for our known metrics, but it also contains data that we collect internally.
     ///   An example of internal data is an unrecoverable CTQ exception where a timeout error throws the data back into the pool
     /// </summary>
-    public class CTQContext
+    public partial class CTQContext
     {
         /// <summary>
         /// Shared by all contexts. Interlocked keeps Ids unique across threads, and the first Id is

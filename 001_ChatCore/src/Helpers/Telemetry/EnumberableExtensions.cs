@@ -16,7 +16,12 @@ namespace Chat.Core.Helpers.Telemetry
         public static void AddCTQStage(this CTQContext ctqContext, string stageDescription, [CallerMemberName] string callerName = "")
         {
             // Stage text reads "Caller => description", e.g. "End => Scenario Ended", timed on the
-            // CTQ.ElapsedTime clock. A null context throws.
+            // CTQ.ElapsedTime clock. A null context is skipped.
+            if (ctqContext == null)
+            {
+                return;
+            }
+
             CTQStage newCTQStage = new CTQStage(string.Format("{0} => {1}", callerName, stageDescription), CTQ.ElapsedTime);
             ctqContext.Stages.Add(newCTQStage);
         }
