@@ -100,9 +100,7 @@ namespace Chat.Core.Helpers
 						return true;
 					}
 
-					// Uses the Seconds component, not TotalSeconds, so this only holds while under
-					// one minute. At 7 s elapsed of 10 it stores "3".
-					remainingSeconds = 10 - sendDuration.Seconds;
+					remainingSeconds = 10 - (int)sendDuration.TotalSeconds;
 				}
 
 				else if (Message.State.IsSet (MessageState.Try3))
@@ -112,7 +110,7 @@ namespace Chat.Core.Helpers
 						return true;
 					}
 
-					remainingSeconds = 30 - sendDuration.Seconds;
+					remainingSeconds = 30 - (int)sendDuration.TotalSeconds;
 				}
 
 				else if (Message.State.IsSet (MessageState.Try4))
@@ -122,7 +120,7 @@ namespace Chat.Core.Helpers
 						return true;
 					}
 
-					remainingSeconds = 60 - sendDuration.Seconds;
+					remainingSeconds = 60 - (int)sendDuration.TotalSeconds;
 				}
 
 				else if (Message.State.IsSet (MessageState.Try5))
@@ -132,7 +130,7 @@ namespace Chat.Core.Helpers
 						return true;
 					}
 
-					remainingSeconds = 180 - sendDuration.Seconds;
+					remainingSeconds = 180 - (int)sendDuration.TotalSeconds;
 				}
 
 				else
@@ -142,7 +140,7 @@ namespace Chat.Core.Helpers
 						return true;
 					}
 
-					remainingSeconds = 300 - sendDuration.Seconds;
+					remainingSeconds = 300 - (int)sendDuration.TotalSeconds;
 				}
 
 				// Side effect of a getter: the remaining time is written to the message for

@@ -322,7 +322,7 @@ namespace Chat.Core.Model
                    && (string.IsNullOrWhiteSpace(profile.FirstName) || string.IsNullOrWhiteSpace(profile.LastName)
                        || string.IsNullOrWhiteSpace(profile.Phone)
                        || (string.IsNullOrWhiteSpace(profile.SecurityQuestionKey)
-                           && !Settings.LoginType.HasFlag(LoginScreenType.SSOLoginPages)
+                           && (Settings.LoginType & LoginScreenType.SSOLoginPages) == 0
                            && Settings.LoginType != LoginScreenType.Unknown));
         }
 

@@ -207,7 +207,7 @@ namespace Chat.Core.Services
                     {
                         ShowViewModel<QuickRegisterViewModel>();
                     }
-                    else if (Settings.LoginType.HasFlag(LoginScreenType.SSOLoginPages) && Settings.LoginType != LoginScreenType.JustPassword && Settings.Instance.SSORequest != null)
+                    else if ((Settings.LoginType & LoginScreenType.SSOLoginPages) != 0 && Settings.LoginType != LoginScreenType.JustPassword && Settings.Instance.SSORequest != null)
                     {
                         ShowViewModel<AuthSSOViewModel>(new { authUrl = Settings.Instance.SSORequest.start, authEnd = Settings.Instance.SSORequest.end, usingExternalBrowser = true, forceToContinueAfterSso = false });
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Threading.Tasks;
 using Auth0.SDK;
 using Chat.Core.Helpers;
@@ -113,6 +112,7 @@ namespace Chat.Core.Services
 
                 _policyService.EnforceOrganizationSettings(profile);
                 Settings.LoggedUser = profile;
+                Settings.LogoutInProgress = false;
                 return true;
             }
             catch (Exception ex)
@@ -229,25 +229,19 @@ namespace Chat.Core.Services
         public async Task LogOutAsync(LogoutReason reason = LogoutReason.None, string reasonMsg = "")
         {
             Mvx.TaggedTrace(Tag, "LogOutAsync({0}) '{1}'", reason, reasonMsg);
+            // Stays set until the next session is verified, so running contact upserts stop.
             Settings.LogoutInProgress = true;
-            try
-            {
-                if (_pushDeviceId > 0 && reason != LogoutReason.Wipe && reason != LogoutReason.BadToken)
-                    await _netService.DeleteServerAsync(ChatConstants.DeviceUnregisterUrl.FormatEx(_pushDeviceId));
-                _pushDeviceId = 0;
+            if (_pushDeviceId > 0 && reason != LogoutReason.Wipe && reason != LogoutReason.BadToken)
+                await _netService.DeleteServerAsync(ChatConstants.DeviceUnregisterUrl.FormatEx(_pushDeviceId));
+            _pushDeviceId = 0;
 
-                SenderService.Unload();
-                _downloadService.Unload();
-                Mvx.Resolve<IRexService>().Unload();
-                _dataService.CloseDb(reason);
-                StoreService.ClearAll();
-                Mvx.Resolve<IPasscodeProvider>().Reset();
-                Settings.Cleanup();
-            }
-            finally
-            {
-                Settings.LogoutInProgress = false;
-            }
+            SenderService.Unload();
+            _downloadService.Unload();
+            Mvx.Resolve<IRexService>().Unload();
+            _dataService.CloseDb(reason);
+            StoreService.ClearAll();
+            Mvx.Resolve<IPasscodeProvider>().Reset();
+            Settings.Cleanup();
 
             _messenger.Publish(new AuthenticationStateChangedMessage(this, AuthenticationState.NotAuthenticated, false, reason));
         }

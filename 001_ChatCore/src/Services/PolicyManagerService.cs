@@ -166,11 +166,10 @@ namespace Chat.Core.Services
                                                                   orgName.ToUpper(), Mvx.Resolve<ISettingsService>().AppSettings.EnvironmentId.ToUpper(), closedEnabled, 
                                                                   passEnforced, passTimeout, historyLimit, directoryAccess, videoCallDisabled, photoAccessAllowed));
 
-      // Changes to VideoCallDisabled or PhotoAccessAllowed alone don't trigger a publish, so those
-      // two are then not stored either.
       if (profile.EnforcePasscode != passEnforced || profile.PasscodeTimeoutInMinutes != passTimeout || 
           profile.MessageRetentionInDays != historyLimit || profile.DirectoryAccess != directoryAccess ||
-          profile.ClosedNetworkEnabled != closedEnabled) {
+          profile.ClosedNetworkEnabled != closedEnabled || profile.VideoCallDisabled != videoCallDisabled ||
+          profile.PhotoAccessAllowed != photoAccessAllowed) {
 
         _messenger.Publish(new OrganizationSettingsMessage(this, profile.PasscodeTimeoutInMinutes, passTimeout, 
                                                            profile.MessageRetentionInDays, historyLimit, 

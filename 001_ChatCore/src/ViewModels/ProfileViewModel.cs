@@ -272,7 +272,7 @@ namespace Chat.Core.ViewModels
             get
             { 
                 // Security options stay hidden for SSO login pages and for the Open login type.
-                return !Settings.LoginType.HasFlag(LoginScreenType.SSOLoginPages) && Settings.LoginType != LoginScreenType.Open;    
+                return (Settings.LoginType & LoginScreenType.SSOLoginPages) == 0 && Settings.LoginType != LoginScreenType.Open;    
             } 
         }
 

@@ -359,7 +359,7 @@ namespace Chat.Core.Helpers.Telemetry
                     LinkedListNode<CTQContext> removeTarget = _ctqQueuedEntries.Last;
                     Scenarios removeTargetScenario = (Scenarios)Enum.Parse(typeof(Scenarios), removeTarget.Value.Name);
                     _ctqQueuedEntries.RemoveLast();
-                    _globalCTQs[removeTargetScenario].RemoveLast();
+                    _globalCTQs[removeTargetScenario].RemoveFirst();
 
                     // Only if it is empty, cleanit from global director
                     if (_globalCTQs[removeTargetScenario].Count == 0)
