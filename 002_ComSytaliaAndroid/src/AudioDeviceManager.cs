@@ -1,7 +1,7 @@
 namespace Com.Sytalia.Android
 {
 	using System;
-    using Android.Runtime;
+    using global::Android.Runtime;
 
 // Metadata.xml XPath class reference: path="/api/package[@name='com.sytalia.android']/class[@name='AudioDeviceManager']"
 [global::Android.Runtime.Register("com/sytalia/android/AudioDeviceManager", DoNotGenerateAcw=true)]
@@ -72,6 +72,17 @@ public class AudioDeviceManager : global::Java.Lang.Object
 			try {
 				// A null Java result is returned as null.
 				return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.BaseAudioDevice> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getAudioDevice), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
+		[global::Android.Runtime.Register ("setAudioDevice", "(Lcom/sytalia/android/BaseAudioDevice;)V", "")]
+		set {
+			if (id_setAudioDevice_Lcom_sytalia_android_BaseAudioDevice_ == IntPtr.Zero)
+				id_setAudioDevice_Lcom_sytalia_android_BaseAudioDevice_ = JNIEnv.GetStaticMethodID (class_ref, "setAudioDevice", "(Lcom/sytalia/android/BaseAudioDevice;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (value);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_setAudioDevice_Lcom_sytalia_android_BaseAudioDevice_, __args);
 			} finally {
 			}
 		}

@@ -386,6 +386,23 @@ namespace Com.Sytalia.Android
 			return __ret;
 		}
 
+		[Register ("setOutputMode", "(Lcom/sytalia/android/BaseAudioDevice$OutputMode;)Z", "GetSetOutputMode_Lcom_sytalia_android_BaseAudioDevice_OutputMode_Handler")]
+		public virtual unsafe bool SetOutputMode (global::Com.Sytalia.Android.BaseAudioDevice.OutputMode p0)
+		{
+			if (id_setOutputMode_Lcom_sytalia_android_BaseAudioDevice_OutputMode_ == IntPtr.Zero)
+				id_setOutputMode_Lcom_sytalia_android_BaseAudioDevice_OutputMode_ = JNIEnv.GetMethodID (class_ref, "setOutputMode", "(Lcom/sytalia/android/BaseAudioDevice$OutputMode;)Z");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return JNIEnv.CallBooleanMethod (Handle, id_setOutputMode_Lcom_sytalia_android_BaseAudioDevice_OutputMode_, __args);
+				else
+					return JNIEnv.CallNonvirtualBooleanMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setOutputMode", "(Lcom/sytalia/android/BaseAudioDevice$OutputMode;)Z"), __args);
+			} finally {
+			}
+		}
+
 		static Delegate GetStartCapturerHandler ()
 		{
 			if (cb_startCapturer == null)
@@ -469,6 +486,78 @@ namespace Com.Sytalia.Android
 
 			protected override Type ThresholdType {
 				get { return typeof (AudioBus); }
+			}
+
+			[Register ("readRenderData", "(Ljava/nio/ByteBuffer;I)I", "GetReadRenderData_Ljava_nio_ByteBuffer_IHandler")]
+			public virtual unsafe int ReadRenderData (global::Java.Nio.ByteBuffer p0, int p1)
+			{
+				if (id_readRenderData_Ljava_nio_ByteBuffer_I == IntPtr.Zero)
+					id_readRenderData_Ljava_nio_ByteBuffer_I = JNIEnv.GetMethodID (class_ref, "readRenderData", "(Ljava/nio/ByteBuffer;I)I");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallIntMethod (Handle, id_readRenderData_Ljava_nio_ByteBuffer_I, __args);
+					else
+						return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "readRenderData", "(Ljava/nio/ByteBuffer;I)I"), __args);
+				} finally {
+				}
+			}
+
+			[Register ("readRenderData", "(Ljava/nio/ShortBuffer;I)I", "GetReadRenderData_Ljava_nio_ShortBuffer_IHandler")]
+			public virtual unsafe int ReadRenderData (global::Java.Nio.ShortBuffer p0, int p1)
+			{
+				if (id_readRenderData_Ljava_nio_ShortBuffer_I == IntPtr.Zero)
+					id_readRenderData_Ljava_nio_ShortBuffer_I = JNIEnv.GetMethodID (class_ref, "readRenderData", "(Ljava/nio/ShortBuffer;I)I");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+
+					if (GetType () == ThresholdType)
+						return JNIEnv.CallIntMethod (Handle, id_readRenderData_Ljava_nio_ShortBuffer_I, __args);
+					else
+						return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "readRenderData", "(Ljava/nio/ShortBuffer;I)I"), __args);
+				} finally {
+				}
+			}
+
+			[Register ("writeCaptureData", "(Ljava/nio/ByteBuffer;I)V", "GetWriteCaptureData_Ljava_nio_ByteBuffer_IHandler")]
+			public virtual unsafe void WriteCaptureData (global::Java.Nio.ByteBuffer p0, int p1)
+			{
+				if (id_writeCaptureData_Ljava_nio_ByteBuffer_I == IntPtr.Zero)
+					id_writeCaptureData_Ljava_nio_ByteBuffer_I = JNIEnv.GetMethodID (class_ref, "writeCaptureData", "(Ljava/nio/ByteBuffer;I)V");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_writeCaptureData_Ljava_nio_ByteBuffer_I, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "writeCaptureData", "(Ljava/nio/ByteBuffer;I)V"), __args);
+				} finally {
+				}
+			}
+
+			[Register ("writeCaptureData", "(Ljava/nio/ShortBuffer;I)V", "GetWriteCaptureData_Ljava_nio_ShortBuffer_IHandler")]
+			public virtual unsafe void WriteCaptureData (global::Java.Nio.ShortBuffer p0, int p1)
+			{
+				if (id_writeCaptureData_Ljava_nio_ShortBuffer_I == IntPtr.Zero)
+					id_writeCaptureData_Ljava_nio_ShortBuffer_I = JNIEnv.GetMethodID (class_ref, "writeCaptureData", "(Ljava/nio/ShortBuffer;I)V");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_writeCaptureData_Ljava_nio_ShortBuffer_I, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "writeCaptureData", "(Ljava/nio/ShortBuffer;I)V"), __args);
+				} finally {
+				}
 			}
 
 			static Delegate GetReadRenderData_Ljava_nio_ByteBuffer_IHandler ()
@@ -566,6 +655,32 @@ namespace Com.Sytalia.Android
 			{
 			}
 
+			[Register (".ctor", "(II)V", "")]
+			public unsafe AudioSettings (int p0, int p1)
+				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+					return;
+
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+					if (((object) this).GetType () != typeof (AudioSettings)) {
+						SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(II)V", __args), JniHandleOwnership.TransferLocalRef);
+						JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(II)V", __args);
+						return;
+					}
+
+					if (id_ctor_II == IntPtr.Zero)
+						id_ctor_II = JNIEnv.GetMethodID (class_ref, "<init>", "(II)V");
+					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_II, __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_II, __args);
+				} finally {
+				}
+			}
+
+
 			internal static IntPtr class_ref {
 				get { return JNIEnv.FindClass ("com/sytalia/android/BaseAudioDevice$AudioSettings", ref java_class_handle); }
 			}
@@ -623,6 +738,16 @@ namespace Com.Sytalia.Android
 					// virtual path uses the cached id_getNumChannels.
 					return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getNumChannels", "()I"));
 				}
+				[global::Android.Runtime.Register ("setNumChannels", "(I)V", "GetSetNumChannels_IHandler")]
+				set {
+					if (id_setNumChannels_I == IntPtr.Zero)
+						id_setNumChannels_I = JNIEnv.GetMethodID (class_ref, "setNumChannels", "(I)V");
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setNumChannels_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setNumChannels", "(I)V"), new JValue (value));
+				}
 			}
 
 			static Delegate GetGetSampleRateHandler ()
@@ -666,6 +791,16 @@ namespace Com.Sytalia.Android
 					if (GetType () == ThresholdType)
 						return JNIEnv.CallIntMethod (Handle, id_getSampleRate);
 					return JNIEnv.CallNonvirtualIntMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSampleRate", "()I"));
+				}
+				[global::Android.Runtime.Register ("setSampleRate", "(I)V", "GetSetSampleRate_IHandler")]
+				set {
+					if (id_setSampleRate_I == IntPtr.Zero)
+						id_setSampleRate_I = JNIEnv.GetMethodID (class_ref, "setSampleRate", "(I)V");
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_setSampleRate_I, new JValue (value));
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSampleRate", "(I)V"), new JValue (value));
 				}
 			}
 		}

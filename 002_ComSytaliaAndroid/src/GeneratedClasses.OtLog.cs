@@ -86,6 +86,221 @@ namespace Com.Sytalia.Android
 			get { return typeof (OtLog); }
 		}
 
+		[Register ("d", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void D (string p0, params Java.Lang.Object[] p1)
+		{
+			if (id_d_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_d_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "d", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_d_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p1 != null) {
+					JNIEnv.CopyArray (native_p1, p1);
+				}
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("d", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void D (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+		{
+			if (id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "d", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p2 != null) {
+					JNIEnv.CopyArray (native_p2, p2);
+				}
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register ("e", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void E (string p0, params Java.Lang.Object[] p1)
+		{
+			if (id_e_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_e_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "e", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_e_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p1 != null) {
+					JNIEnv.CopyArray (native_p1, p1);
+				}
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("e", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void E (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+		{
+			if (id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "e", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p2 != null) {
+					JNIEnv.CopyArray (native_p2, p2);
+				}
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register ("i", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void I (string p0, params Java.Lang.Object[] p1)
+		{
+			if (id_i_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_i_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "i", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_i_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p1 != null) {
+					JNIEnv.CopyArray (native_p1, p1);
+				}
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("i", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void I (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+		{
+			if (id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "i", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p2 != null) {
+					JNIEnv.CopyArray (native_p2, p2);
+				}
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register ("v", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void V (string p0, params Java.Lang.Object[] p1)
+		{
+			if (id_v_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_v_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "v", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_v_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p1 != null) {
+					JNIEnv.CopyArray (native_p1, p1);
+				}
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("v", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void V (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+		{
+			if (id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "v", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p2 != null) {
+					JNIEnv.CopyArray (native_p2, p2);
+				}
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register ("w", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void W (string p0, params Java.Lang.Object[] p1)
+		{
+			if (id_w_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_w_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "w", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewArray (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_w_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p1 != null) {
+					JNIEnv.CopyArray (native_p1, p1);
+				}
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
+
+		[Register ("w", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "")]
+		public static unsafe void W (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+		{
+			if (id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+				id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "w", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallStaticVoidMethod (class_ref, id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+			} finally {
+				if (p2 != null) {
+					JNIEnv.CopyArray (native_p2, p2);
+				}
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
 		[Register("com/sytalia/android/OtLog$LogToken", DoNotGenerateAcw = true)]
 		public partial class LogToken : Java.Lang.Object
 		{
@@ -144,6 +359,57 @@ namespace Com.Sytalia.Android
 						id_ctor = JNIEnv.GetMethodID (class_ref, "<init>", "()V");
 					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor, Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
 					JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor, Array.Empty<JValue> ());
+				} finally {
+				}
+			}
+
+			[Register (".ctor", "(Ljava/lang/String;Z)V", "")]
+			public unsafe LogToken (string p0, bool p1)
+				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+					return;
+
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (p1);
+					if (((object) this).GetType () != typeof (OtLog.LogToken)) {
+						SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Ljava/lang/String;Z)V", __args), JniHandleOwnership.TransferLocalRef);
+						JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Ljava/lang/String;Z)V", __args);
+						return;
+					}
+
+					if (id_ctor_Ljava_lang_String_Z == IntPtr.Zero)
+						id_ctor_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/lang/String;Z)V");
+					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Ljava_lang_String_Z, __args);
+				} finally {
+					JNIEnv.DeleteLocalRef (native_p0);
+				}
+			}
+
+			[Register (".ctor", "(Z)V", "")]
+			public unsafe LogToken (bool p0)
+				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+					return;
+
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (p0);
+					if (((object) this).GetType () != typeof (OtLog.LogToken)) {
+						SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Z)V", __args), JniHandleOwnership.TransferLocalRef);
+						JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Z)V", __args);
+						return;
+					}
+
+					if (id_ctor_Z == IntPtr.Zero)
+						id_ctor_Z = JNIEnv.GetMethodID (class_ref, "<init>", "(Z)V");
+					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Z, __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Z, __args);
 				} finally {
 				}
 			}
@@ -363,6 +629,261 @@ namespace Com.Sytalia.Android
 				__this.W (p0, p1, p2);
 				if (p2 != null)
 					JNIEnv.CopyArray<Java.Lang.Object> (p2, native_p2);
+			}
+
+			[Register ("d", "(Ljava/lang/String;[Ljava/lang/Object;)V", "GetD_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void D (string p0, params Java.Lang.Object[] p1)
+			{
+				if (id_d_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_d_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "d", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = JNIEnv.NewArray (p1);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (native_p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_d_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "d", "(Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p1 != null) {
+						JNIEnv.CopyArray (native_p1, p1);
+					}
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("d", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "GetD_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void D (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+			{
+				if (id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "d", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				IntPtr native_p2 = JNIEnv.NewArray (p2);
+				try {
+					JValue* __args = stackalloc JValue [3];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (native_p1);
+					__args [2] = new JValue (native_p2);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_d_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "d", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p2 != null) {
+						JNIEnv.CopyArray (native_p2, p2);
+					}
+					JNIEnv.DeleteLocalRef (native_p1);
+					JNIEnv.DeleteLocalRef (native_p2);
+				}
+			}
+
+			[Register ("e", "(Ljava/lang/String;[Ljava/lang/Object;)V", "GetE_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void E (string p0, params Java.Lang.Object[] p1)
+			{
+				if (id_e_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_e_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "e", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = JNIEnv.NewArray (p1);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (native_p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_e_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "e", "(Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p1 != null) {
+						JNIEnv.CopyArray (native_p1, p1);
+					}
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("e", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "GetE_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void E (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+			{
+				if (id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "e", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				IntPtr native_p2 = JNIEnv.NewArray (p2);
+				try {
+					JValue* __args = stackalloc JValue [3];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (native_p1);
+					__args [2] = new JValue (native_p2);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_e_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "e", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p2 != null) {
+						JNIEnv.CopyArray (native_p2, p2);
+					}
+					JNIEnv.DeleteLocalRef (native_p1);
+					JNIEnv.DeleteLocalRef (native_p2);
+				}
+			}
+
+			[Register ("i", "(Ljava/lang/String;[Ljava/lang/Object;)V", "GetI_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void I (string p0, params Java.Lang.Object[] p1)
+			{
+				if (id_i_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_i_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "i", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = JNIEnv.NewArray (p1);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (native_p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_i_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "i", "(Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p1 != null) {
+						JNIEnv.CopyArray (native_p1, p1);
+					}
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("i", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "GetI_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void I (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+			{
+				if (id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "i", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				IntPtr native_p2 = JNIEnv.NewArray (p2);
+				try {
+					JValue* __args = stackalloc JValue [3];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (native_p1);
+					__args [2] = new JValue (native_p2);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_i_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "i", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p2 != null) {
+						JNIEnv.CopyArray (native_p2, p2);
+					}
+					JNIEnv.DeleteLocalRef (native_p1);
+					JNIEnv.DeleteLocalRef (native_p2);
+				}
+			}
+
+			[Register ("v", "(Ljava/lang/String;[Ljava/lang/Object;)V", "GetV_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void V (string p0, params Java.Lang.Object[] p1)
+			{
+				if (id_v_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_v_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "v", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = JNIEnv.NewArray (p1);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (native_p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_v_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "v", "(Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p1 != null) {
+						JNIEnv.CopyArray (native_p1, p1);
+					}
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("v", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "GetV_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void V (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+			{
+				if (id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "v", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				IntPtr native_p2 = JNIEnv.NewArray (p2);
+				try {
+					JValue* __args = stackalloc JValue [3];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (native_p1);
+					__args [2] = new JValue (native_p2);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_v_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "v", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p2 != null) {
+						JNIEnv.CopyArray (native_p2, p2);
+					}
+					JNIEnv.DeleteLocalRef (native_p1);
+					JNIEnv.DeleteLocalRef (native_p2);
+				}
+			}
+
+			[Register ("w", "(Ljava/lang/String;[Ljava/lang/Object;)V", "GetW_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void W (string p0, params Java.Lang.Object[] p1)
+			{
+				if (id_w_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_w_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "w", "(Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p0 = JNIEnv.NewString (p0);
+				IntPtr native_p1 = JNIEnv.NewArray (p1);
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (native_p0);
+					__args [1] = new JValue (native_p1);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_w_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "w", "(Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p1 != null) {
+						JNIEnv.CopyArray (native_p1, p1);
+					}
+					JNIEnv.DeleteLocalRef (native_p0);
+					JNIEnv.DeleteLocalRef (native_p1);
+				}
+			}
+
+			[Register ("w", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V", "GetW_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_Handler")]
+			public virtual unsafe void W (global::Java.Lang.Throwable p0, string p1, params Java.Lang.Object[] p2)
+			{
+				if (id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
+					id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetMethodID (class_ref, "w", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V");
+				IntPtr native_p1 = JNIEnv.NewString (p1);
+				IntPtr native_p2 = JNIEnv.NewArray (p2);
+				try {
+					JValue* __args = stackalloc JValue [3];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (native_p1);
+					__args [2] = new JValue (native_p2);
+
+					if (GetType () == ThresholdType)
+						JNIEnv.CallVoidMethod (Handle, id_w_Ljava_lang_Throwable_Ljava_lang_String_arrayLjava_lang_Object_, __args);
+					else
+						JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "w", "(Ljava/lang/Throwable;Ljava/lang/String;[Ljava/lang/Object;)V"), __args);
+				} finally {
+					if (p2 != null) {
+						JNIEnv.CopyArray (native_p2, p2);
+					}
+					JNIEnv.DeleteLocalRef (native_p1);
+					JNIEnv.DeleteLocalRef (native_p2);
+				}
 			}
 		}
 	}

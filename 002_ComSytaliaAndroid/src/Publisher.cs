@@ -457,6 +457,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onCameraChanged_I;
+		[Register ("onCameraChanged", "(I)V", "GetOnCameraChanged_IHandler")]
+		public virtual unsafe void OnCameraChanged (int p0)
+		{
+			if (id_onCameraChanged_I == IntPtr.Zero)
+				id_onCameraChanged_I = JNIEnv.GetMethodID (class_ref, "onCameraChanged", "(I)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onCameraChanged_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onCameraChanged", "(I)V"), __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Weak, so the Publisher itself holds no strong reference to the listener implementor. If
@@ -496,6 +512,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onCameraError_Lcom_sytalia_android_SytaliaError_;
+		[Register ("onCameraError", "(Lcom/sytalia/android/SytaliaError;)V", "GetOnCameraError_Lcom_sytalia_android_SytaliaError_Handler")]
+		public virtual unsafe void OnCameraError (global::Com.Sytalia.Android.SytaliaError p0)
+		{
+			if (id_onCameraError_Lcom_sytalia_android_SytaliaError_ == IntPtr.Zero)
+				id_onCameraError_Lcom_sytalia_android_SytaliaError_ = JNIEnv.GetMethodID (class_ref, "onCameraError", "(Lcom/sytalia/android/SytaliaError;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onCameraError_Lcom_sytalia_android_SytaliaError_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onCameraError", "(Lcom/sytalia/android/SytaliaError;)V"), __args);
+			} finally {
+			}
+		}
 
 
 		/// <summary>
@@ -530,6 +562,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setCameraListener_Lcom_sytalia_android_Publisher_CameraListener_;
+		[Register ("setCameraListener", "(Lcom/sytalia/android/Publisher$CameraListener;)V", "GetSetCameraListener_Lcom_sytalia_android_Publisher_CameraListener_Handler")]
+		public virtual unsafe void SetCameraListener (global::Com.Sytalia.Android.Publisher.ICameraListener p0)
+		{
+			if (id_setCameraListener_Lcom_sytalia_android_Publisher_CameraListener_ == IntPtr.Zero)
+				id_setCameraListener_Lcom_sytalia_android_Publisher_CameraListener_ = JNIEnv.GetMethodID (class_ref, "setCameraListener", "(Lcom/sytalia/android/Publisher$CameraListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setCameraListener_Lcom_sytalia_android_Publisher_CameraListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setCameraListener", "(Lcom/sytalia/android/Publisher$CameraListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_startPreview;
 #pragma warning disable 0169
@@ -639,6 +687,29 @@ namespace Com.Sytalia.Android {
 			protected Builder (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 			static IntPtr id_ctor_Landroid_content_Context_;
+			[Register (".ctor", "(Landroid/content/Context;)V", "")]
+			public unsafe Builder (global::Android.Content.Context context)
+				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			{
+				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+					return;
+
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (context);
+					if (((object) this).GetType () != typeof (Publisher.Builder)) {
+						SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;)V", __args), JniHandleOwnership.TransferLocalRef);
+						JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;)V", __args);
+						return;
+					}
+
+					if (id_ctor_Landroid_content_Context_ == IntPtr.Zero)
+						id_ctor_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;)V");
+					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_, __args);
+				} finally {
+				}
+			}
 
 			static Delegate cb_frameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_;
 #pragma warning disable 0169
@@ -664,6 +735,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 			static IntPtr id_frameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_;
+			[Register ("frameRate", "(Lcom/sytalia/android/Publisher$CameraCaptureFrameRate;)Lcom/sytalia/android/Publisher$Builder;", "GetFrameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_Handler")]
+			public virtual unsafe global::Com.Sytalia.Android.Publisher.Builder FrameRate (global::Com.Sytalia.Android.Publisher.CameraCaptureFrameRate p0)
+			{
+				if (id_frameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_ == IntPtr.Zero)
+					id_frameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_ = JNIEnv.GetMethodID (class_ref, "frameRate", "(Lcom/sytalia/android/Publisher$CameraCaptureFrameRate;)Lcom/sytalia/android/Publisher$Builder;");
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (p0);
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Publisher.Builder> (JNIEnv.CallObjectMethod (Handle, id_frameRate_Lcom_sytalia_android_Publisher_CameraCaptureFrameRate_, __args), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Publisher.Builder> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "frameRate", "(Lcom/sytalia/android/Publisher$CameraCaptureFrameRate;)Lcom/sytalia/android/Publisher$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
+			}
 
 			static Delegate cb_resolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_;
 #pragma warning disable 0169
@@ -688,6 +775,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 			static IntPtr id_resolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_;
+			[Register ("resolution", "(Lcom/sytalia/android/Publisher$CameraCaptureResolution;)Lcom/sytalia/android/Publisher$Builder;", "GetResolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_Handler")]
+			public virtual unsafe global::Com.Sytalia.Android.Publisher.Builder Resolution (global::Com.Sytalia.Android.Publisher.CameraCaptureResolution p0)
+			{
+				if (id_resolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_ == IntPtr.Zero)
+					id_resolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_ = JNIEnv.GetMethodID (class_ref, "resolution", "(Lcom/sytalia/android/Publisher$CameraCaptureResolution;)Lcom/sytalia/android/Publisher$Builder;");
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (p0);
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Publisher.Builder> (JNIEnv.CallObjectMethod (Handle, id_resolution_Lcom_sytalia_android_Publisher_CameraCaptureResolution_, __args), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Publisher.Builder> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "resolution", "(Lcom/sytalia/android/Publisher$CameraCaptureResolution;)Lcom/sytalia/android/Publisher$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
+			}
 		}
 
 		/// <summary>
@@ -1053,6 +1156,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 			IntPtr id_onCameraChanged_Lcom_sytalia_android_Publisher_I;
+			public unsafe void OnCameraChanged (global::Com.Sytalia.Android.Publisher p0, int p1)
+			{
+				if (id_onCameraChanged_Lcom_sytalia_android_Publisher_I == IntPtr.Zero)
+					id_onCameraChanged_Lcom_sytalia_android_Publisher_I = JNIEnv.GetMethodID (class_ref, "onCameraChanged", "(Lcom/sytalia/android/Publisher;I)V");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+					JNIEnv.CallVoidMethod (Handle, id_onCameraChanged_Lcom_sytalia_android_Publisher_I, __args);
+				} finally {
+				}
+			}
 
 			static Delegate cb_onCameraError_Lcom_sytalia_android_Publisher_Lcom_sytalia_android_SytaliaError_;
 #pragma warning disable 0169
@@ -1075,6 +1190,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 			IntPtr id_onCameraError_Lcom_sytalia_android_Publisher_Lcom_sytalia_android_SytaliaError_;
+			public unsafe void OnCameraError (global::Com.Sytalia.Android.Publisher p0, global::Com.Sytalia.Android.SytaliaError p1)
+			{
+				if (id_onCameraError_Lcom_sytalia_android_Publisher_Lcom_sytalia_android_SytaliaError_ == IntPtr.Zero)
+					id_onCameraError_Lcom_sytalia_android_Publisher_Lcom_sytalia_android_SytaliaError_ = JNIEnv.GetMethodID (class_ref, "onCameraError", "(Lcom/sytalia/android/Publisher;Lcom/sytalia/android/SytaliaError;)V");
+				try {
+					JValue* __args = stackalloc JValue [2];
+					__args [0] = new JValue (p0);
+					__args [1] = new JValue (p1);
+					JNIEnv.CallVoidMethod (Handle, id_onCameraError_Lcom_sytalia_android_Publisher_Lcom_sytalia_android_SytaliaError_, __args);
+				} finally {
+				}
+			}
 		}
 	}
 }

@@ -218,9 +218,9 @@ namespace Com.Sytalia.Android
 					if (id_ctor_Landroid_content_Context_ == IntPtr.Zero)
 						id_ctor_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;)V");
 					SetHandle (
-							JNIEnv.NewObject (class_ref, id_ctor_Landroid_content_Context_, __args),
+							JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_, __args),
 							JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;)V", __args);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_, __args);
 				} finally {
 				}
 			}

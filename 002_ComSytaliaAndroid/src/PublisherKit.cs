@@ -1537,18 +1537,18 @@ namespace Com.Sytalia.Android
 							JniHandleOwnership.TransferLocalRef);
 					// Runs the Java constructor on the object allocated just above.
 					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;)V", __args);
-					// Returning here keeps the NewObject path below from creating a second Java
+					// Returning here keeps the path below from creating a second Java
 					// object.
 					return;
 				}
 
 				if (id_ctor_Landroid_content_Context_ == IntPtr.Zero)
 					id_ctor_Landroid_content_Context_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;)V");
-				// For the exact type, NewObject allocates and constructs in one call.
+				// For the exact type, the cached constructor ID is used.
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor_Landroid_content_Context_, __args),
+						JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;)V", __args);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_, __args);
 			} finally {
 			}
 		}
@@ -1584,9 +1584,9 @@ namespace Com.Sytalia.Android
 				if (id_ctor_Landroid_content_Context_Ljava_lang_String_ZZ == IntPtr.Zero)
 					id_ctor_Landroid_content_Context_Ljava_lang_String_ZZ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;ZZ)V");
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZ, __args),
+						JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZ, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;ZZ)V", __args);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZ, __args);
 			} finally {
 				// Released after construction. Anything the Java object kept holds its own
 				// reference.
@@ -1627,9 +1627,9 @@ namespace Com.Sytalia.Android
 				if (id_ctor_Landroid_content_Context_Ljava_lang_String_ZZLcom_sytalia_android_BaseVideoCapturer_Lcom_sytalia_android_BaseVideoRenderer_ == IntPtr.Zero)
 					id_ctor_Landroid_content_Context_Ljava_lang_String_ZZLcom_sytalia_android_BaseVideoCapturer_Lcom_sytalia_android_BaseVideoRenderer_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;ZZLcom/sytalia/android/BaseVideoCapturer;Lcom/sytalia/android/BaseVideoRenderer;)V");
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZLcom_sytalia_android_BaseVideoCapturer_Lcom_sytalia_android_BaseVideoRenderer_, __args),
+						JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZLcom_sytalia_android_BaseVideoCapturer_Lcom_sytalia_android_BaseVideoRenderer_, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;ZZLcom/sytalia/android/BaseVideoCapturer;Lcom/sytalia/android/BaseVideoRenderer;)V", __args);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_ZZLcom_sytalia_android_BaseVideoCapturer_Lcom_sytalia_android_BaseVideoRenderer_, __args);
 			} finally {
 				// Freed whether construction succeeds or throws.
 				JNIEnv.DeleteLocalRef (native_p1);
@@ -1661,9 +1661,9 @@ namespace Com.Sytalia.Android
 				if (id_ctor_Landroid_content_Context_Ljava_lang_String_ == IntPtr.Zero)
 					id_ctor_Landroid_content_Context_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;)V");
 				SetHandle (
-						JNIEnv.NewObject (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_, __args),
+						JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_, __args),
 						JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;)V", __args);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_p1);
 			}

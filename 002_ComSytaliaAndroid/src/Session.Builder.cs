@@ -105,6 +105,70 @@ namespace Com.Sytalia.Android {
 		}
 #pragma warning restore 0169
 
+		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", "")]
+		public unsafe Builder (global::Android.Content.Context context, string p1, string p2)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				if (((object) this).GetType () != typeof (Session.Builder)) {
+					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register ("connectionEventsSuppressed", "(Ljava/lang/Boolean;)Lcom/sytalia/android/Session$Builder;", "GetConnectionEventsSuppressed_Ljava_lang_Boolean_Handler")]
+		public virtual unsafe global::Com.Sytalia.Android.Session.Builder ConnectionEventsSuppressed (global::Java.Lang.Boolean p0)
+		{
+			if (id_connectionEventsSuppressed_Ljava_lang_Boolean_ == IntPtr.Zero)
+				id_connectionEventsSuppressed_Ljava_lang_Boolean_ = JNIEnv.GetMethodID (class_ref, "connectionEventsSuppressed", "(Ljava/lang/Boolean;)Lcom/sytalia/android/Session$Builder;");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Session.Builder> (JNIEnv.CallObjectMethod (Handle, id_connectionEventsSuppressed_Ljava_lang_Boolean_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Session.Builder> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "connectionEventsSuppressed", "(Ljava/lang/Boolean;)Lcom/sytalia/android/Session$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
+
+		[Register ("sessionOptions", "(Lcom/sytalia/android/Session$SessionOptions;)Lcom/sytalia/android/Session$Builder;", "GetSessionOptions_Lcom_sytalia_android_Session_SessionOptions_Handler")]
+		public virtual unsafe global::Com.Sytalia.Android.Session.Builder SessionOptions (global::Com.Sytalia.Android.Session.SessionOptions p0)
+		{
+			if (id_sessionOptions_Lcom_sytalia_android_Session_SessionOptions_ == IntPtr.Zero)
+				id_sessionOptions_Lcom_sytalia_android_Session_SessionOptions_ = JNIEnv.GetMethodID (class_ref, "sessionOptions", "(Lcom/sytalia/android/Session$SessionOptions;)Lcom/sytalia/android/Session$Builder;");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Session.Builder> (JNIEnv.CallObjectMethod (Handle, id_sessionOptions_Lcom_sytalia_android_Session_SessionOptions_, __args), JniHandleOwnership.TransferLocalRef);
+				else
+					return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.Session.Builder> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "sessionOptions", "(Lcom/sytalia/android/Session$SessionOptions;)Lcom/sytalia/android/Session$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+			} finally {
+			}
+		}
+
 		/// <summary>
 		/// Declared below their users. Static fields start at null and zero, so the order of
 		/// declaration has no effect.

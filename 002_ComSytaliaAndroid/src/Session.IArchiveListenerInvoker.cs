@@ -99,6 +99,24 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onArchiveStarted_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_;
+		public unsafe void OnArchiveStarted (global::Com.Sytalia.Android.Session p0, string p1, string p2)
+		{
+			if (id_onArchiveStarted_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+				id_onArchiveStarted_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onArchiveStarted", "(Lcom/sytalia/android/Session;Ljava/lang/String;Ljava/lang/String;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				JNIEnv.CallVoidMethod (Handle, id_onArchiveStarted_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
 		static Delegate cb_onArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_;
 #pragma warning disable 0169
 		static Delegate GetOnArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_Handler ()
@@ -121,6 +139,20 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_;
+		public unsafe void OnArchiveStopped (global::Com.Sytalia.Android.Session p0, string p1)
+		{
+			if (id_onArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_ == IntPtr.Zero)
+				id_onArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onArchiveStopped", "(Lcom/sytalia/android/Session;Ljava/lang/String;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				JNIEnv.CallVoidMethod (Handle, id_onArchiveStopped_Lcom_sytalia_android_Session_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		/// <summary>
 		/// Resolved when the type is first used; Validate checks every handle against it.

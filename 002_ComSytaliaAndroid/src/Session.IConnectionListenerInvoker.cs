@@ -96,6 +96,19 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onConnectionCreated_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_;
+		public unsafe void OnConnectionCreated (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Connection p1)
+		{
+			if (id_onConnectionCreated_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onConnectionCreated_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onConnectionCreated", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Connection;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (Handle, id_onConnectionCreated_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_;
 #pragma warning disable 0169
 		static Delegate GetOnConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_Handler ()
@@ -118,6 +131,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_;
+		public unsafe void OnConnectionDestroyed (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Connection p1)
+		{
+			if (id_onConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onConnectionDestroyed", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Connection;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (Handle, id_onConnectionDestroyed_Lcom_sytalia_android_Session_Lcom_sytalia_android_Connection_, __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Loaded once when the type initializes; Validate checks handles against this class.

@@ -90,6 +90,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onReconnected_Lcom_sytalia_android_Session_;
+		public unsafe void OnReconnected (global::Com.Sytalia.Android.Session p0)
+		{
+			if (id_onReconnected_Lcom_sytalia_android_Session_ == IntPtr.Zero)
+				id_onReconnected_Lcom_sytalia_android_Session_ = JNIEnv.GetMethodID (class_ref, "onReconnected", "(Lcom/sytalia/android/Session;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				JNIEnv.CallVoidMethod (Handle, id_onReconnected_Lcom_sytalia_android_Session_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onReconnecting_Lcom_sytalia_android_Session_;
 #pragma warning disable 0169
 		static Delegate GetOnReconnecting_Lcom_sytalia_android_Session_Handler ()
@@ -111,6 +123,17 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onReconnecting_Lcom_sytalia_android_Session_;
+		public unsafe void OnReconnecting (global::Com.Sytalia.Android.Session p0)
+		{
+			if (id_onReconnecting_Lcom_sytalia_android_Session_ == IntPtr.Zero)
+				id_onReconnecting_Lcom_sytalia_android_Session_ = JNIEnv.GetMethodID (class_ref, "onReconnecting", "(Lcom/sytalia/android/Session;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				JNIEnv.CallVoidMethod (Handle, id_onReconnecting_Lcom_sytalia_android_Session_, __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Resolved when the type is first used; the class Validate checks against.

@@ -96,6 +96,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onConnected_Lcom_sytalia_android_Session_;
+		public unsafe void OnConnected (global::Com.Sytalia.Android.Session p0)
+		{
+			if (id_onConnected_Lcom_sytalia_android_Session_ == IntPtr.Zero)
+				id_onConnected_Lcom_sytalia_android_Session_ = JNIEnv.GetMethodID (class_ref, "onConnected", "(Lcom/sytalia/android/Session;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				JNIEnv.CallVoidMethod (Handle, id_onConnected_Lcom_sytalia_android_Session_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onDisconnected_Lcom_sytalia_android_Session_;
 #pragma warning disable 0169
 		static Delegate GetOnDisconnected_Lcom_sytalia_android_Session_Handler ()
@@ -117,6 +129,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onDisconnected_Lcom_sytalia_android_Session_;
+		public unsafe void OnDisconnected (global::Com.Sytalia.Android.Session p0)
+		{
+			if (id_onDisconnected_Lcom_sytalia_android_Session_ == IntPtr.Zero)
+				id_onDisconnected_Lcom_sytalia_android_Session_ = JNIEnv.GetMethodID (class_ref, "onDisconnected", "(Lcom/sytalia/android/Session;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+				JNIEnv.CallVoidMethod (Handle, id_onDisconnected_Lcom_sytalia_android_Session_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_;
 #pragma warning disable 0169
 		static Delegate GetOnError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_Handler ()
@@ -140,6 +164,19 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_;
+		public unsafe void OnError (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.SytaliaError p1)
+		{
+			if (id_onError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_ == IntPtr.Zero)
+				id_onError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_ = JNIEnv.GetMethodID (class_ref, "onError", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/SytaliaError;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (Handle, id_onError_Lcom_sytalia_android_Session_Lcom_sytalia_android_SytaliaError_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_;
 #pragma warning disable 0169
 		static Delegate GetOnStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Handler ()
@@ -162,6 +199,19 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_;
+		public unsafe void OnStreamDropped (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1)
+		{
+			if (id_onStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_ == IntPtr.Zero)
+				id_onStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_ = JNIEnv.GetMethodID (class_ref, "onStreamDropped", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_;
 #pragma warning disable 0169
 		static Delegate GetOnStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Handler ()
@@ -184,6 +234,18 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_;
+		public unsafe void OnStreamReceived (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1)
+		{
+			if (id_onStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_ == IntPtr.Zero)
+				id_onStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_ = JNIEnv.GetMethodID (class_ref, "onStreamReceived", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_, __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Resolved when the type is first used; Validate checks every handle against it.

@@ -85,6 +85,24 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_;
+		public unsafe void OnSignalReceived (global::Com.Sytalia.Android.Session p0, string p1, string p2, global::Com.Sytalia.Android.Connection p3)
+		{
+			if (id_onSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onSignalReceived", "(Lcom/sytalia/android/Session;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V");
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (p3);
+				JNIEnv.CallVoidMethod (Handle, id_onSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
 
 		/// <summary>
 		/// Resolved when the type is first used; Validate checks every handle against it.

@@ -99,6 +99,20 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamHasAudioChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z;
+		public unsafe void OnStreamHasAudioChanged (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1, bool p2)
+		{
+			if (id_onStreamHasAudioChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z == IntPtr.Zero)
+				id_onStreamHasAudioChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z = JNIEnv.GetMethodID (class_ref, "onStreamHasAudioChanged", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;Z)V");
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamHasAudioChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z;
 #pragma warning disable 0169
 		static Delegate GetOnStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_ZHandler ()
@@ -121,6 +135,20 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z;
+		public unsafe void OnStreamHasVideoChanged (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1, bool p2)
+		{
+			if (id_onStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z == IntPtr.Zero)
+				id_onStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z = JNIEnv.GetMethodID (class_ref, "onStreamHasVideoChanged", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;Z)V");
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamHasVideoChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Z, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_II;
 #pragma warning disable 0169
 		static Delegate GetOnStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_IIHandler ()
@@ -144,6 +172,21 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_II;
+		public unsafe void OnStreamVideoDimensionsChanged (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1, int p2, int p3)
+		{
+			if (id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_II == IntPtr.Zero)
+				id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_II = JNIEnv.GetMethodID (class_ref, "onStreamVideoDimensionsChanged", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;II)V");
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				__args [3] = new JValue (p3);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_II, __args);
+			} finally {
+			}
+		}
+
 		static Delegate cb_onStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_;
 #pragma warning disable 0169
 		static Delegate GetOnStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_Handler ()
@@ -169,6 +212,19 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		IntPtr id_onStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_;
+		public unsafe void OnStreamVideoTypeChanged (global::Com.Sytalia.Android.Session p0, global::Com.Sytalia.Android.Stream p1, global::Com.Sytalia.Android.Stream.StreamVideoType p2)
+		{
+			if (id_onStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_ == IntPtr.Zero)
+				id_onStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_ = JNIEnv.GetMethodID (class_ref, "onStreamVideoTypeChanged", "(Lcom/sytalia/android/Session;Lcom/sytalia/android/Stream;Lcom/sytalia/android/Stream$StreamVideoType;)V");
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+				JNIEnv.CallVoidMethod (Handle, id_onStreamVideoTypeChanged_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_, __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Resolved when the type is first used; Validate checks handles against it.

@@ -371,6 +371,130 @@ namespace Com.Sytalia.Android {
 		static IntPtr id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_;
 		static IntPtr id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_;
 
+		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", "")]
+		public unsafe Session (global::Android.Content.Context context, string p1, string p2)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				if (((object) this).GetType () != typeof (Session)) {
+					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptions;)V", "")]
+		public unsafe Session (global::Android.Content.Context context, string p1, string p2, global::Com.Sytalia.Android.Session.SessionOptions p3)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (p3);
+				if (((object) this).GetType () != typeof (Session)) {
+					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptions;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptions;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptions_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptions_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptions;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptions_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptions_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptionsProvider;)V", "")]
+		public unsafe Session (global::Android.Content.Context context, string p1, string p2, global::Com.Sytalia.Android.Session.ISessionOptionsProvider p3)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (p3);
+				if (((object) this).GetType () != typeof (Session)) {
+					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptionsProvider;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptionsProvider;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Session$SessionOptionsProvider;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;ZLcom/sytalia/android/Session$SessionOptions;)V", "")]
+		public unsafe Session (global::Android.Content.Context context, string p1, string p2, bool p3, global::Com.Sytalia.Android.Session.SessionOptions p4)
+			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			IntPtr native_p2 = JNIEnv.NewString (p2);
+			try {
+				JValue* __args = stackalloc JValue [5];
+				__args [0] = new JValue (context);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (native_p2);
+				__args [3] = new JValue (p3);
+				__args [4] = new JValue (p4);
+				if (((object) this).GetType () != typeof (Session)) {
+					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;ZLcom/sytalia/android/Session$SessionOptions;)V", __args), JniHandleOwnership.TransferLocalRef);
+					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;ZLcom/sytalia/android/Session$SessionOptions;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ZLcom_sytalia_android_Session_SessionOptions_ == IntPtr.Zero)
+					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ZLcom_sytalia_android_Session_SessionOptions_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;ZLcom/sytalia/android/Session$SessionOptions;)V");
+				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ZLcom_sytalia_android_Session_SessionOptions_, __args), JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ZLcom_sytalia_android_Session_SessionOptions_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
 		/// <summary>
 		/// Kept in a static field so the delegate is built once and stays reachable while Java
 		/// holds a pointer to it. A collected delegate would leave Java calling into freed code.
@@ -491,6 +615,24 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_connect_Ljava_lang_String_;
+		[Register ("connect", "(Ljava/lang/String;)V", "GetConnect_Ljava_lang_String_Handler")]
+		public virtual unsafe void Connect (string p0)
+		{
+			if (id_connect_Ljava_lang_String_ == IntPtr.Zero)
+				id_connect_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "connect", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_connect_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "connect", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_disconnect;
 #pragma warning disable 0169
@@ -587,6 +729,27 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onArchiveStarted_Ljava_lang_String_Ljava_lang_String_;
+		[Register ("onArchiveStarted", "(Ljava/lang/String;Ljava/lang/String;)V", "GetOnArchiveStarted_Ljava_lang_String_Ljava_lang_String_Handler")]
+		protected virtual unsafe void OnArchiveStarted (string p0, string p1)
+		{
+			if (id_onArchiveStarted_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+				id_onArchiveStarted_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onArchiveStarted", "(Ljava/lang/String;Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onArchiveStarted_Ljava_lang_String_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onArchiveStarted", "(Ljava/lang/String;Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_onArchiveStopped_Ljava_lang_String_;
 #pragma warning disable 0169
@@ -606,6 +769,24 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onArchiveStopped_Ljava_lang_String_;
+		[Register ("onArchiveStopped", "(Ljava/lang/String;)V", "GetOnArchiveStopped_Ljava_lang_String_Handler")]
+		protected virtual unsafe void OnArchiveStopped (string p0)
+		{
+			if (id_onArchiveStopped_Ljava_lang_String_ == IntPtr.Zero)
+				id_onArchiveStopped_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onArchiveStopped", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onArchiveStopped_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onArchiveStopped", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 
 		static Delegate cb_onConnected;
 #pragma warning disable 0169
@@ -666,6 +847,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onConnectionCreated_Lcom_sytalia_android_Connection_;
+		[Register ("onConnectionCreated", "(Lcom/sytalia/android/Connection;)V", "GetOnConnectionCreated_Lcom_sytalia_android_Connection_Handler")]
+		protected virtual unsafe void OnConnectionCreated (global::Com.Sytalia.Android.Connection p0)
+		{
+			if (id_onConnectionCreated_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onConnectionCreated_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onConnectionCreated", "(Lcom/sytalia/android/Connection;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onConnectionCreated_Lcom_sytalia_android_Connection_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onConnectionCreated", "(Lcom/sytalia/android/Connection;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onConnectionDestroyed_Lcom_sytalia_android_Connection_;
 #pragma warning disable 0169
@@ -686,6 +883,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onConnectionDestroyed_Lcom_sytalia_android_Connection_;
+		[Register ("onConnectionDestroyed", "(Lcom/sytalia/android/Connection;)V", "GetOnConnectionDestroyed_Lcom_sytalia_android_Connection_Handler")]
+		protected virtual unsafe void OnConnectionDestroyed (global::Com.Sytalia.Android.Connection p0)
+		{
+			if (id_onConnectionDestroyed_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onConnectionDestroyed_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onConnectionDestroyed", "(Lcom/sytalia/android/Connection;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onConnectionDestroyed_Lcom_sytalia_android_Connection_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onConnectionDestroyed", "(Lcom/sytalia/android/Connection;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onDisconnected;
 #pragma warning disable 0169
@@ -741,6 +954,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onError_Lcom_sytalia_android_SytaliaError_;
+		[Register ("onError", "(Lcom/sytalia/android/SytaliaError;)V", "GetOnError_Lcom_sytalia_android_SytaliaError_Handler")]
+		protected virtual unsafe void OnError (global::Com.Sytalia.Android.SytaliaError p0)
+		{
+			if (id_onError_Lcom_sytalia_android_SytaliaError_ == IntPtr.Zero)
+				id_onError_Lcom_sytalia_android_SytaliaError_ = JNIEnv.GetMethodID (class_ref, "onError", "(Lcom/sytalia/android/SytaliaError;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onError_Lcom_sytalia_android_SytaliaError_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onError", "(Lcom/sytalia/android/SytaliaError;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onPause;
 #pragma warning disable 0169
@@ -906,6 +1135,28 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onSignalReceived_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_;
+		[Register ("onSignalReceived", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V", "GetOnSignalReceived_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Handler")]
+		protected virtual unsafe void OnSignalReceived (string p0, string p1, global::Com.Sytalia.Android.Connection p2)
+		{
+			if (id_onSignalReceived_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_onSignalReceived_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "onSignalReceived", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onSignalReceived_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onSignalReceived", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_onStreamDropped_Lcom_sytalia_android_Stream_;
 #pragma warning disable 0169
@@ -925,6 +1176,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamDropped_Lcom_sytalia_android_Stream_;
+		[Register ("onStreamDropped", "(Lcom/sytalia/android/Stream;)V", "GetOnStreamDropped_Lcom_sytalia_android_Stream_Handler")]
+		protected virtual unsafe void OnStreamDropped (global::Com.Sytalia.Android.Stream p0)
+		{
+			if (id_onStreamDropped_Lcom_sytalia_android_Stream_ == IntPtr.Zero)
+				id_onStreamDropped_Lcom_sytalia_android_Stream_ = JNIEnv.GetMethodID (class_ref, "onStreamDropped", "(Lcom/sytalia/android/Stream;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamDropped_Lcom_sytalia_android_Stream_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamDropped", "(Lcom/sytalia/android/Stream;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onStreamHasAudioChanged_Lcom_sytalia_android_Stream_I;
 #pragma warning disable 0169
@@ -944,6 +1211,23 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamHasAudioChanged_Lcom_sytalia_android_Stream_I;
+		[Register ("onStreamHasAudioChanged", "(Lcom/sytalia/android/Stream;I)V", "GetOnStreamHasAudioChanged_Lcom_sytalia_android_Stream_IHandler")]
+		protected virtual unsafe void OnStreamHasAudioChanged (global::Com.Sytalia.Android.Stream p0, int p1)
+		{
+			if (id_onStreamHasAudioChanged_Lcom_sytalia_android_Stream_I == IntPtr.Zero)
+				id_onStreamHasAudioChanged_Lcom_sytalia_android_Stream_I = JNIEnv.GetMethodID (class_ref, "onStreamHasAudioChanged", "(Lcom/sytalia/android/Stream;I)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamHasAudioChanged_Lcom_sytalia_android_Stream_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamHasAudioChanged", "(Lcom/sytalia/android/Stream;I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onStreamHasVideoChanged_Lcom_sytalia_android_Stream_I;
 #pragma warning disable 0169
@@ -966,6 +1250,23 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamHasVideoChanged_Lcom_sytalia_android_Stream_I;
+		[Register ("onStreamHasVideoChanged", "(Lcom/sytalia/android/Stream;I)V", "GetOnStreamHasVideoChanged_Lcom_sytalia_android_Stream_IHandler")]
+		protected virtual unsafe void OnStreamHasVideoChanged (global::Com.Sytalia.Android.Stream p0, int p1)
+		{
+			if (id_onStreamHasVideoChanged_Lcom_sytalia_android_Stream_I == IntPtr.Zero)
+				id_onStreamHasVideoChanged_Lcom_sytalia_android_Stream_I = JNIEnv.GetMethodID (class_ref, "onStreamHasVideoChanged", "(Lcom/sytalia/android/Stream;I)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamHasVideoChanged_Lcom_sytalia_android_Stream_I, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamHasVideoChanged", "(Lcom/sytalia/android/Stream;I)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onStreamReceived_Lcom_sytalia_android_Stream_;
 #pragma warning disable 0169
@@ -985,6 +1286,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamReceived_Lcom_sytalia_android_Stream_;
+		[Register ("onStreamReceived", "(Lcom/sytalia/android/Stream;)V", "GetOnStreamReceived_Lcom_sytalia_android_Stream_Handler")]
+		protected virtual unsafe void OnStreamReceived (global::Com.Sytalia.Android.Stream p0)
+		{
+			if (id_onStreamReceived_Lcom_sytalia_android_Stream_ == IntPtr.Zero)
+				id_onStreamReceived_Lcom_sytalia_android_Stream_ = JNIEnv.GetMethodID (class_ref, "onStreamReceived", "(Lcom/sytalia/android/Stream;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamReceived_Lcom_sytalia_android_Stream_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamReceived", "(Lcom/sytalia/android/Stream;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_II;
 #pragma warning disable 0169
@@ -1007,6 +1324,24 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_II;
+		[Register ("onStreamVideoDimensionsChanged", "(Lcom/sytalia/android/Stream;II)V", "GetOnStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_IIHandler")]
+		protected virtual unsafe void OnStreamVideoDimensionsChanged (global::Com.Sytalia.Android.Stream p0, int p1, int p2)
+		{
+			if (id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_II == IntPtr.Zero)
+				id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_II = JNIEnv.GetMethodID (class_ref, "onStreamVideoDimensionsChanged", "(Lcom/sytalia/android/Stream;II)V");
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+				__args [2] = new JValue (p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamVideoDimensionsChanged_Lcom_sytalia_android_Stream_II, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamVideoDimensionsChanged", "(Lcom/sytalia/android/Stream;II)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_onStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_;
 #pragma warning disable 0169
@@ -1029,6 +1364,23 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_onStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_;
+		[Register ("onStreamVideoTypeChanged", "(Lcom/sytalia/android/Stream;Lcom/sytalia/android/Stream$StreamVideoType;)V", "GetOnStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_Handler")]
+		protected virtual unsafe void OnStreamVideoTypeChanged (global::Com.Sytalia.Android.Stream p0, global::Com.Sytalia.Android.Stream.StreamVideoType p1)
+		{
+			if (id_onStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_ == IntPtr.Zero)
+				id_onStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_ = JNIEnv.GetMethodID (class_ref, "onStreamVideoTypeChanged", "(Lcom/sytalia/android/Stream;Lcom/sytalia/android/Stream$StreamVideoType;)V");
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onStreamVideoTypeChanged_Lcom_sytalia_android_Stream_Lcom_sytalia_android_Stream_StreamVideoType_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onStreamVideoTypeChanged", "(Lcom/sytalia/android/Stream;Lcom/sytalia/android/Stream$StreamVideoType;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_publish_Lcom_sytalia_android_PublisherKit_;
 #pragma warning disable 0169
@@ -1051,6 +1403,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_publish_Lcom_sytalia_android_PublisherKit_;
+		[Register ("publish", "(Lcom/sytalia/android/PublisherKit;)V", "GetPublish_Lcom_sytalia_android_PublisherKit_Handler")]
+		public virtual unsafe void Publish (global::Com.Sytalia.Android.PublisherKit p0)
+		{
+			if (id_publish_Lcom_sytalia_android_PublisherKit_ == IntPtr.Zero)
+				id_publish_Lcom_sytalia_android_PublisherKit_ = JNIEnv.GetMethodID (class_ref, "publish", "(Lcom/sytalia/android/PublisherKit;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_publish_Lcom_sytalia_android_PublisherKit_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "publish", "(Lcom/sytalia/android/PublisherKit;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_reportIssue;
 #pragma warning disable 0169
@@ -1108,6 +1476,27 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_sendSignal_Ljava_lang_String_Ljava_lang_String_;
+		[Register ("sendSignal", "(Ljava/lang/String;Ljava/lang/String;)V", "GetSendSignal_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe void SendSignal (string p0, string p1)
+		{
+			if (id_sendSignal_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+				id_sendSignal_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_sendSignal_Ljava_lang_String_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_sendSignal_Ljava_lang_String_Ljava_lang_String_Z;
 #pragma warning disable 0169
@@ -1131,6 +1520,28 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_sendSignal_Ljava_lang_String_Ljava_lang_String_Z;
+		[Register ("sendSignal", "(Ljava/lang/String;Ljava/lang/String;Z)V", "GetSendSignal_Ljava_lang_String_Ljava_lang_String_ZHandler")]
+		public virtual unsafe void SendSignal (string p0, string p1, bool p2)
+		{
+			if (id_sendSignal_Ljava_lang_String_Ljava_lang_String_Z == IntPtr.Zero)
+				id_sendSignal_Ljava_lang_String_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Z)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_sendSignal_Ljava_lang_String_Ljava_lang_String_Z, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Z)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_;
 #pragma warning disable 0169
@@ -1155,6 +1566,28 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_;
+		[Register ("sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V", "GetSendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Handler")]
+		public virtual unsafe void SendSignal (string p0, string p1, global::Com.Sytalia.Android.Connection p2)
+		{
+			if (id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ == IntPtr.Zero)
+				id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ = JNIEnv.GetMethodID (class_ref, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [3];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (p2);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		static Delegate cb_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Z;
 #pragma warning disable 0169
@@ -1179,6 +1612,29 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Z;
+		[Register ("sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;Z)V", "GetSendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_ZHandler")]
+		public virtual unsafe void SendSignal (string p0, string p1, global::Com.Sytalia.Android.Connection p2, bool p3)
+		{
+			if (id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Z == IntPtr.Zero)
+				id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Z = JNIEnv.GetMethodID (class_ref, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;Z)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [4];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+				__args [2] = new JValue (p2);
+				__args [3] = new JValue (p3);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_sendSignal_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Z, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "sendSignal", "(Ljava/lang/String;Ljava/lang/String;Lcom/sytalia/android/Connection;Z)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 
 		/// <summary>
 		/// Handlers for the six setXListener methods follow. They let a .NET subclass override see
@@ -1203,6 +1659,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setArchiveListener_Lcom_sytalia_android_Session_ArchiveListener_;
+		[Register ("setArchiveListener", "(Lcom/sytalia/android/Session$ArchiveListener;)V", "GetSetArchiveListener_Lcom_sytalia_android_Session_ArchiveListener_Handler")]
+		public virtual unsafe void SetArchiveListener (global::Com.Sytalia.Android.Session.IArchiveListener p0)
+		{
+			if (id_setArchiveListener_Lcom_sytalia_android_Session_ArchiveListener_ == IntPtr.Zero)
+				id_setArchiveListener_Lcom_sytalia_android_Session_ArchiveListener_ = JNIEnv.GetMethodID (class_ref, "setArchiveListener", "(Lcom/sytalia/android/Session$ArchiveListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setArchiveListener_Lcom_sytalia_android_Session_ArchiveListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setArchiveListener", "(Lcom/sytalia/android/Session$ArchiveListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_;
 #pragma warning disable 0169
@@ -1223,6 +1695,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_;
+		[Register ("setConnectionListener", "(Lcom/sytalia/android/Session$ConnectionListener;)V", "GetSetConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_Handler")]
+		public virtual unsafe void SetConnectionListener (global::Com.Sytalia.Android.Session.IConnectionListener p0)
+		{
+			if (id_setConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_ == IntPtr.Zero)
+				id_setConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_ = JNIEnv.GetMethodID (class_ref, "setConnectionListener", "(Lcom/sytalia/android/Session$ConnectionListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setConnectionListener_Lcom_sytalia_android_Session_ConnectionListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setConnectionListener", "(Lcom/sytalia/android/Session$ConnectionListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_;
 #pragma warning disable 0169
@@ -1242,6 +1730,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_;
+		[Register ("setReconnectionListener", "(Lcom/sytalia/android/Session$ReconnectionListener;)V", "GetSetReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_Handler")]
+		public virtual unsafe void SetReconnectionListener (global::Com.Sytalia.Android.Session.IReconnectionListener p0)
+		{
+			if (id_setReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_ == IntPtr.Zero)
+				id_setReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_ = JNIEnv.GetMethodID (class_ref, "setReconnectionListener", "(Lcom/sytalia/android/Session$ReconnectionListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setReconnectionListener_Lcom_sytalia_android_Session_ReconnectionListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setReconnectionListener", "(Lcom/sytalia/android/Session$ReconnectionListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setSessionListener_Lcom_sytalia_android_Session_SessionListener_;
 #pragma warning disable 0169
@@ -1261,6 +1765,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setSessionListener_Lcom_sytalia_android_Session_SessionListener_;
+		[Register ("setSessionListener", "(Lcom/sytalia/android/Session$SessionListener;)V", "GetSetSessionListener_Lcom_sytalia_android_Session_SessionListener_Handler")]
+		public virtual unsafe void SetSessionListener (global::Com.Sytalia.Android.Session.ISessionListener p0)
+		{
+			if (id_setSessionListener_Lcom_sytalia_android_Session_SessionListener_ == IntPtr.Zero)
+				id_setSessionListener_Lcom_sytalia_android_Session_SessionListener_ = JNIEnv.GetMethodID (class_ref, "setSessionListener", "(Lcom/sytalia/android/Session$SessionListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setSessionListener_Lcom_sytalia_android_Session_SessionListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSessionListener", "(Lcom/sytalia/android/Session$SessionListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setSignalListener_Lcom_sytalia_android_Session_SignalListener_;
 #pragma warning disable 0169
@@ -1280,6 +1800,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setSignalListener_Lcom_sytalia_android_Session_SignalListener_;
+		[Register ("setSignalListener", "(Lcom/sytalia/android/Session$SignalListener;)V", "GetSetSignalListener_Lcom_sytalia_android_Session_SignalListener_Handler")]
+		public virtual unsafe void SetSignalListener (global::Com.Sytalia.Android.Session.ISignalListener p0)
+		{
+			if (id_setSignalListener_Lcom_sytalia_android_Session_SignalListener_ == IntPtr.Zero)
+				id_setSignalListener_Lcom_sytalia_android_Session_SignalListener_ = JNIEnv.GetMethodID (class_ref, "setSignalListener", "(Lcom/sytalia/android/Session$SignalListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setSignalListener_Lcom_sytalia_android_Session_SignalListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSignalListener", "(Lcom/sytalia/android/Session$SignalListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_setStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_;
 #pragma warning disable 0169
@@ -1299,6 +1835,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_setStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_;
+		[Register ("setStreamPropertiesListener", "(Lcom/sytalia/android/Session$StreamPropertiesListener;)V", "GetSetStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_Handler")]
+		public virtual unsafe void SetStreamPropertiesListener (global::Com.Sytalia.Android.Session.IStreamPropertiesListener p0)
+		{
+			if (id_setStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_ == IntPtr.Zero)
+				id_setStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_ = JNIEnv.GetMethodID (class_ref, "setStreamPropertiesListener", "(Lcom/sytalia/android/Session$StreamPropertiesListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setStreamPropertiesListener_Lcom_sytalia_android_Session_StreamPropertiesListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStreamPropertiesListener", "(Lcom/sytalia/android/Session$StreamPropertiesListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_subscribe_Lcom_sytalia_android_SubscriberKit_;
 #pragma warning disable 0169
@@ -1321,6 +1873,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_subscribe_Lcom_sytalia_android_SubscriberKit_;
+		[Register ("subscribe", "(Lcom/sytalia/android/SubscriberKit;)V", "GetSubscribe_Lcom_sytalia_android_SubscriberKit_Handler")]
+		public virtual unsafe void Subscribe (global::Com.Sytalia.Android.SubscriberKit p0)
+		{
+			if (id_subscribe_Lcom_sytalia_android_SubscriberKit_ == IntPtr.Zero)
+				id_subscribe_Lcom_sytalia_android_SubscriberKit_ = JNIEnv.GetMethodID (class_ref, "subscribe", "(Lcom/sytalia/android/SubscriberKit;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_subscribe_Lcom_sytalia_android_SubscriberKit_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "subscribe", "(Lcom/sytalia/android/SubscriberKit;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_unpublish_Lcom_sytalia_android_PublisherKit_;
 #pragma warning disable 0169
@@ -1340,6 +1908,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_unpublish_Lcom_sytalia_android_PublisherKit_;
+		[Register ("unpublish", "(Lcom/sytalia/android/PublisherKit;)V", "GetUnpublish_Lcom_sytalia_android_PublisherKit_Handler")]
+		public virtual unsafe void Unpublish (global::Com.Sytalia.Android.PublisherKit p0)
+		{
+			if (id_unpublish_Lcom_sytalia_android_PublisherKit_ == IntPtr.Zero)
+				id_unpublish_Lcom_sytalia_android_PublisherKit_ = JNIEnv.GetMethodID (class_ref, "unpublish", "(Lcom/sytalia/android/PublisherKit;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_unpublish_Lcom_sytalia_android_PublisherKit_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "unpublish", "(Lcom/sytalia/android/PublisherKit;)V"), __args);
+			} finally {
+			}
+		}
 
 		static Delegate cb_unsubscribe_Lcom_sytalia_android_SubscriberKit_;
 #pragma warning disable 0169
@@ -1359,6 +1943,22 @@ namespace Com.Sytalia.Android {
 #pragma warning restore 0169
 
 		static IntPtr id_unsubscribe_Lcom_sytalia_android_SubscriberKit_;
+		[Register ("unsubscribe", "(Lcom/sytalia/android/SubscriberKit;)V", "GetUnsubscribe_Lcom_sytalia_android_SubscriberKit_Handler")]
+		public virtual unsafe void Unsubscribe (global::Com.Sytalia.Android.SubscriberKit p0)
+		{
+			if (id_unsubscribe_Lcom_sytalia_android_SubscriberKit_ == IntPtr.Zero)
+				id_unsubscribe_Lcom_sytalia_android_SubscriberKit_ = JNIEnv.GetMethodID (class_ref, "unsubscribe", "(Lcom/sytalia/android/SubscriberKit;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_unsubscribe_Lcom_sytalia_android_SubscriberKit_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "unsubscribe", "(Lcom/sytalia/android/SubscriberKit;)V"), __args);
+			} finally {
+			}
+		}
 
 		/// <summary>
 		/// Holds the one implementor shared by ArchiveStarted and ArchiveStopped. It is weak, so if

@@ -868,6 +868,22 @@ namespace Com.Sytalia.Android
 		/// This ID is declared for detachFromSession.
 		/// </summary>
 		static IntPtr id_detachFromSession_Lcom_sytalia_android_Session_;
+		[Register ("detachFromSession", "(Lcom/sytalia/android/Session;)V", "GetDetachFromSession_Lcom_sytalia_android_Session_Handler")]
+		public virtual unsafe void DetachFromSession (global::Com.Sytalia.Android.Session p0)
+		{
+			if (id_detachFromSession_Lcom_sytalia_android_Session_ == IntPtr.Zero)
+				id_detachFromSession_Lcom_sytalia_android_Session_ = JNIEnv.GetMethodID (class_ref, "detachFromSession", "(Lcom/sytalia/android/Session;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_detachFromSession_Lcom_sytalia_android_Session_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "detachFromSession", "(Lcom/sytalia/android/Session;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_onConnected;
 #pragma warning disable 0169
 		static Delegate GetOnConnectedHandler ()
@@ -955,6 +971,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_onError_Lcom_sytalia_android_SytaliaError_;
+		[Register ("onError", "(Lcom/sytalia/android/SytaliaError;)V", "GetOnError_Lcom_sytalia_android_SytaliaError_Handler")]
+		protected virtual unsafe void OnError (global::Com.Sytalia.Android.SytaliaError p0)
+		{
+			if (id_onError_Lcom_sytalia_android_SytaliaError_ == IntPtr.Zero)
+				id_onError_Lcom_sytalia_android_SytaliaError_ = JNIEnv.GetMethodID (class_ref, "onError", "(Lcom/sytalia/android/SytaliaError;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onError_Lcom_sytalia_android_SytaliaError_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onError", "(Lcom/sytalia/android/SytaliaError;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_onStreamDisconnected;
 #pragma warning disable 0169
 		static Delegate GetOnStreamDisconnectedHandler ()
@@ -1130,6 +1162,24 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_onVideoDisabled_Ljava_lang_String_;
+		[Register ("onVideoDisabled", "(Ljava/lang/String;)V", "GetOnVideoDisabled_Ljava_lang_String_Handler")]
+		protected virtual unsafe void OnVideoDisabled (string p0)
+		{
+			if (id_onVideoDisabled_Ljava_lang_String_ == IntPtr.Zero)
+				id_onVideoDisabled_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onVideoDisabled", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onVideoDisabled_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onVideoDisabled", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 		static Delegate cb_onVideoEnabled_Ljava_lang_String_;
 #pragma warning disable 0169
 		static Delegate GetOnVideoEnabled_Ljava_lang_String_Handler ()
@@ -1150,6 +1200,24 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_onVideoEnabled_Ljava_lang_String_;
+		[Register ("onVideoEnabled", "(Ljava/lang/String;)V", "GetOnVideoEnabled_Ljava_lang_String_Handler")]
+		protected virtual unsafe void OnVideoEnabled (string p0)
+		{
+			if (id_onVideoEnabled_Ljava_lang_String_ == IntPtr.Zero)
+				id_onVideoEnabled_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "onVideoEnabled", "(Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (native_p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_onVideoEnabled_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "onVideoEnabled", "(Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+			}
+		}
 		static Delegate cb_setAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_;
 #pragma warning disable 0169
 		static Delegate GetSetAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_Handler ()
@@ -1169,6 +1237,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_;
+		[Register ("setAudioLevelListener", "(Lcom/sytalia/android/SubscriberKit$AudioLevelListener;)V", "GetSetAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_Handler")]
+		public virtual unsafe void SetAudioLevelListener (global::Com.Sytalia.Android.SubscriberKit.IAudioLevelListener p0)
+		{
+			if (id_setAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_ == IntPtr.Zero)
+				id_setAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_ = JNIEnv.GetMethodID (class_ref, "setAudioLevelListener", "(Lcom/sytalia/android/SubscriberKit$AudioLevelListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setAudioLevelListener_Lcom_sytalia_android_SubscriberKit_AudioLevelListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAudioLevelListener", "(Lcom/sytalia/android/SubscriberKit$AudioLevelListener;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_setAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_;
 #pragma warning disable 0169
 		static Delegate GetSetAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_Handler ()
@@ -1187,6 +1271,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_;
+		[Register ("setAudioStatsListener", "(Lcom/sytalia/android/SubscriberKit$AudioStatsListener;)V", "GetSetAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_Handler")]
+		public virtual unsafe void SetAudioStatsListener (global::Com.Sytalia.Android.SubscriberKit.IAudioStatsListener p0)
+		{
+			if (id_setAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_ == IntPtr.Zero)
+				id_setAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_ = JNIEnv.GetMethodID (class_ref, "setAudioStatsListener", "(Lcom/sytalia/android/SubscriberKit$AudioStatsListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setAudioStatsListener_Lcom_sytalia_android_SubscriberKit_AudioStatsListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setAudioStatsListener", "(Lcom/sytalia/android/SubscriberKit$AudioStatsListener;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_setStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_;
 #pragma warning disable 0169
 		static Delegate GetSetStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_Handler ()
@@ -1205,6 +1305,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_;
+		[Register ("setStreamListener", "(Lcom/sytalia/android/SubscriberKit$StreamListener;)V", "GetSetStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_Handler")]
+		public virtual unsafe void SetStreamListener (global::Com.Sytalia.Android.SubscriberKit.IStreamListener p0)
+		{
+			if (id_setStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_ == IntPtr.Zero)
+				id_setStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_ = JNIEnv.GetMethodID (class_ref, "setStreamListener", "(Lcom/sytalia/android/SubscriberKit$StreamListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setStreamListener_Lcom_sytalia_android_SubscriberKit_StreamListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStreamListener", "(Lcom/sytalia/android/SubscriberKit$StreamListener;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_setStyle_Ljava_lang_String_Ljava_lang_String_;
 #pragma warning disable 0169
 		static Delegate GetSetStyle_Ljava_lang_String_Ljava_lang_String_Handler ()
@@ -1226,6 +1342,27 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setStyle_Ljava_lang_String_Ljava_lang_String_;
+		[Register ("setStyle", "(Ljava/lang/String;Ljava/lang/String;)V", "GetSetStyle_Ljava_lang_String_Ljava_lang_String_Handler")]
+		public virtual unsafe void SetStyle (string p0, string p1)
+		{
+			if (id_setStyle_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
+				id_setStyle_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setStyle", "(Ljava/lang/String;Ljava/lang/String;)V");
+			IntPtr native_p0 = JNIEnv.NewString (p0);
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (native_p0);
+				__args [1] = new JValue (native_p1);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setStyle_Ljava_lang_String_Ljava_lang_String_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setStyle", "(Ljava/lang/String;Ljava/lang/String;)V"), __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
+		}
 		static Delegate cb_setSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_;
 #pragma warning disable 0169
 		static Delegate GetSetSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_Handler ()
@@ -1244,6 +1381,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_;
+		[Register ("setSubscriberListener", "(Lcom/sytalia/android/SubscriberKit$SubscriberListener;)V", "GetSetSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_Handler")]
+		public virtual unsafe void SetSubscriberListener (global::Com.Sytalia.Android.SubscriberKit.ISubscriberListener p0)
+		{
+			if (id_setSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_ == IntPtr.Zero)
+				id_setSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_ = JNIEnv.GetMethodID (class_ref, "setSubscriberListener", "(Lcom/sytalia/android/SubscriberKit$SubscriberListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setSubscriberListener_Lcom_sytalia_android_SubscriberKit_SubscriberListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setSubscriberListener", "(Lcom/sytalia/android/SubscriberKit$SubscriberListener;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_setVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_;
 #pragma warning disable 0169
 		static Delegate GetSetVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_Handler ()
@@ -1262,6 +1415,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_;
+		[Register ("setVideoListener", "(Lcom/sytalia/android/SubscriberKit$VideoListener;)V", "GetSetVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_Handler")]
+		public virtual unsafe void SetVideoListener (global::Com.Sytalia.Android.SubscriberKit.IVideoListener p0)
+		{
+			if (id_setVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_ == IntPtr.Zero)
+				id_setVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_ = JNIEnv.GetMethodID (class_ref, "setVideoListener", "(Lcom/sytalia/android/SubscriberKit$VideoListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoListener_Lcom_sytalia_android_SubscriberKit_VideoListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoListener", "(Lcom/sytalia/android/SubscriberKit$VideoListener;)V"), __args);
+			} finally {
+			}
+		}
 		static Delegate cb_setVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_;
 #pragma warning disable 0169
 		static Delegate GetSetVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_Handler ()
@@ -1280,6 +1449,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 		static IntPtr id_setVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_;
+		[Register ("setVideoStatsListener", "(Lcom/sytalia/android/SubscriberKit$VideoStatsListener;)V", "GetSetVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_Handler")]
+		public virtual unsafe void SetVideoStatsListener (global::Com.Sytalia.Android.SubscriberKit.IVideoStatsListener p0)
+		{
+			if (id_setVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_ == IntPtr.Zero)
+				id_setVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_ = JNIEnv.GetMethodID (class_ref, "setVideoStatsListener", "(Lcom/sytalia/android/SubscriberKit$VideoStatsListener;)V");
+			try {
+				JValue* __args = stackalloc JValue [1];
+				__args [0] = new JValue (p0);
+
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_setVideoStatsListener_Lcom_sytalia_android_SubscriberKit_VideoStatsListener_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setVideoStatsListener", "(Lcom/sytalia/android/SubscriberKit$VideoStatsListener;)V"), __args);
+			} finally {
+			}
+		}
 
 		public event global::System.EventHandler<global::Com.Sytalia.Android.SubscriberKit.AudioLevelEventArgs> AudioLevel {
 			// Each add on a live implementor only appends to Handler. The Java listener is
@@ -1899,6 +2084,22 @@ namespace Com.Sytalia.Android
 #pragma warning restore 0169
 
 			static IntPtr id_renderer_Lcom_sytalia_android_BaseVideoRenderer_;
+			[Register ("renderer", "(Lcom/sytalia/android/BaseVideoRenderer;)Lcom/sytalia/android/SubscriberKit$Builder;", "GetRenderer_Lcom_sytalia_android_BaseVideoRenderer_Handler")]
+			public virtual unsafe global::Com.Sytalia.Android.SubscriberKit.Builder Renderer (global::Com.Sytalia.Android.BaseVideoRenderer p0)
+			{
+				if (id_renderer_Lcom_sytalia_android_BaseVideoRenderer_ == IntPtr.Zero)
+					id_renderer_Lcom_sytalia_android_BaseVideoRenderer_ = JNIEnv.GetMethodID (class_ref, "renderer", "(Lcom/sytalia/android/BaseVideoRenderer;)Lcom/sytalia/android/SubscriberKit$Builder;");
+				try {
+					JValue* __args = stackalloc JValue [1];
+					__args [0] = new JValue (p0);
+
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.SubscriberKit.Builder> (JNIEnv.CallObjectMethod (Handle, id_renderer_Lcom_sytalia_android_BaseVideoRenderer_, __args), JniHandleOwnership.TransferLocalRef);
+					else
+						return global::Java.Lang.Object.GetObject<global::Com.Sytalia.Android.SubscriberKit.Builder> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "renderer", "(Lcom/sytalia/android/BaseVideoRenderer;)Lcom/sytalia/android/SubscriberKit$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				} finally {
+				}
+			}
 		}
 		
 		[global::Android.Runtime.Register ("com/sytalia/android/SubscriberKit$StreamListener", DoNotGenerateAcw=true)]

@@ -142,7 +142,7 @@ namespace FENLAVIA.Xamarin.Agora.Video
 		internal static readonly JniPeerMembers _members = new XAPeerMembers ("io/agora/rtc/video/VideoCompositingLayout", typeof (VideoCompositingLayout));
 
 		[global::Android.Runtime.Register (".ctor", "()V", "")]
-		public VideoCompositingLayout ()
+		public unsafe VideoCompositingLayout ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// A non-zero handle means the Java object already exists, for example when the runtime
@@ -276,7 +276,7 @@ namespace FENLAVIA.Xamarin.Agora.Video
 			internal static readonly JniPeerMembers _members = new XAPeerMembers ("io/agora/rtc/video/VideoCompositingLayout$Builder", typeof (VideoCompositingLayout.Builder));
 
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
-			public Builder ()
+			public unsafe Builder ()
 				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)
@@ -601,7 +601,7 @@ namespace FENLAVIA.Xamarin.Agora.Video
 			protected Canvas (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 			internal static readonly JniPeerMembers _members = new XAPeerMembers ("io/agora/rtc/video/VideoCompositingLayout$Canvas", typeof (VideoCompositingLayout.Canvas));
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
-			public Canvas()
+			public unsafe Canvas()
 				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)
@@ -689,7 +689,7 @@ namespace FENLAVIA.Xamarin.Agora.Video
 			internal static readonly JniPeerMembers _members = new XAPeerMembers ("io/agora/rtc/video/VideoCompositingLayout$Region", typeof (VideoCompositingLayout.Region));
 
 			[global::Android.Runtime.Register (".ctor", "()V", "")]
-			public Region ()
+			public unsafe Region ()
 				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)

@@ -119,13 +119,13 @@ namespace FENLAVIA.Xamarin.Agora.Live.Impl
 		}
 
 		static Delegate cb_getRtcEngine;
-		public override unsafe global::FENLAVIA.Xamarin.Agora.Rtc.RtcEngine RtcEngine {
+		public override unsafe global::FENLAVIA.Xamarin.Agora.RtcEngine RtcEngine {
 			[Register ("getRtcEngine", "()Lio/agora/rtc/RtcEngine;", "GetGetRtcEngineHandler")]
 			get {
 				const string __id = "getRtcEngine.()Lio/agora/rtc/RtcEngine;";
 				try {
 					global::Java.Interop.JniObjectReference __rm = _members.InstanceMethods.InvokeVirtualObjectMethod (__id, this, null);
-					return global::Java.Lang.Object.GetObject<global::FENLAVIA.Xamarin.Agora.Rtc.RtcEngine> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::FENLAVIA.Xamarin.Agora.RtcEngine> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}

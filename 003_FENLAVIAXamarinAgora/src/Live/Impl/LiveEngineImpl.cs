@@ -10,7 +10,7 @@ namespace FENLAVIA.Xamarin.Agora.Live.Impl
 		/// nested Java class named here, so that name must match exactly.
 		/// </summary>
 		[Register("io/agora/live/impl/LiveEngineImpl$RtcEngineHandler", DoNotGenerateAcw = true)]
-		public sealed class RtcEngineHandler : global::FENLAVIA.Xamarin.Agora.Rtc.IRtcEngineEventHandler
+		public sealed class RtcEngineHandler : global::FENLAVIA.Xamarin.Agora.IRtcEngineEventHandler
 		{
 			internal static readonly global::Java.Interop.JniPeerMembers _members = new XAPeerMembers("io/agora/live/impl/LiveEngineImpl$RtcEngineHandler", typeof(RtcEngineHandler));
 

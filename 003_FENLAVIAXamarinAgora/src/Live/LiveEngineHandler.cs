@@ -1,0 +1,61 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace FENLAVIA.Xamarin.Agora.Live {
+	// Metadata.xml XPath class reference: path="/api/package[@name='io.agora.live']/class[@name='LiveEngineHandler']"
+	[global::Android.Runtime.Register ("io/agora/live/LiveEngineHandler", DoNotGenerateAcw=true)]
+	public abstract class LiveEngineHandler : global::Java.Lang.Object {
+		internal static readonly JniPeerMembers _members = new XAPeerMembers ("io/agora/live/LiveEngineHandler", typeof (LiveEngineHandler));
+
+		internal static IntPtr class_ref {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected LiveEngineHandler (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		[Register (".ctor", "()V", "")]
+		public unsafe LiveEngineHandler () : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		{
+			const string __id = "()V";
+
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
+				return;
+
+			try {
+				var __r = _members.InstanceMethods.StartCreateInstance (__id, ((object) this).GetType (), null);
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+				_members.InstanceMethods.FinishCreateInstance (__id, this, null);
+			} finally {
+			}
+		}
+	}
+
+	[global::Android.Runtime.Register ("io/agora/live/LiveEngineHandler", DoNotGenerateAcw=true)]
+	internal class LiveEngineHandlerInvoker : LiveEngineHandler {
+
+		public LiveEngineHandlerInvoker (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) {}
+
+		internal static new readonly JniPeerMembers _members = new JniPeerMembers ("io/agora/live/LiveEngineHandler", typeof (LiveEngineHandlerInvoker));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+	}
+}
