@@ -1,0 +1,259 @@
+// The phone's screens on the console: prints each view model as it is shown, and runs the typed lines against the one on top.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Input;
+using Chat.Core.Hints;
+using Chat.Core.ViewModels;
+using Cirrious.CrossCore;
+using Cirrious.CrossCore.Core;
+using Cirrious.MvvmCross.ViewModels;
+using Cirrious.MvvmCross.Views;
+using BindingFlags = System.Reflection.BindingFlags;
+
+namespace Chat.Host
+{
+    public class ConsolePresenter : IMvxViewPresenter
+    {
+        private readonly Terminal _terminal;
+        private readonly List<IMvxViewModel> _stack = new List<IMvxViewModel>();
+
+        public ConsolePresenter(Terminal terminal)
+        {
+            _terminal = terminal;
+        }
+
+        public event Action<IMvxViewModel> Shown;
+
+        public IMvxViewModel Current
+        {
+            get { lock (_stack) return _stack.LastOrDefault(); }
+        }
+
+        public void Show(IMvxViewModel viewModel)
+        {
+            OnMain(() =>
+            {
+                Deactivate(Current);
+                lock (_stack)
+                    _stack.Add(viewModel);
+                Activate(viewModel);
+                Print(viewModel);
+                Shown?.Invoke(viewModel);
+            });
+        }
+
+        public void Close(IMvxViewModel viewModel)
+        {
+            OnMain(() =>
+            {
+                var top = Current;
+                lock (_stack)
+                    _stack.Remove(viewModel);
+                if (top != viewModel)
+                    return;
+                Deactivate(viewModel);
+                var next = Current;
+                if (next == null)
+                {
+                    _terminal.WriteLine("(no screen)");
+                    return;
+                }
+                Activate(next);
+                Print(next);
+                Shown?.Invoke(next);
+            });
+        }
+
+        public void ChangePresentation(MvxPresentationHint hint)
+        {
+            OnMain(() =>
+            {
+                lock (_stack)
+                {
+                    var below = Math.Max(0, _stack.Count - 1);
+                    var remove = hint is ClearBackEntryPresentationHint ? below
+                        : hint is RemoveBackEntryPresentationHint ? Math.Min(1, below)
+                        : hint is RemoveNBackEntriesPresentationHint ? Math.Max(0, Math.Min(((RemoveNBackEntriesPresentationHint)hint).NumberOfCloses, below))
+                        : 0;
+                    _stack.RemoveRange(below - remove, remove);
+                }
+            });
+        }
+
+        // Runs one typed line: set <Property> <value>, run <Command> [argument], back, show [Property].
+        public void Execute(string line)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0)
+                return;
+            OnMain(() =>
+            {
+                var viewModel = Current;
+                if (viewModel == null)
+                {
+                    _terminal.WriteLine("(no screen yet)");
+                    return;
+                }
+                try
+                {
+                    switch (words[0])
+                    {
+                        case "set":
+                            var property = Find(viewModel, words[1]);
+                            var target = property.Item2.PropertyType;
+                            property.Item2.SetValue(property.Item1, ConvertTo(words.Length > 2 ? words[2] : string.Empty, target));
+                            break;
+                        case "run":
+                            var found = Find(viewModel, words[1]);
+                            var command = (ICommand)found.Item2.GetValue(found.Item1);
+                            var generic = command.GetType().IsGenericType ? command.GetType().GetGenericArguments()[0] : null;
+                            var argument = words.Length > 2 && generic != null ? ConvertTo(words[2], generic) : null;
+                            if (!command.CanExecute(argument))
+                                _terminal.WriteLine("(" + words[1] + " can't run now)");
+                            else
+                                command.Execute(argument);
+                            break;
+                        case "back":
+                            var screen = viewModel as BaseViewModel;
+                            if (screen != null)
+                                screen.NavigateBack.Execute(null);
+                            else
+                                Close(viewModel);
+                            break;
+                        case "show":
+                            if (words.Length < 2)
+                            {
+                                Print(viewModel);
+                                break;
+                            }
+                            var shown = Find(viewModel, words[1]);
+                            var value = shown.Item2.GetValue(shown.Item1);
+                            if (value is IMvxViewModel)
+                                Print(value);
+                            else if (value is IEnumerable && !(value is string))
+                                foreach (var item in (IEnumerable)value)
+                                    _terminal.WriteLine("  " + item);
+                            else
+                                _terminal.WriteLine("  " + words[1] + " = " + Format(value));
+                            break;
+                        default:
+                            _terminal.WriteLine("commands: set <Property> <value> | run <Command> [argument] | back | show [Property] | restart | quit");
+                            break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    var inner = ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                    _terminal.WriteLine("(" + line.Trim() + ": " + inner.Message + ")");
+                }
+            });
+        }
+
+        public void Print(object viewModel)
+        {
+            var values = new List<string>();
+            var commands = new List<string>();
+            var views = new List<string>();
+            foreach (var property in viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0).OrderBy(p => p.Name))
+            {
+                var type = property.PropertyType;
+                if (typeof(ICommand).IsAssignableFrom(type))
+                {
+                    commands.Add(property.Name);
+                    continue;
+                }
+                if (typeof(IMvxViewModel).IsAssignableFrom(type))
+                {
+                    views.Add(property.Name + " (" + type.Name + ")");
+                    continue;
+                }
+                var simple = IsSimple(type);
+                var collection = typeof(IEnumerable).IsAssignableFrom(type) && type != typeof(string);
+                if (!simple && !collection)
+                    continue;
+                object value;
+                try
+                {
+                    value = property.GetValue(viewModel);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                values.Add("  " + property.Name + " = " + (simple || value == null ? Format(value) : "[" + ((IEnumerable)value).Cast<object>().Count() + " items]"));
+            }
+            _terminal.WriteLine("== " + viewModel.GetType().Name + " ==");
+            foreach (var value in values)
+                _terminal.WriteLine(value);
+            _terminal.WriteLine("  commands: " + string.Join(", ", commands));
+            if (views.Count > 0)
+                _terminal.WriteLine("  views: " + string.Join(", ", views));
+        }
+
+        private static bool IsSimple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                || type == typeof(DateTimeOffset) || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(Version);
+        }
+
+        private static string Format(object value)
+        {
+            if (value == null)
+                return "null";
+            if (value is string)
+                return "\"" + value + "\"";
+            return Convert.ToString(value, CultureInfo.InvariantCulture);
+        }
+
+        // A dotted path reaches the values of a child view model, e.g. SettingsVM.LogoutCommand.
+        private static Tuple<object, PropertyInfo> Find(object owner, string path)
+        {
+            var names = path.Split('.');
+            for (int i = 0; ; i++)
+            {
+                var property = owner.GetType().GetProperty(names[i], BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (property == null)
+                    throw new ArgumentException("no property " + names[i] + " on " + owner.GetType().Name);
+                if (i == names.Length - 1)
+                    return Tuple.Create(owner, property);
+                owner = property.GetValue(owner);
+            }
+        }
+
+        private static object ConvertTo(string text, Type type)
+        {
+            var target = Nullable.GetUnderlyingType(type) ?? type;
+            if (target == typeof(string) || target == typeof(object))
+                return text;
+            if (target.IsEnum)
+                return Enum.Parse(target, text, true);
+            if (target == typeof(Uri))
+                return new Uri(text);
+            return Convert.ChangeType(text, target, CultureInfo.InvariantCulture);
+        }
+
+        private static void Activate(IMvxViewModel viewModel)
+        {
+            var screen = viewModel as BaseViewModel;
+            if (screen != null)
+                screen.OnActivated();
+        }
+
+        private static void Deactivate(IMvxViewModel viewModel)
+        {
+            var screen = viewModel as BaseViewModel;
+            if (screen != null)
+                screen.OnDeactivated();
+        }
+
+        private static void OnMain(Action action)
+        {
+            Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
+        }
+    }
+}

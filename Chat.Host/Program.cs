@@ -1,0 +1,36 @@
+// Starts the chat core on the console, as the phone's platform did, and reads the user's lines.
+using System;
+using System.Diagnostics;
+
+namespace Chat.Host
+{
+    public static class Program
+    {
+        // Exit code that asks start.sh to start the program again with the server kept running.
+        private const int RestartCode = 75;
+
+        public static int Main(string[] args)
+        {
+            var dataFolder = args.Length > 0 ? args[0] : ChatHost.DefaultDataFolder();
+            if (Environment.GetEnvironmentVariable("CHAT_HOST_TRACE") != null)
+                Trace.Listeners.Add(new TextWriterTraceListener(Console.Error));
+            var terminal = new Terminal(Console.Out);
+            terminal.WriteLine("data folder: " + dataFolder + "; type 'help' for the commands");
+            var host = new ChatHost(dataFolder, terminal);
+            host.Start();
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                var word = line.Trim();
+                if (word == "quit" || word == "restart")
+                {
+                    host.Stop();
+                    return word == "quit" ? 0 : RestartCode;
+                }
+                host.Enter(line);
+            }
+            host.Stop();
+            return 0;
+        }
+    }
+}

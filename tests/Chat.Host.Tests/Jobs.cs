@@ -1,0 +1,128 @@
+using System.Linq;
+using Chat.Core.ViewModels;
+using Xunit;
+
+namespace Chat.Host.Tests
+{
+    // The jobs as a user runs them on one start of the program; each method runs in its own load context (see Isolated).
+    public static class Jobs
+    {
+        public static void StartShowsLogin(string data, int port)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                Assert.Equal(new[] { "SplashViewModel", "LoginViewModel" }, app.Screens);
+            }
+        }
+
+        public static void SignIn(string data, int port, string user, string password, string expected)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                app.Type("set UserLogin " + user, "set Password not-" + password, "run LoginCommand");
+                app.WaitForLine("[Error] Wrong password.");
+                app.Type("set Password " + password, "run LoginCommand");
+                app.WaitFor(expected);
+                if (expected == "MainViewModel")
+                    ChoosePasscode(app);
+            }
+        }
+
+        public static void NextStartShows(string data, int port, string expected)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor(expected);
+                Assert.Equal(new[] { "SplashViewModel", expected }, app.Screens.Take(2));
+                Assert.DoesNotContain("LoginViewModel", app.Screens);
+            }
+        }
+
+        public static void Register(string data, int port, string user)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                app.Type("run ShowSignUpCommand");
+                var registration = app.WaitFor<RegistrationViewModel>();
+                app.Until(() => registration.IsSecurityQuestionsLoaded, "security questions");
+                app.Type("set UserName " + user, "set Email " + user + "@example.com", "set Password short", "set ConfirmedPassword short",
+                    "set SecurityQuestionKey first_pet", "set SecurityQuestionAnswer Rex", "set AgreeWithTerms true", "run SignUpCommand");
+                app.WaitForLine("[Error] The password is too short.");
+                app.Type("set Password Secret123!", "set ConfirmedPassword Secret123!", "run SignUpCommand");
+                app.WaitFor<SignupViewModel>();
+            }
+        }
+
+        public static void RegisterBlockedDomain(string data, int port)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                app.Type("run ShowSignUpCommand");
+                app.WaitFor<RegistrationViewModel>();
+                app.Type("set Email dana@agency-one.example");
+                app.Until(() => app.Screens.Count(s => s == "LoginViewModel") == 2, "login again");
+                Assert.Equal(Chat.Core.Model.LoginScreenType.OrgSearch, app.WaitFor<LoginViewModel>().ScreenType);
+            }
+        }
+
+        public static void ForgotPassword(string data, int port, string user, string answer)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                app.Type("run ForgotPasswordCommand");
+                var forgot = app.WaitFor<ForgotPasswordViewModel>();
+                app.Until(() => forgot.IsSecurityQuestionsLoaded && !forgot.InProgress, "security questions");
+                app.Type("set UserInput " + user, "run ContinueCommand");
+                app.Until(() => forgot.QuestionText == "What was the name of your first pet?", "security question");
+                app.Type("set UserInput not-" + answer, "run ContinueCommand");
+                app.WaitForLine("[Error] The answer to the security question is not correct.");
+                app.Until(() => !forgot.InProgress, "answer checked");
+                app.Type("set UserInput " + answer, "run ContinueCommand");
+                app.WaitForLine("An e-mail with the next steps has been sent.");
+                app.Until(() => app.Screens.Last() == "LoginViewModel", "login again");
+            }
+        }
+
+        // via: "settings", "help", or "badtoken" (the stored session meets a server that does not know its token).
+        public static void LogOut(string data, int port, string via)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<MainViewModel>();
+                if (via == "help")
+                {
+                    app.Type("run SettingsVM.NavigateToHelp");
+                    app.WaitFor<HelpViewModel>();
+                    app.Type("run LogoutCommand");
+                }
+                else if (via == "settings")
+                {
+                    app.Type("run SettingsVM.LogoutCommand");
+                }
+                else
+                {
+                    app.WaitForLine("[Session Expired]");
+                }
+                app.Until(() => app.Screens.Last() == "LoginViewModel", "login");
+                Assert.True(app.Screens.IndexOf("MainViewModel") < app.Screens.LastIndexOf("LoginViewModel"));
+            }
+        }
+
+        // A user without an organisation chooses a passcode once signed in, when the core's policy message reached the passcode provider before Main was shown.
+        private static void ChoosePasscode(AppSession app)
+        {
+            var passcode = (PasscodeViewModel)app.WaitFor("PasscodeViewModel", System.TimeSpan.FromSeconds(3));
+            if (passcode == null)
+                return;
+            app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
+            app.Until(() => passcode.IsSecondStepConfigure, "passcode confirmation step");
+            app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
+            app.Until(() => app.Host.Presenter.Current is MainViewModel, "main after the passcode");
+        }
+    }
+}
