@@ -12,7 +12,7 @@ using WebSocketState = System.Net.WebSockets.WebSocketState;
 
 namespace ChatServer
 {
-    public class ChatSocket
+    public partial class ChatSocket
     {
         public const string BadTokenMessage = "Invalid Authentication Token.";
 

@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace ChatServer
 {
-    public class Rest
+    public partial class Rest
     {
         private readonly Store _store;
 
@@ -30,7 +30,16 @@ namespace ChatServer
             app.MapPost("/clients", PostClient);
             app.MapPost("/devices", PostDevice);
             app.MapDelete("/devices/{id:int}", DeleteDevice);
+            MapAccount(app);
+            MapConversations(app);
+            MapContacts(app);
         }
+
+        partial void MapAccount(IEndpointRouteBuilder app);
+
+        partial void MapConversations(IEndpointRouteBuilder app);
+
+        partial void MapContacts(IEndpointRouteBuilder app);
 
         private static async Task<T> Read<T>(HttpContext ctx)
         {

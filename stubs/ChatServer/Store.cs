@@ -7,7 +7,7 @@ using Chat.Core.Model;
 
 namespace ChatServer
 {
-    public class Store
+    public partial class Store
     {
         public static readonly Dictionary<string, string> SecurityQuestions = new Dictionary<string, string>
         {

@@ -6,7 +6,7 @@ using Chat.Core.Model;
 
 namespace ChatServer
 {
-    public class User
+    public partial class User
     {
         public User(int id)
         {
