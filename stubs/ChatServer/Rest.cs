@@ -33,6 +33,7 @@ namespace ChatServer
             MapAccount(app);
             MapConversations(app);
             MapContacts(app);
+            MapCalls(app);
         }
 
         partial void MapAccount(IEndpointRouteBuilder app);
@@ -40,6 +41,8 @@ namespace ChatServer
         partial void MapConversations(IEndpointRouteBuilder app);
 
         partial void MapContacts(IEndpointRouteBuilder app);
+
+        partial void MapCalls(IEndpointRouteBuilder app);
 
         private static async Task<T> Read<T>(HttpContext ctx)
         {
