@@ -16,7 +16,7 @@ if [ ! -f server.pfx ] || ! openssl x509 -in server.crt -noout -checkend 86400 >
   rm -f server.csr server.ext ca.srl
 fi
 
-target=/usr/local/share/ca-certificates/chat-server-$(openssl x509 -in ca.crt -noout -fingerprint -sha256 | tr -dc "A-F0-9" | cut -c1-16).crt
+target=/usr/local/share/ca-certificates/chat-server-$(openssl x509 -in ca.crt -noout -fingerprint -sha256 | cut -d= -f2 | tr -d : | cut -c1-16).crt
 if ! cmp -s ca.crt "$target"; then
   mkdir -p "$(dirname "$target")"
   cp ca.crt "$target"
