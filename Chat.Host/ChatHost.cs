@@ -47,7 +47,7 @@ namespace Chat.Host
         {
             Directory.CreateDirectory(DataFolder);
             // The core's sender, download and transfer loops each hold a pool thread for good.
-            ThreadPool.SetMinThreads(Math.Max(64, Environment.ProcessorCount), Math.Max(64, Environment.ProcessorCount));
+            ThreadPool.SetMinThreads(Math.Max(256, Environment.ProcessorCount), Math.Max(256, Environment.ProcessorCount));
 
             Mvx.RegisterSingleton<IMvxMainThreadDispatcher>(new MvxMainThreadDispatcher());
             Mvx.RegisterSingleton<IMvxLifetime>(Lifetime);
@@ -61,10 +61,15 @@ namespace Chat.Host
             Mvx.RegisterSingleton<IComposeEmailService>(new ComposeEmailService(Terminal));
             Mvx.RegisterSingleton<IComposeSmsService>(new ComposeSmsService(Terminal));
             Mvx.RegisterSingleton<BaseContactInviteService>(new ContactInviteService());
-            Mvx.RegisterSingleton<ICallAgService>(new CallAgService(Terminal));
+            Mvx.RegisterSingleton<ISoundService>(new SoundService(Terminal));
+            Mvx.RegisterSingleton<IProximitySensorService>(new ProximitySensorService());
+            Mvx.RegisterSingleton<ICallStreamingAgService>(new AgoraCallStreamingService());
+            Mvx.RegisterSingleton<ICallStreamingService>(() => new SytaliaCallStreamingService());
 
             new App().Initialize();
-            Mvx.RegisterSingleton<IPasscodeProvider>(() => new MobilePasscodeProvider(Mvx.Resolve<IDataService>(), Mvx.Resolve<IMvxMessenger>(), Mvx.Resolve<IAirWatchService>()));
+            // Built before the setup, so it hears the setup's OrganizationSettingsMessage.
+            Mvx.RegisterSingleton<IPasscodeProvider>(new MobilePasscodeProvider(Mvx.Resolve<IDataService>(), Mvx.Resolve<IMvxMessenger>(), Mvx.Resolve<IAirWatchService>()));
+            Mvx.RegisterSingleton<INativeCallCenterService>(new NativeCallCenterService());
 
             // Splash navigates only once the setup's state message has marked the app initialized.
             Settings.LaunchCoreSetup("Chat.Host").Wait();
@@ -75,10 +80,16 @@ namespace Chat.Host
             Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() => Mvx.Resolve<IMvxAppStart>().Start());
         }
 
-        // A typed line answers a pending question, or goes to the screen on top.
+        // A typed line answers a pending question, edits the address book ("addressbook …"), or goes to the screen on top.
         public void Enter(string line)
         {
-            if (!Terminal.TryAnswer(line))
+            if (Terminal.TryAnswer(line))
+                return;
+            if (CallConsole.TryRun(line, Presenter, Terminal))
+                return;
+            if (line.TrimStart().StartsWith("addressbook"))
+                ((DeviceService)Mvx.Resolve<IDeviceService>()).AddressBookCommand(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            else
                 Presenter.Execute(line);
         }
 

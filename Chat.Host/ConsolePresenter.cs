@@ -108,14 +108,27 @@ namespace Chat.Host
                             property.Item2.SetValue(property.Item1, ConvertTo(words.Length > 2 ? words[2] : string.Empty, target));
                             break;
                         case "run":
+                            // A view's own call of a public method of its view model, e.g. run UploadLog.
+                            var method = viewModel.GetType().GetMethod(words[1], Type.EmptyTypes);
+                            if (method != null)
+                            {
+                                method.Invoke(viewModel, null);
+                                break;
+                            }
                             var found = Find(viewModel, words[1]);
                             var command = (ICommand)found.Item2.GetValue(found.Item1);
                             var generic = command.GetType().IsGenericType ? command.GetType().GetGenericArguments()[0] : null;
-                            var argument = words.Length > 2 && generic != null ? ConvertTo(words[2], generic) : null;
+                            var argument = words.Length > 2 && generic != null ? (words[2].EndsWith("]") && !IsSimple(generic) ? Item(viewModel, words[2]) : ConvertTo(words[2], generic)) : null;
                             if (!command.CanExecute(argument))
                                 _terminal.WriteLine("(" + words[1] + " can't run now)");
                             else
                                 command.Execute(argument);
+                            break;
+                        case "open":
+                            // What a button of the phone's view opened, e.g. open ContactsPickerViewModel mode=PrivateChat.
+                            var values = (words.Length > 2 ? words[2].Split(' ') : new string[0]).Select(w => w.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : null);
+                            typeof(MvxNavigatingObject).GetMethod("ShowViewModel", BindingFlags.NonPublic | BindingFlags.Instance)
+                                .MakeGenericMethod(typeof(BaseViewModel).Assembly.GetType("Chat.Core.ViewModels." + words[1], true)).Invoke(viewModel, new object[] { values, null, null });
                             break;
                         case "back":
                             var screen = viewModel as BaseViewModel;
@@ -132,16 +145,16 @@ namespace Chat.Host
                             }
                             var shown = Find(viewModel, words[1]);
                             var value = shown.Item2.GetValue(shown.Item1);
-                            if (value is IMvxViewModel)
+                            if (value != null && !IsSimple(value.GetType()) && !(value is IEnumerable))
                                 Print(value);
                             else if (value is IEnumerable && !(value is string))
                                 foreach (var item in (IEnumerable)value)
-                                    _terminal.WriteLine("  " + item);
+                                    _terminal.WriteLine("  " + Describe(item));
                             else
                                 _terminal.WriteLine("  " + words[1] + " = " + Format(value));
                             break;
                         default:
-                            _terminal.WriteLine("commands: set <Property> <value> | run <Command> [argument] | back | show [Property] | restart | quit");
+                            _terminal.WriteLine("commands: set <Property> <value> | run <Command> [argument] | open <Screen> [name=value …] | addressbook [<first> <last> <e-mail or phone>…] | back | show [Property] | restart | quit");
                             break;
                     }
                 }
@@ -194,6 +207,15 @@ namespace Chat.Host
                 _terminal.WriteLine("  views: " + string.Join(", ", views));
         }
 
+        // A list item by its own text, else by its simple values.
+        private static string Describe(object item)
+        {
+            if (item == null || item.GetType().GetMethod("ToString", Type.EmptyTypes).DeclaringType != typeof(object))
+                return Format(item);
+            return item.GetType().Name + " " + string.Join(", ", item.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => IsSimple(p.PropertyType) && p.GetIndexParameters().Length == 0).Select(p => p.Name + " = " + Format(p.GetValue(item))));
+        }
+
         private static bool IsSimple(Type type)
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
@@ -225,6 +247,14 @@ namespace Chat.Host
             }
         }
 
+        // An item of a collection, e.g. ThreadsVM.Threads[0].
+        private static object Item(object owner, string path)
+        {
+            var open = path.IndexOf('[');
+            var found = Find(owner, path.Substring(0, open));
+            return ((IEnumerable)found.Item2.GetValue(found.Item1)).Cast<object>().ElementAt(int.Parse(path.Substring(open + 1, path.Length - open - 2)));
+        }
+
         private static object ConvertTo(string text, Type type)
         {
             var target = Nullable.GetUnderlyingType(type) ?? type;
@@ -234,6 +264,13 @@ namespace Chat.Host
                 return Enum.Parse(target, text, true);
             if (target == typeof(Uri))
                 return new Uri(text);
+            // A type made from a text (SearchTokenRequest "+1 202 555 0100") or from words (DirectoryNavigationData "0 - sales"): they fill its constructor.
+            var make = IsSimple(target) ? null : target.GetConstructors().FirstOrDefault(c => c.GetParameters().Length > 0);
+            if (make != null)
+            {
+                var parts = make.GetParameters()[0].ParameterType == typeof(string) ? new[] { text } : text.Split(new[] { ' ' }, make.GetParameters().Length);
+                return make.Invoke(make.GetParameters().Select((p, i) => i < parts.Length ? ConvertTo(parts[i], p.ParameterType) : p.HasDefaultValue ? p.DefaultValue : null).ToArray());
+            }
             return Convert.ChangeType(text, target, CultureInfo.InvariantCulture);
         }
 

@@ -132,11 +132,43 @@ namespace Chat.Host
             _terminal.WriteLine(string.Format("[would dial] {0} {1}", telephoneNumber, extras));
         }
 
-        // The address book is the file addressbook.json (a list of ContactData) in the data folder.
+        // The address book is the file addressbook.json in the data folder: [{"first_name","last_name","emails":[…],"phones":[…]}]; phones read as ValidatePhoneNumber writes them.
         public Task<List<ContactData>> GetFullAddressBookData()
         {
+            return Task.FromResult(ReadAddressBook().Select(e => new ContactData
+            {
+                first_name = e.first_name, last_name = e.last_name,
+                emails = (e.emails ?? new string[0]).Select(m => m.Trim().ToLowerInvariant()).ToArray(),
+                phones = (e.phones ?? new string[0]).Select(p => ValidatePhoneNumber(p, false) is var v && v.Length > 0 ? v : p).ToArray()
+            }).ToList());
+        }
+
+        private List<AddressBookEntry> ReadAddressBook()
+        {
             var path = Path.Combine(_dataFolder, "addressbook.json");
-            return Task.FromResult(File.Exists(path) ? JsonConvert.DeserializeObject<List<ContactData>>(File.ReadAllText(path)) : new List<ContactData>());
+            return File.Exists(path) ? JsonConvert.DeserializeObject<List<AddressBookEntry>>(File.ReadAllText(path)) : new List<AddressBookEntry>();
+        }
+
+        // "addressbook <first> <last> <e-mail or phone>…" adds an entry; "addressbook" lists them.
+        public void AddressBookCommand(string[] words)
+        {
+            var entries = ReadAddressBook();
+            if (words.Length > 1)
+            {
+                var values = words.Skip(3).ToList();
+                entries.Add(new AddressBookEntry { first_name = words[1], last_name = words.Length > 2 ? words[2] : null, emails = values.Where(v => v.Contains("@")).ToArray(), phones = values.Where(v => !v.Contains("@")).ToArray() });
+                File.WriteAllText(Path.Combine(_dataFolder, "addressbook.json"), JsonConvert.SerializeObject(entries, Formatting.Indented));
+            }
+            foreach (var e in entries)
+                _terminal.WriteLine(string.Format("  {0} {1}: {2}", e.first_name, e.last_name, string.Join(", ", (e.emails ?? new string[0]).Concat(e.phones ?? new string[0]))));
+        }
+
+        private class AddressBookEntry
+        {
+            public string first_name { get; set; }
+            public string last_name { get; set; }
+            public string[] emails { get; set; }
+            public string[] phones { get; set; }
         }
 
         public bool IsSystemSortByFirstName()
@@ -309,12 +341,12 @@ namespace Chat.Host
         // No enterprise sign-in service is configured on this machine.
         public Task<Auth0User> LoginWithAuth0(string login, string password, string connection)
         {
-            return Task.FromResult(new Auth0User { Error = "Single sign-on through " + connection + " is not available on this machine." });
+            return Auth0Client.LoginAsync(login, password, connection);
         }
 
         public Task<List<Connection>> GetAuth0ADList()
         {
-            return Task.FromResult(new List<Connection>());
+            return Auth0Client.GetConnectionsAsync();
         }
     }
 }

@@ -11,11 +11,15 @@ namespace Chat.Host
 
         public static int Main(string[] args)
         {
-            var dataFolder = args.Length > 0 ? args[0] : ChatHost.DefaultDataFolder();
+            // Absolute, as a phone's app folder is: the core joins the database's own path to the file store's root.
+            var dataFolder = System.IO.Path.GetFullPath(args.Length > 0 ? args[0] : ChatHost.DefaultDataFolder());
             if (Environment.GetEnvironmentVariable("CHAT_HOST_TRACE") != null)
                 Trace.Listeners.Add(new TextWriterTraceListener(Console.Error));
             var terminal = new Terminal(Console.Out);
             terminal.WriteLine("data folder: " + dataFolder + "; type 'help' for the commands");
+            // An invitation link after the data folder, as the platform passed the link that opened the app.
+            if (args.Length > 1)
+                Chat.Core.Helpers.Settings.QuickRegistration = QuickRegistrationLink.Parse(args[1]);
             var host = new ChatHost(dataFolder, terminal);
             host.Start();
             string line;

@@ -85,6 +85,8 @@ namespace ChatServer
                 await Send(new RootobjectError { error = new Error { message = BadTokenMessage } });
             else if (session != null)
                 await Send(new RootobjectSystem { session = new SessionData { authorized = true } });
+            if (User != null)
+                HandleConversations(frame, session != null);
         }
 
         public async Task Send(object frame)

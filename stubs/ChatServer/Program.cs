@@ -12,6 +12,8 @@ namespace ChatServer
                 port = 8443;
             using (var server = Server.Start(port))
             {
+                if (Environment.GetEnvironmentVariable("CHAT_SERVER_SEED") != null)
+                    server.Store.Seed(Environment.GetEnvironmentVariable("CHAT_SERVER_SEED"));
                 Console.WriteLine("chat server on https://127.0.0.1:{0} and wss://127.0.0.1:{0}/", server.Port);
                 server.Wait();
             }

@@ -91,6 +91,7 @@ namespace ChatServer
                 user.PasswordHash = user.Hash(request.password);
                 user.AnswerHash = user.Hash(User.NormalizeAnswer(request.security_answer));
                 _users.Add(user);
+                JoinOrganizations(user);
                 return new RegisterUserResponse { token = NewToken(user) };
             }
         }

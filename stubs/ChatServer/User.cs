@@ -89,7 +89,7 @@ namespace ChatServer
                 phone = Phone,
                 in_presence = InPresence,
                 security_question_key = QuestionKey,
-                organizations = new OrganizationData[0],
+                organizations = Organizations.ToArray(),
                 private_key = PrivateKey,
                 shared_key = SharedKey
             };

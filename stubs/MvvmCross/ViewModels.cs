@@ -108,12 +108,14 @@ namespace Cirrious.MvvmCross.ViewModels
 
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
     {
-        // Builds the view model by IoC, calls its public Init with the values matched by name, starts it, then shows it.
+        // Builds the view model by IoC, calls its public Init with the values (an object's properties or a string dictionary) matched by name, starts it, then shows it.
         protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null, MvxRequestedBy requestedBy = null) where TViewModel : IMvxViewModel
         {
             var viewModel = (TViewModel)Mvx.IocConstruct(typeof(TViewModel));
             var values = parameterValuesObject == null
                 ? new Dictionary<string, object>()
+                : parameterValuesObject is IDictionary<string, string>
+                ? ((IDictionary<string, string>)parameterValuesObject).ToDictionary(p => p.Key, p => (object)p.Value)
                 : parameterValuesObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .Where(p => p.GetIndexParameters().Length == 0)
                     .ToDictionary(p => p.Name, p => p.GetValue(parameterValuesObject));

@@ -5,7 +5,7 @@ using Xunit;
 namespace Chat.Host.Tests
 {
     // The jobs as a user runs them on one start of the program; each method runs in its own load context (see Isolated).
-    public static class Jobs
+    public static partial class Jobs
     {
         public static void StartShowsLogin(string data, int port)
         {
@@ -120,7 +120,7 @@ namespace Chat.Host.Tests
             if (passcode == null)
                 return;
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
-            app.Until(() => passcode.IsSecondStepConfigure, "passcode confirmation step");
+            app.Until(() => passcode.IsSecondStepConfigure && passcode.DisplayPasscodeString == PasscodeViewModel.EmptyPasscodeDisplayString, "passcode confirmation step");
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
             app.Until(() => app.Host.Presenter.Current is MainViewModel, "main after the passcode");
         }

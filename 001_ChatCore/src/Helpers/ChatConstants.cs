@@ -443,8 +443,8 @@ namespace Chat.Core.Helpers
             // forgot password
             AuthForgotUrl = server + "forgot_password";
             AuthResetUrl = server + "reset_password";
-            // Fixed host that does not follow ServerAddress; {0} takes the access token.
-            AuthUserDetailsUrl = @"https://auth.messaging.example/userInfo?access_token={0}";
+            // The environment's sign-in service host; {0} takes the access token.
+            AuthUserDetailsUrl = "https://" + Environments.GetEnvironment(Settings.EnvironmentId).Auth0Server + "/userInfo?access_token={0}";
 
             // sso urls
             var ssoServer = StringHelper.FormatEx("https://{0}/", Settings.Instance.SSOServerAddress);

@@ -9,7 +9,7 @@ namespace Chat.Core.Helpers
     /// <summary>
     /// The environments of the embedded Assets/environments.json by id. The variables
     /// CHAT_SERVER and CHAT_SSO_SERVER (host[:port]) override the addresses of every environment;
-    /// the SSO server follows CHAT_SERVER when only that is set.
+    /// the SSO and Auth0 servers follow CHAT_SERVER when only that is set.
     /// </summary>
     public static class Environments
     {
@@ -58,6 +58,7 @@ namespace Chat.Core.Helpers
                 {
                     environment.Server = server ?? environment.Server;
                     environment.SSOServer = ssoServer ?? environment.SSOServer;
+                    environment.Auth0Server = ssoServer ?? environment.Auth0Server;
                 }
 
                 return environments.ToDictionary(e => e.Id);
@@ -74,6 +75,7 @@ namespace Chat.Core.Helpers
         public string Id { get; set; }
         public string Server { get; set; }
         public string SSOServer { get; set; }
+        public string Auth0Server { get; set; }
         public string AgoraAppId { get; set; }
         public string AgoraAppCert { get; set; }
         public bool ShowHiddenOptions { get; set; }

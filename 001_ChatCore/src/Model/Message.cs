@@ -167,9 +167,9 @@ namespace Chat.Core.Model
         {
             get
             {
-                // Only ImageEx and AudioEx bodies are JSON. Any other type treats the raw body as
+                // ImageEx, AudioEx and Video bodies are JSON. Any other type treats the raw body as
                 // the media path, e.g. "image/abc.jpg" gives path "image/abc.jpg".
-                return _mediaBody ?? (_mediaBody = ContentType == ContentType.ImageEx || ContentType == ContentType.AudioEx ? ParseMediaBody() : new MediaMessageContent { path = _body });
+                return _mediaBody ?? (_mediaBody = ContentType == ContentType.ImageEx || ContentType == ContentType.AudioEx || ContentType == ContentType.Video ? ParseMediaBody() : new MediaMessageContent { path = _body });
             }
         }
 

@@ -45,7 +45,7 @@ namespace Chat.Core.Model
     public class MemberResponse
     {
         public int user_id { get; set; }
-        public float read_at { get; set; }
+        public double read_at { get; set; }
     }
 
 

@@ -680,6 +680,7 @@ namespace Chat.Core.ViewModels
             {
                 path = videoId,
                 duration = durationInSeconds,
+                media_size = new System.IO.FileInfo(FileStore.NativePath(videoId)).Length,
                 uploading = true
             };
             OnMediaReceived(mmc, "video");

@@ -44,6 +44,10 @@ namespace Chat.Core.ViewModels
             _settingsService = settings;
             _lockServer = new object();
             _fetchTaskFinishedToken = messenger.SubscribeOnThreadPoolThread<FetchTaskFinished>(OnFetchTaskFinishedMessage);
+            SaveProfileCommand = new MvxCommand(() => DoSaveProfileCommand());
+            ShowWhyCannotSaveProfileCommand = new MvxCommand(DoShowWhyCannotSaveProfileCommand);
+            ChooseProfilePictureFromCameraCommand = new MvxCommand(DoChooseProfilePictureFromCameraCommand);
+            LogoutCommand = new MvxCommand(DoLogOutCommand);
         }
 
 		public override void Start ()
@@ -354,8 +358,7 @@ namespace Chat.Core.ViewModels
 
         private void OnSuccessfullEdit()
         {
-            // A blank snapshot replaces the old one, so a later rollback before the next load
-            // copies that blank profile's values.
+            // A blank snapshot replaces the old one; the saved values fill it once applied.
             _initialProfile = new Profile();
         }
 
@@ -511,6 +514,7 @@ namespace Chat.Core.ViewModels
                 OnSuccessfullEdit ();
 
                 Profile = _dataService.UpdateProfile (serverProfile);
+                OnLoadedEditableValues();
                 // Only a successful save updates the shared logged-in user; the update message
                 // then tells other views to refresh.
                 Settings.LoggedUser = Profile;

@@ -65,9 +65,13 @@ namespace Chat.Core.ViewModels
 
         private void OnThreadsViewModelMessage(ViewModelMessage msg)
         {
-            if (msg.MessageType == ViewModelMessageType.ThreadsChanged
-                || msg.MessageType == ViewModelMessageType.GroupChanged
-                || msg.MessageType == ViewModelMessageType.GroupDeleted)
+            if (msg.MessageType == ViewModelMessageType.GroupDeleted)
+            {
+                // Sent before the group leaves the database: the list drops it right away.
+                InvokeOnMainThread(() => Threads = new ObservableCollection<LastThread>(Threads.Where(t => t.Group == null || t.Group.Id != msg.GroupId)));
+            }
+            else if (msg.MessageType == ViewModelMessageType.ThreadsChanged
+                || msg.MessageType == ViewModelMessageType.GroupChanged)
             {
                 RefreshThreads();
             }

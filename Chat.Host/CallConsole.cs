@@ -1,0 +1,112 @@
+// What the phone and the video SDKs would raise by themselves, as console commands: a phone call, and the SDKs' Java callbacks into the bindings.
+using System;
+using System.Linq;
+using System.Reflection;
+using Android.Runtime;
+using Chat.Core;
+using Chat.Core.Interfaces;
+using Chat.Core.ViewModels;
+using Cirrious.CrossCore;
+using Cirrious.CrossCore.Core;
+using Com.Sytalia.Android;
+using BindingFlags = System.Reflection.BindingFlags;
+using FENLAVIA.Xamarin.Agora.Live;
+
+namespace Chat.Host
+{
+    public static class CallConsole
+    {
+        public const string Help = "phone call|hangup; agora joined <uid> [audio] | agora left <uid>; sytalia connected|stream|dropped|hold on|off";
+
+        /// <summary>
+        /// Runs the line if it is one of these commands.
+        /// </summary>
+        public static bool TryRun(string line, ConsolePresenter presenter, Terminal terminal)
+        {
+            var words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length < 2 || (words[0] != "phone" && words[0] != "agora" && words[0] != "sytalia"))
+                return false;
+            Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() =>
+            {
+                try
+                {
+                    if (words[0] == "phone")
+                        Phone(words[1] == "call", presenter.Current as BaseViewModel);
+                    else if (words[0] == "agora")
+                        Agora(words);
+                    else
+                        Sytalia(words);
+                }
+                catch (Exception ex)
+                {
+                    terminal.WriteLine("(" + line.Trim() + ": " + ex.Message + "; " + Help + ")");
+                }
+            });
+            return true;
+        }
+
+        // A phone call covers the app's screen while it lasts.
+        private static void Phone(bool call, BaseViewModel screen)
+        {
+            var center = (NativeCallCenterService)Mvx.Resolve<INativeCallCenterService>();
+            if (call && screen != null)
+                screen.OnDeactivated();
+            center.SetNativeCall(call);
+            if (!call && screen != null)
+                screen.OnActivated();
+        }
+
+        private static void Agora(string[] words)
+        {
+            var engine = (AgoraCallStreamingService)Mvx.Resolve<ICallStreamingAgService>();
+            var subscriber = engine.Subscriber ?? throw new InvalidOperationException("no live session");
+            var uid = int.Parse(words[2]);
+            if (words[1] == "joined")
+                Raise(typeof(LiveSubscriber), "GetSubscribe_IILandroid_view_SurfaceView_IIHandler", subscriber.Handle, uid,
+                    AgoraCallStreamingService.MediaAudio | (words.Length > 3 && words[3] == "audio" ? 0 : AgoraCallStreamingService.MediaVideo), IntPtr.Zero, 1, 0);
+            else if (words[1] == "left")
+                Raise(typeof(LiveSubscriber), "GetUnsubscribe_IHandler", subscriber.Handle, uid);
+            else
+                throw new ArgumentException("unknown event");
+        }
+
+        private static void Sytalia(string[] words)
+        {
+            var session = ((SytaliaCallStreamingService)Mvx.Resolve<ICallStreamingService>()).Session ?? throw new InvalidOperationException("no video session");
+            var listener = Listener(session, "setSessionListener");
+            var invoker = typeof(Session).Assembly.GetType("Com.Sytalia.Android.Session+ISessionListenerInvoker", true);
+            switch (words[1])
+            {
+                case "connected":
+                    Raise(invoker, "GetOnConnected_Lcom_sytalia_android_Session_Handler", listener, session.Handle);
+                    break;
+                case "stream":
+                    Raise(invoker, "GetOnStreamReceived_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Handler", listener, session.Handle, JNIEnv.StartCreateInstance("com/sytalia/android/Stream", "()V"));
+                    break;
+                case "dropped":
+                    Raise(invoker, "GetOnStreamDropped_Lcom_sytalia_android_Session_Lcom_sytalia_android_Stream_Handler", listener, session.Handle, JNIEnv.StartCreateInstance("com/sytalia/android/Stream", "()V"));
+                    break;
+                case "hold":
+                    Raise(typeof(Session).Assembly.GetType("Com.Sytalia.Android.Session+ISignalListenerInvoker", true),
+                        "GetOnSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Handler",
+                        Listener(session, "setSignalListener"), session.Handle, JNIEnv.NewString(BaseCallStreamingService.HoldSignalType), JNIEnv.NewString(words.Length > 2 && words[2] == "off" ? "0" : "1"), IntPtr.Zero);
+                    break;
+                default:
+                    throw new ArgumentException("unknown event");
+            }
+        }
+
+        // The Java listener the binding gave the session.
+        private static IntPtr Listener(Session session, string setter)
+        {
+            return ((IJavaObject)JniJournal.Entries.Last(c => c.Member == setter && c.Target == session).Arguments[0]).Handle;
+        }
+
+        // Calls the binding as Java does: through the n_ callback its Get*Handler delegate wraps.
+        private static void Raise(Type type, string handler, params object[] args)
+        {
+            var callback = (Delegate)type.GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            callback.DynamicInvoke(new object[] { IntPtr.Zero }.Concat(args).ToArray());
+        }
+    }
+}

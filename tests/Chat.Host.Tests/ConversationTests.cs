@@ -1,0 +1,499 @@
+using System;
+using System.Linq;
+using System.Text;
+using Chat.Core.Model;
+using Chat.Core.ViewModels;
+using ChatServer;
+using User = ChatServer.User;
+using Xunit;
+
+namespace Chat.Host.Tests
+{
+    // The conversation jobs as a user runs them; the other user is driven through the server (peer lines).
+    public static partial class Jobs
+    {
+        // Signs in on the stored session and answers the passcode prompt.
+        private static AppSession SignedIn(string data, int port)
+        {
+            var app = new AppSession(data, port);
+            app.WaitFor<MainViewModel>();
+            var passcode = (PasscodeViewModel)app.WaitFor("PasscodeViewModel", TimeSpan.FromSeconds(2));
+            if (passcode != null)
+            {
+                for (int i = 0; i < 2 && !(app.Host.Presenter.Current is MainViewModel); i++)
+                {
+                    app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
+                    app.Until(() => app.Host.Presenter.Current is MainViewModel || passcode.IsSecondStepConfigure, "passcode step");
+                }
+                app.Until(() => app.Host.Presenter.Current is MainViewModel, "main after the passcode");
+            }
+            return app;
+        }
+
+        // The screen on top once it is of type T.
+        private static T Top<T>(AppSession app) where T : class
+        {
+            app.Until(() => app.Host.Presenter.Current is T, "screen " + typeof(T).Name + " on top");
+            return (T)(object)app.Host.Presenter.Current;
+        }
+
+        private static void BackToMain(AppSession app)
+        {
+            for (int i = 0; i < 5 && !(app.Host.Presenter.Current is MainViewModel); i++)
+            {
+                var before = app.Host.Presenter.Current;
+                app.Type("back");
+                app.Until(() => app.Host.Presenter.Current != before, "previous screen");
+            }
+            Assert.IsType<MainViewModel>(app.Host.Presenter.Current);
+        }
+
+        public static void ChatOneToOne(string data, int port, Func<string, string> peer)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount == 3, "thread with 3 unread");
+                Assert.Equal("hello 3", main.ThreadsVM.Threads[0].LastMessage.Body);
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var chat = Top<ChatViewModel>(app);
+                app.Until(() => chat.Messages.Count(m => m.Body != null && m.Body.StartsWith("hello")) == 3, "3 messages");
+                app.Until(() => peer("read_at") != "0", "own read state on the server");
+
+                peer("typing");
+                app.Until(() => chat.TypingIndicator, "typing indicator");
+                peer("send hello 4");
+                app.Until(() => chat.Messages.Any(m => m.Body == "hello 4"), "message received");
+
+                app.Type("set ChatLine hi there", "run SendChatLineCommand");
+                app.Until(() => peer("last") == "hi there", "message on the server, encrypted with the group key");
+                peer("read");
+                app.Until(() => chat.Messages.Any(m => m.Body == "hi there" && m.SeenStatus == MessageSeenStatus.SeenByEveryone), "seen by the peer");
+                app.Type("run GotoMessageInfo Messages[" + chat.Messages.ToList().FindIndex(m => m.Body == "hi there") + "]");
+                var info = Top<MessageViewModel>(app);
+                app.Until(() => info.SeenList.Count == 1 && info.NotSeenList.Count == 0, "who has seen it");
+            }
+        }
+        public static void GroupChat(string data, int port, Func<string, string> peer)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount > 0, "group thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var chat = Top<GroupChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "m120"), "newest message");
+                Assert.DoesNotContain(chat.Messages, m => m.Body == "m1");
+                var counts = new System.Collections.Generic.List<int>();
+                for (int i = 0; i < 20 && !chat.Messages.Any(m => m.Body == "m1"); i++)
+                {
+                    counts.Add(chat.Messages.Count);
+                    app.Type("run FetchPreviousMessagesCommand");
+                    System.Threading.Thread.Sleep(300);
+                }
+                Assert.True(chat.Messages.Any(m => m.Body == "m1"), string.Join(",", counts) + " " + string.Join(",", chat.Messages.Select(m => m.Body)));
+
+                peer("offline");
+                app.Type("set ChatLine while away", "run SendChatLineCommand");
+                System.Threading.Thread.Sleep(1500);
+                Assert.NotEqual("while away", peer("last"));
+                peer("online");
+                app.Until(() => peer("last") == "while away", "queued message sent after reconnecting");
+            }
+        }
+        // Sends a photo, an audio clip and a video clip, then opens those the peer sent.
+        public static void Media(string data, int port, Func<string, string> peer, string photo, string video)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var chat = Top<ChatViewModel>(app);
+                app.Type("run ChoosePicture");
+                app.WaitForLine("[Choose] image file path");
+                app.Type(photo);
+                app.Until(() => peer("media image") == photo, "photo uploaded encrypted and sent");
+                var audio = "audio/" + Guid.NewGuid().ToString("N") + ".mp4";
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(data, "audio"));
+                System.IO.File.Copy(video, System.IO.Path.Combine(data, audio));
+                app.Type("run SendAudio " + audio);
+                app.Until(() => peer("media audio") == video, "audio uploaded encrypted and sent");
+                app.Type("run TakeVideo");
+                app.WaitForLine("[Choose] video file path");
+                app.Type(video);
+                app.Until(() => peer("media video") == video, "video uploaded in encrypted parts and sent");
+
+                var photoIn = peer("send image " + photo);
+                app.Until(() => chat.Messages.Any(m => m.Id == photoIn && m.Url == m.MediaBody.path), "photo received and downloaded as the view shows it");
+                app.Type("run ShowImage Messages[" + chat.Messages.ToList().FindIndex(m => m.Id == photoIn) + "]");
+                var image = Top<ImageViewModel>(app);
+                Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, image.Path)));
+                app.Type("back");
+
+                var videoIn = peer("send video " + video);
+                app.Until(() => chat.Messages.Any(m => m.Id == videoIn && m.Url == m.VideoBody.path), "video received and downloaded as the view shows it");
+                app.Type("run ShowVideo Messages[" + chat.Messages.ToList().FindIndex(m => m.Id == videoIn) + "]");
+                var player = Top<VideoViewModel>(app);
+                string url = null;
+                app.Until(() => (url = player.Url) != null, "video downloaded");
+                Assert.Equal(System.IO.File.ReadAllBytes(video), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, url)));
+            }
+        }
+        // Members of a group become contacts once its info is shown; then a new conversation, a new group, and a member added to it.
+        public static void NewConversationsAndMembers(string data, int port, Func<string, string> peer, string bob, string cid, string dan)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]", "run GotoChatInfo");
+                var info = Top<GroupInfoViewModel>(app);
+                app.Until(() => new[] { bob, cid, dan }.All(n => info.Contacts.Any(c => c.LastName == n)), "members");
+                BackToMain(app);
+
+                app.Type("open ContactsPickerViewModel mode=PrivateChat");
+                var picker = Top<ContactsPickerViewModel>(app);
+                app.Type("run ChangeShowPhoneBookContacts");
+                app.Until(() => picker.FilteredRegisteredContacts.Count == 3, "contacts");
+                app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == bob) + "]", "run CreateGroupCommand");
+                Top<ChatViewModel>(app);
+                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2", "private group on the server");
+
+                app.Type("open ContactsPickerViewModel mode=GroupChat");
+                picker = Top<ContactsPickerViewModel>(app);
+                app.Until(() => picker.FilteredRegisteredContacts.Count == 3, "contacts");
+                app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == bob) + "]");
+                app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == cid) + "]", "set GroupName Trio", "run CreateGroupCommand");
+                var chat = Top<GroupChatViewModel>(app);
+                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2 Trio:Public:3", "group on the server");
+
+                app.Type("run GotoChatInfo");
+                info = Top<GroupInfoViewModel>(app);
+                app.Until(() => info.Contacts.Count == 2 && info.AddPeopleToGroup.CanExecute(null), "members of the new group");
+                app.Type("run AddPeopleToGroup");
+                picker = Top<ContactsPickerViewModel>(app);
+                app.Until(() => picker.FilteredRegisteredContacts.Any(c => c.LastName == dan), "contacts");
+                app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == dan) + "]", "run CreateGroupCommand");
+                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2 Trio:Public:4", "member added on the server");
+            }
+        }
+        // Group info: rename, picture, members; leave one group, delete another.
+        public static void GroupInfo(string data, int port, Func<string, string> peer, string photo)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Name == "Team") + "]");
+                var chat = Top<GroupChatViewModel>(app);
+                app.Type("run GotoChatInfo");
+                var info = Top<GroupInfoViewModel>(app);
+                app.Until(() => info.Contacts.Count == 2 && !info.Busy, "members");
+                app.Until(() =>
+                {
+                    app.Type("set GroupName Renamed", "run SaveGroupInformation");
+                    System.Threading.Thread.Sleep(200);
+                    return peer("groups").Contains("Renamed:Public:3");
+                }, "renamed on the server (saved once the group data is loaded)");
+                app.Type("run PickImage");
+                app.WaitForLine("[Choose] image file path");
+                app.Type(photo);
+                app.Until(() => peer("picture Renamed") == photo, "group picture uploaded and set");
+                app.Type("run LeaveGroup");
+                app.Until(() => !peer("groups").Contains("Renamed"), "left on the server");
+                main = Top<MainViewModel>(app);
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "main without the group");
+
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var other = Top<GroupChatViewModel>(app);
+                app.Until(() => other.Messages.Any(m => m.Body == "hi other") && !other.Busy, "conversation loaded");
+                System.Threading.Thread.Sleep(500);
+                app.Type("run DeleteThreadCommand");
+                app.Until(() => peer("deleted Other") != "0", "deleted for me on the server");
+                app.Until(() => main.ThreadsVM.Threads.Count == 0, "no thread left");
+            }
+        }
+        private static void OnMain(AppSession app, Action action)
+        {
+            Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Core.IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
+            app.Type();
+        }
+
+        // The organisation's notifications: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
+        public static void Notifications(string data, int port, Func<string, string> peer, string pdf, string photo)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount == 2, "notification thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var notes = Top<NotificationsViewModel>(app);
+                app.Until(() => notes.Messages.Count(m => m.Notification != null && m.Notification.title != null) == 2, "notifications");
+                var drill = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Drill");
+                var poll = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Lunch");
+                var file = drill.Attachments.Single(a => a.IsPDF);
+                app.Until(() => file.Url != null, "attachment downloaded as the view shows it");
+                OnMain(app, () => notes.ShowPdf.Execute(file));
+                var shown = Top<PdfViewModel>(app);
+                Assert.Equal(System.IO.File.ReadAllBytes(pdf), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, shown.Path)));
+                app.Type("back");
+                var picture = drill.Attachments.Single(a => a.IsImage);
+                app.Until(() => picture.Url != null, "photo downloaded as the view shows it");
+                OnMain(app, () => notes.ShowImage.Execute(picture));
+                Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, Top<ImageViewModel>(app).Path)));
+                app.Type("back");
+
+                OnMain(app, () => notes.SendConfirmation.Execute(drill));
+                app.Until(() => peer("answer Drill") == "-1", "confirmed on the server");
+                OnMain(app, () => notes.SendPollingConfirmation.Execute(new PollingConfirmation(poll, 2)));
+                app.Until(() => peer("answer Lunch") == "2", "poll answered on the server");
+            }
+        }
+        // Retention: a message older than the organisation's retention never arrives; one that has grown older is deleted at the next initial load.
+        public static void Retention(string data, int port, int group, bool aged)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                Assert.Equal(7, Chat.Core.Helpers.Settings.LoggedUser.MessageRetentionInDays);
+                if (aged)
+                {
+                    app.Until(() => main.ThreadsVM.Threads.Count == 0 && Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetMessageCount(group) == 0, "old message deleted");
+                    return;
+                }
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].LastMessage.Body == "fresh", "thread");
+                Assert.Equal(1, Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetMessageCount(group));
+            }
+        }
+    }
+
+    public class ConversationTests : IClassFixture<ServerFixture>
+    {
+        private const string Password = "Secret123!";
+        private readonly ServerFixture _server;
+        private readonly string _data;
+
+        public ConversationTests(ServerFixture server)
+        {
+            _server = server;
+            _data = System.IO.Path.Combine(server.DataRoot, Guid.NewGuid().ToString("N"));
+        }
+
+        private readonly System.Collections.Generic.List<string> _files = new System.Collections.Generic.List<string>();
+
+        // A file of the given size under the data folder, random after the given header.
+        private string File(string name, int size, byte[] header)
+        {
+            var bytes = new byte[size];
+            new Random(size).NextBytes(bytes);
+            header.CopyTo(bytes, 0);
+            System.IO.Directory.CreateDirectory(_server.DataRoot);
+            var path = System.IO.Path.Combine(_server.DataRoot, Guid.NewGuid().ToString("N") + name);
+            System.IO.File.WriteAllBytes(path, bytes);
+            _files.Add(path);
+            return path;
+        }
+
+        private int Port
+        {
+            get { return _server.Server.Port; }
+        }
+
+        private Store Store
+        {
+            get { return _server.Server.Store; }
+        }
+
+        private User SignedIn()
+        {
+            var name = _server.AddUser("ann", Password, true);
+            Isolated.Run("SignIn", _data, Port, name, Password, "MainViewModel");
+            return Store.UserNamed(name);
+        }
+
+        private User Peer()
+        {
+            return Store.UserNamed(_server.AddUser("bob", Password, true));
+        }
+
+        // Lines the other user "types": send <text>, typing, read; and what the server holds: last (the app user's last text, decrypted), read_at.
+        private Func<string, string> Driver(User peer, User me, Store.ServerGroup group)
+        {
+            return line =>
+            {
+                if (line.StartsWith("send image ") || line.StartsWith("send video "))
+                    return SendMedia(peer, group, line.Substring(5, 5), line.Substring(11));
+                if (line.StartsWith("send "))
+                    Send(peer, group, line.Substring(5));
+                else if (line == "typing")
+                    Store.Typing(peer, group.Id);
+                else if (line == "read")
+                    Store.Read(peer, group.Id);
+                else if (line == "offline" || line == "online")
+                    Store.SetOffline(me.Id, line == "offline");
+                else if (line.StartsWith("media "))
+                    return SentMedia(me, group, line.Substring(6));
+                else if (line == "groups")
+                    return string.Join(" ", Store.Groups(me, 1, 100).groups.OrderBy(g => g.id).Select(g => g.name + ":" + g.type + ":" + g.members.Length));
+                else if (line.StartsWith("picture "))
+                {
+                    var named = Store.Group(Store.Groups(peer, 1, 100).groups.Single(g => g.name == line.Substring(8)).id);
+                    var blob = named.Url == null ? null : Store.GetBlob(named.Url);
+                    return blob == null ? null : _files.FirstOrDefault(f => Store.Decrypt(blob, named.Key).SequenceEqual(System.IO.File.ReadAllBytes(f)));
+                }
+                else if (line.StartsWith("deleted "))
+                    return Store.Groups(me, 1, 100).groups.Single(g => g.name == line.Substring(8)).deleted_at.ToString();
+                else if (line.StartsWith("answer "))
+                {
+                    var note = Store.Groups(me, 1, 100).groups.SelectMany(g => g.messages.Select(m => new { m.id, body = Encoding.UTF8.GetString(Store.Decrypt(Convert.FromBase64String(m.content), Store.Group(g.id).Key)) })).Single(m => m.body.Contains("\"" + line.Substring(7) + "\""));
+                    int answer;
+                    return Store.Answers.TryGetValue(note.id + "/" + me.Id, out answer) ? answer.ToString() : null;
+                }
+                else if (line == "read_at")
+                    return group.Members[me.Id].read_at.ToString();
+                else if (line == "last")
+                {
+                    var last = group.Messages.Select(m => m.Message).LastOrDefault(m => m.user_id == me.Id);
+                    return last == null ? null : Encoding.UTF8.GetString(Store.Decrypt(Convert.FromBase64String(last.content), group.Key));
+                }
+                return null;
+            };
+        }
+
+        // The file whose bytes the server holds, decrypted, for the app user's last media message of a type (video in parts).
+        private string SentMedia(User me, Store.ServerGroup group, string type)
+        {
+            var last = group.Messages.Select(m => m.Message).LastOrDefault(m => m.user_id == me.Id && m.content_type == type);
+            if (last == null)
+                return null;
+            var body = Newtonsoft.Json.JsonConvert.DeserializeObject<MediaMessageContent>(Encoding.UTF8.GetString(Store.Decrypt(Convert.FromBase64String(last.content), group.Key)));
+            var parts = type == "video" ? Enumerable.Range(1, Store.PartsOf(body.path)).Select(i => body.path + ".part" + i) : new[] { body.path };
+            if (body.uploading || parts.Any(p => Store.GetBlob(p) == null))
+                return null;
+            var bytes = parts.SelectMany(p => Store.Decrypt(Store.GetBlob(p), group.Key)).ToArray();
+            return _files.FirstOrDefault(f => bytes.Take((int)new System.IO.FileInfo(f).Length).SequenceEqual(System.IO.File.ReadAllBytes(f)));
+        }
+
+        // The peer's app uploads the file encrypted with the group key (a video in 1 MiB parts) and sends its message; gives the message id.
+        private string SendMedia(User from, Store.ServerGroup group, string type, string file)
+        {
+            var bytes = System.IO.File.ReadAllBytes(file);
+            var body = new MediaMessageContent { path = (type == "image" ? "image/" : "video_clip/") + Guid.NewGuid().ToString("N") + (type == "image" ? ".jpg" : ".mp4"), media_size = bytes.Length };
+            if (type == "image")
+            {
+                body.thumbnail = Convert.ToBase64String(bytes);
+                Store.PutBlob(body.path, Store.Encrypt(bytes, group.Key));
+            }
+            else
+            {
+                body.part_size = 1048576;
+                body.parts = (bytes.Length + body.part_size - 1) / body.part_size;
+                for (int i = 0; i < body.parts; i++)
+                    Store.PutBlob(body.path + ".part" + (i + 1), Store.Encrypt(bytes.Skip(i * body.part_size).Take(body.part_size).ToArray(), group.Key));
+            }
+            var id = Guid.NewGuid().ToString("D");
+            Store.Post(from, new SendMessage { id = id, group_id = group.Id, content_type = type, content = Convert.ToBase64String(Store.Encrypt(Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(body)), group.Key)) });
+            return id;
+        }
+
+        private void Send(User from, Store.ServerGroup group, string text)
+        {
+            Store.Post(from, new SendMessage { id = Guid.NewGuid().ToString("D"), group_id = group.Id, content_type = "text", content = Convert.ToBase64String(Store.Encrypt(Encoding.UTF8.GetBytes(text), group.Key)) });
+        }
+
+        [Fact]
+        public void ChatOneToOneShowsUnreadReceivesTypingSendsEncryptedAndIsSeen()
+        {
+            var peer = Peer();
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new MemberCreate[0] });
+            var me = SignedIn();
+            Store.UpdateGroup(group, peer, new GroupCreateOrUpdate { members_attributes = new[] { new MemberCreate { user_id = me.Id } } }, 0);
+            for (int i = 1; i <= 3; i++)
+                Send(peer, group, "hello " + i);
+            Isolated.Run("ChatOneToOne", _data, Port, Driver(peer, me, group));
+        }
+    
+        [Fact]
+        public void GroupChatPagesOlderHistoryAndQueuesASendWhileOffline()
+        {
+            var peer = Peer();
+            var me = SignedIn();
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            for (int i = 1; i <= 120; i++)
+                Send(peer, group, "m" + i);
+            Isolated.Run("GroupChat", _data, Port, Driver(peer, me, group));
+        }
+    
+        [Fact]
+        public void MediaGoesUpAndComesDownEncryptedInParts()
+        {
+            var peer = Peer();
+            var me = SignedIn();
+            var group = Store.CreateGroup(me, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = peer.Id } } });
+            var photo = File(".png", 3000, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 64, 0, 0, 0, 48 });
+            var video = File(".mp4", 2500000, new byte[0]);
+            Send(peer, group, "hi");
+            Isolated.Run("Media", _data, Port, Driver(peer, me, group), photo, video);
+        }
+    
+        [Fact]
+        public void NewConversationNewGroupAndAddedMemberReachTheServer()
+        {
+            var bob = Peer();
+            var cid = Peer();
+            var dan = Peer();
+            var me = SignedIn();
+            var old = Store.CreateGroup(bob, new GroupCreateOrUpdate { name = "Old", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = cid.Id }, new MemberCreate { user_id = dan.Id } } });
+            Send(bob, old, "hi all");
+            Isolated.Run("NewConversationsAndMembers", _data, Port, Driver(bob, me, old), bob.UserName, cid.UserName, dan.UserName);
+        }
+    
+        [Fact]
+        public void GroupInfoRenamesSetsPictureLeavesAndDeletes()
+        {
+            var peer = Peer();
+            var cid = Peer();
+            var me = SignedIn();
+            var team = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = cid.Id } } });
+            var other = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Other", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, team, "hi team");
+            Send(peer, other, "hi other");
+            var photo = File(".png", 2000, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' });
+            Isolated.Run("GroupInfo", _data, Port, Driver(peer, me, team), photo);
+        }
+    
+        [Fact]
+        public void NotificationsOpenTheirAttachmentsAndTakeTheConfirmationAndThePollAnswer()
+        {
+            var me = SignedIn();
+            var pdf = File(".pdf", 5000, Encoding.ASCII.GetBytes("%PDF-1.4"));
+            var photo = File(".jpg", 3000, new byte[] { 0xFF, 0xD8 });
+            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
+                new System.Collections.Generic.KeyValuePair<string, byte[]>("plan.pdf", System.IO.File.ReadAllBytes(pdf)), new System.Collections.Generic.KeyValuePair<string, byte[]>("map.jpg", System.IO.File.ReadAllBytes(photo)));
+            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Lunch", body = "Pick one", requires_confirmation = 1, polling = new[] { new PollingNotificationMessage { index = 1, option_text = "Soup" }, new PollingNotificationMessage { index = 2, option_text = "Salad" } } });
+            Isolated.Run("Notifications", _data, Port, Driver(me, me, null), pdf, photo);
+        }
+    
+        [Fact]
+        public void RetentionDropsOldMessagesAndDeletesThoseThatAged()
+        {
+            var peer = Peer();
+            var me = SignedIn();
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, group, "ancient");
+            Send(peer, group, "fresh");
+            group.Messages[0].Message.sent_at -= 10 * 86400;
+            Isolated.Run("Retention", _data, Port, group.Id, false);
+
+            // Eight days pass: on the server, and in the app's database (its message and its last retention run).
+            group.Messages[1].Message.sent_at -= 8 * 86400;
+            using (var db = new SQLite.SQLiteConnection(System.IO.Path.Combine(_data, "SafeChat.user." + me.Id + ".db")))
+            {
+                db.Execute("UPDATE \"message\" SET SentAt = SentAt - ?", 8 * 86400.0);
+                db.Execute("UPDATE \"profile\" SET LastEnforceRetentionRun = ?", DateTime.Now.AddDays(-8));
+            }
+            Isolated.Run("Retention", _data, Port, group.Id, true);
+        }
+    }
+}
