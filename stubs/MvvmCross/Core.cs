@@ -34,8 +34,25 @@ namespace Cirrious.CrossCore.Core
 
         private void Run()
         {
+            // As on the phone's UI thread, an await on the main thread resumes on it.
+            SynchronizationContext.SetSynchronizationContext(new MainContext(this));
             foreach (var action in _queue.GetConsumingEnumerable())
                 RunMasked(action);
+        }
+
+        private class MainContext : SynchronizationContext
+        {
+            private readonly MvxMainThreadDispatcher _dispatcher;
+
+            public MainContext(MvxMainThreadDispatcher dispatcher)
+            {
+                _dispatcher = dispatcher;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                _dispatcher._queue.Add(() => d(state));
+            }
         }
 
         private static void RunMasked(Action action)
