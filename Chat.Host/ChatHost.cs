@@ -70,6 +70,7 @@ namespace Chat.Host
             // Built before the setup, so it hears the setup's OrganizationSettingsMessage.
             Mvx.RegisterSingleton<IPasscodeProvider>(new MobilePasscodeProvider(Mvx.Resolve<IDataService>(), Mvx.Resolve<IMvxMessenger>(), Mvx.Resolve<IAirWatchService>()));
             Mvx.RegisterSingleton<INativeCallCenterService>(new NativeCallCenterService());
+            Mvx.RegisterSingleton<IVersioningService>(new VersioningService(Mvx.Resolve<IDeviceService>(), Mvx.Resolve<IMvxMessenger>(), DataFolder));
 
             // Splash navigates only once the setup's state message has marked the app initialized.
             Settings.LaunchCoreSetup("Chat.Host").Wait();

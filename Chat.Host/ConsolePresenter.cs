@@ -19,7 +19,7 @@ namespace Chat.Host
     public class ConsolePresenter : IMvxViewPresenter
     {
         private readonly Terminal _terminal;
-        private readonly List<IMvxViewModel> _stack = new List<IMvxViewModel>();
+        private readonly List<Screen> _stack = new List<Screen>();
 
         public ConsolePresenter(Terminal terminal)
         {
@@ -30,19 +30,33 @@ namespace Chat.Host
 
         public IMvxViewModel Current
         {
-            get { lock (_stack) return _stack.LastOrDefault(); }
+            get { lock (_stack) return _stack.LastOrDefault()?.ViewModel; }
         }
 
-        public void Show(IMvxViewModel viewModel)
+        // The screen is on the stack while its view model is built, so a hint from its Init counts it, and a screen that its Start shows lands on top of it.
+        public void Show(MvxViewModelRequest request)
         {
             OnMain(() =>
             {
                 Deactivate(Current);
+                var screen = new Screen();
                 lock (_stack)
-                    _stack.Add(viewModel);
-                Activate(viewModel);
-                Print(viewModel);
-                Shown?.Invoke(viewModel);
+                    _stack.Add(screen);
+                try
+                {
+                    screen.ViewModel = request.Load();
+                }
+                finally
+                {
+                    lock (_stack)
+                        if (screen.ViewModel == null)
+                            _stack.Remove(screen);
+                }
+                if (Current != screen.ViewModel)
+                    return;
+                Activate(screen.ViewModel);
+                Print(screen.ViewModel);
+                Shown?.Invoke(screen.ViewModel);
             });
         }
 
@@ -52,7 +66,7 @@ namespace Chat.Host
             {
                 var top = Current;
                 lock (_stack)
-                    _stack.Remove(viewModel);
+                    _stack.RemoveAll(screen => screen.ViewModel == viewModel);
                 if (top != viewModel)
                     return;
                 Deactivate(viewModel);
@@ -291,6 +305,12 @@ namespace Chat.Host
         private static void OnMain(Action action)
         {
             Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
+        }
+
+        // A screen on the stack; its view model is null while it is being built.
+        private class Screen
+        {
+            public IMvxViewModel ViewModel;
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stands in for the phone's picture and video chooser: asks on the console for a file path and copies that file in.
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using Chat.Core.Interfaces;
 using Cirrious.CrossCore;
@@ -32,7 +33,7 @@ namespace Chat.Host
 
         public void TakeVideo(string videoId, Action<string, long> videoAvailable, Action assumeCancelled = null)
         {
-            Pick("video file path", videoId, bytes => videoAvailable(videoId, bytes.LongLength), assumeCancelled);
+            Pick("video file path", videoId, bytes => videoAvailable(videoId, DurationInSeconds(bytes)), assumeCancelled);
         }
 
         private async void Pick(string what, string storeId, Action<byte[]> available, Action cancelled)
@@ -48,6 +49,21 @@ namespace Chat.Host
             var bytes = File.ReadAllBytes(path);
             Mvx.Resolve<IMvxFileStore>().WriteFile(storeId, bytes);
             available(bytes);
+        }
+
+        // The clip's length from an MP4's movie header (mvhd: version, times, time scale, duration); other files give 0.
+        private static long DurationInSeconds(byte[] b)
+        {
+            for (int i = 0; i + 36 < b.Length; i++)
+            {
+                if (b[i] != 'm' || b[i + 1] != 'v' || b[i + 2] != 'h' || b[i + 3] != 'd')
+                    continue;
+                var longTimes = b[i + 4] == 1;
+                var scale = BinaryPrimitives.ReadUInt32BigEndian(b.AsSpan(i + (longTimes ? 24 : 16)));
+                var duration = longTimes ? BinaryPrimitives.ReadUInt64BigEndian(b.AsSpan(i + 28)) : BinaryPrimitives.ReadUInt32BigEndian(b.AsSpan(i + 20));
+                return scale == 0 ? 0 : (long)(duration / scale);
+            }
+            return 0;
         }
 
         // Width and height from a PNG or JPEG header; other files give 0 x 0.

@@ -21,7 +21,8 @@ namespace Cirrious.MvvmCross.Views
     // Implemented by the host and registered in Mvx; view models navigate through it.
     public interface IMvxViewPresenter
     {
-        void Show(Cirrious.MvvmCross.ViewModels.IMvxViewModel viewModel);
+        // The request's Load builds the view model when the screen is created, as the phone's view does.
+        void Show(Cirrious.MvvmCross.ViewModels.MvxViewModelRequest request);
         void Close(Cirrious.MvvmCross.ViewModels.IMvxViewModel viewModel);
         void ChangePresentation(Cirrious.MvvmCross.ViewModels.MvxPresentationHint hint);
     }
@@ -108,10 +109,9 @@ namespace Cirrious.MvvmCross.ViewModels
 
     public abstract class MvxNavigatingObject : MvxNotifyPropertyChanged
     {
-        // Builds the view model by IoC, calls its public Init with the values (an object's properties or a string dictionary) matched by name, starts it, then shows it.
+        // Asks the presenter to show the view model; it is built when its screen is created (see MvxViewModelRequest.Load).
         protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null, IMvxBundle presentationBundle = null, MvxRequestedBy requestedBy = null) where TViewModel : IMvxViewModel
         {
-            var viewModel = (TViewModel)Mvx.IocConstruct(typeof(TViewModel));
             var values = parameterValuesObject == null
                 ? new Dictionary<string, object>()
                 : parameterValuesObject is IDictionary<string, string>
@@ -119,12 +119,39 @@ namespace Cirrious.MvvmCross.ViewModels
                 : parameterValuesObject.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .Where(p => p.GetIndexParameters().Length == 0)
                     .ToDictionary(p => p.Name, p => p.GetValue(parameterValuesObject));
+            Mvx.Resolve<IMvxViewPresenter>().Show(new MvxViewModelRequest(typeof(TViewModel), values));
+            return true;
+        }
+
+        protected bool ChangePresentation(MvxPresentationHint hint)
+        {
+            Mvx.Resolve<IMvxViewPresenter>().ChangePresentation(hint);
+            return true;
+        }
+    }
+
+    public class MvxViewModelRequest
+    {
+        public MvxViewModelRequest(Type viewModelType, IDictionary<string, object> parameterValues)
+        {
+            ViewModelType = viewModelType;
+            ParameterValues = parameterValues;
+        }
+
+        public Type ViewModelType { get; private set; }
+
+        public IDictionary<string, object> ParameterValues { get; private set; }
+
+        // Builds the view model by IoC, calls its public Init with the values matched by name, and starts it.
+        public IMvxViewModel Load()
+        {
+            var viewModel = (IMvxViewModel)Mvx.IocConstruct(ViewModelType);
             foreach (var init in viewModel.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance).Where(m => m.Name == "Init"))
             {
                 var args = init.GetParameters().Select(p =>
                 {
                     object value;
-                    return values.TryGetValue(p.Name, out value) ? ConvertValue(value, p.ParameterType, p.Name)
+                    return ParameterValues.TryGetValue(p.Name, out value) ? ConvertValue(value, p.ParameterType, p.Name)
                         : ConvertValue(p.HasDefaultValue ? p.DefaultValue : null, p.ParameterType, p.Name);
                 }).ToArray();
                 try
@@ -137,14 +164,7 @@ namespace Cirrious.MvvmCross.ViewModels
                 }
             }
             viewModel.Start();
-            Mvx.Resolve<IMvxViewPresenter>().Show(viewModel);
-            return true;
-        }
-
-        protected bool ChangePresentation(MvxPresentationHint hint)
-        {
-            Mvx.Resolve<IMvxViewPresenter>().ChangePresentation(hint);
-            return true;
+            return viewModel;
         }
 
         private static object ConvertValue(object value, Type type, string name)

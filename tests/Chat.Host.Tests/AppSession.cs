@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
+using Chat.Core.ViewModels;
 using Cirrious.MvvmCross.ViewModels;
 using Xunit;
 
@@ -39,8 +40,19 @@ namespace Chat.Host.Tests
         public T WaitFor<T>() where T : class, IMvxViewModel
         {
             T found = null;
-            Until(() => (found = _shown.Where(vm => vm is T).Cast<T>().LastOrDefault()) != null, "screen " + typeof(T).Name);
-            return found;
+            while (true)
+            {
+                Until(() => (found = _shown.Where(vm => vm is T).Cast<T>().LastOrDefault()) != null || PushPrompt<T>(), "screen " + typeof(T).Name);
+                if (found != null)
+                    return found;
+                Type("run YesCommand");
+            }
+        }
+
+        // A chat screen asks once per data folder for the push permission (Jobs.PushPrompt tests it); the other jobs answer Yes on the way.
+        public bool PushPrompt<T>()
+        {
+            return typeof(T) != typeof(PermissionRequestViewModel) && Host.Presenter.Current is PermissionRequestViewModel;
         }
 
         // Waits for a screen by name; with a limit, gives null when it was not shown by then.
@@ -79,10 +91,17 @@ namespace Chat.Host.Tests
             var watch = Stopwatch.StartNew();
             while (true)
             {
-                lock (_shown)
-                lock (_lines)
-                    if (condition())
-                        return;
+                try
+                {
+                    lock (_shown)
+                    lock (_lines)
+                        if (condition())
+                            return;
+                }
+                catch (InvalidOperationException)
+                {
+                    // A list the app's main thread was changing meanwhile: looked at again below.
+                }
                 if (watch.Elapsed > (limit ?? Timeout))
                     throw new TimeoutException("no " + what + "; screens: " + string.Join(", ", Screens) + "; lines: " + string.Join(" | ", _lines));
                 Thread.Sleep(50);

@@ -33,8 +33,13 @@ namespace Chat.Host.Tests
         // The screen on top once it is of type T.
         private static T Top<T>(AppSession app) where T : class
         {
-            app.Until(() => app.Host.Presenter.Current is T, "screen " + typeof(T).Name + " on top");
-            return (T)(object)app.Host.Presenter.Current;
+            while (true)
+            {
+                app.Until(() => app.Host.Presenter.Current is T || app.PushPrompt<T>(), "screen " + typeof(T).Name + " on top");
+                if (app.Host.Presenter.Current is T)
+                    return (T)(object)app.Host.Presenter.Current;
+                app.Type("run YesCommand");
+            }
         }
 
         private static void BackToMain(AppSession app)
@@ -147,7 +152,9 @@ namespace Chat.Host.Tests
             {
                 var main = app.WaitFor<MainViewModel>();
                 app.Until(() => main.ThreadsVM.Threads.Count == 1, "thread");
-                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]", "run GotoChatInfo");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                Top<GroupChatViewModel>(app);
+                app.Type("run GotoChatInfo");
                 var info = Top<GroupInfoViewModel>(app);
                 app.Until(() => new[] { bob, cid, dan }.All(n => info.Contacts.Any(c => c.LastName == n)), "members");
                 BackToMain(app);
@@ -190,12 +197,13 @@ namespace Chat.Host.Tests
                 app.Type("run GotoChatInfo");
                 var info = Top<GroupInfoViewModel>(app);
                 app.Until(() => info.Contacts.Count == 2 && !info.Busy, "members");
-                app.Until(() =>
+                // Saved once the group data is loaded.
+                for (int tries = 0; !peer("groups").Contains("Renamed:Public:3"); tries++)
                 {
+                    Assert.True(tries < 150, "renamed on the server");
                     app.Type("set GroupName Renamed", "run SaveGroupInformation");
                     System.Threading.Thread.Sleep(200);
-                    return peer("groups").Contains("Renamed:Public:3");
-                }, "renamed on the server (saved once the group data is loaded)");
+                }
                 app.Type("run PickImage");
                 app.WaitForLine("[Choose] image file path");
                 app.Type(photo);
@@ -250,6 +258,35 @@ namespace Chat.Host.Tests
                 app.Until(() => peer("answer Lunch") == "2", "poll answered on the server");
             }
         }
+        // The chat screen asks for the push permission over itself at each opening until the user says Yes; the Yes is kept for the next starts.
+        public static void PushPrompt(string data, int port, bool acceptedBefore)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "the thread");
+                for (int opened = 1; opened <= 3; opened++)
+                {
+                    app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                    if (acceptedBefore || opened == 3)
+                    {
+                        app.Until(() => app.Host.Presenter.Current is ChatViewModel, "the chat");
+                        Assert.Equal(acceptedBefore ? 0 : 2, app.Screens.Count(s => s == "PermissionRequestViewModel"));
+                        return;
+                    }
+                    app.Until(() => app.Screens.Count(s => s == "PermissionRequestViewModel") == opened, "the prompt over the chat");
+                    var prompt = (PermissionRequestViewModel)app.Host.Presenter.Current;
+                    Assert.Equal("Allow Push Notifications", prompt.Title);
+                    Assert.Equal("Not Now", prompt.ButtonNoLabel);
+                    app.Type("run CancelCommand");
+                    Assert.Same(prompt, app.Host.Presenter.Current);
+                    app.Type(opened == 1 ? "run NoCommand" : "run YesCommand");
+                    app.Until(() => app.Host.Presenter.Current is ChatViewModel, "the chat after the answer");
+                    BackToMain(app);
+                }
+            }
+        }
+
         // Retention: a message older than the organisation's retention never arrives; one that has grown older is deleted at the next initial load.
         public static void Retention(string data, int port, int group, bool aged)
         {
@@ -449,7 +486,7 @@ namespace Chat.Host.Tests
             Isolated.Run("NewConversationsAndMembers", _data, Port, Driver(bob, me, old), bob.UserName, cid.UserName, dan.UserName);
         }
     
-        [Fact(Skip = "passes alone; in the full run the rename sometimes never reaches the server (issue 6 stays open for it)")]
+        [Fact]
         public void GroupInfoRenamesSetsPictureLeavesAndDeletes()
         {
             var peer = Peer();
@@ -475,6 +512,17 @@ namespace Chat.Host.Tests
             Isolated.Run("Notifications", _data, Port, Driver(me, me, null), pdf, photo);
         }
     
+        [Fact]
+        public void PushPromptOverTheChatAsksUntilYesAndIsKept()
+        {
+            var peer = Peer();
+            var me = SignedIn();
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, group, "hi");
+            Isolated.Run("PushPrompt", _data, Port, false);
+            Isolated.Run("PushPrompt", _data, Port, true);
+        }
+
         [Fact]
         public void RetentionDropsOldMessagesAndDeletesThoseThatAged()
         {
