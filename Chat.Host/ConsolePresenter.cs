@@ -132,7 +132,7 @@ namespace Chat.Host
                             var found = Find(viewModel, words[1]);
                             var command = (ICommand)found.Item2.GetValue(found.Item1);
                             var generic = command.GetType().IsGenericType ? command.GetType().GetGenericArguments()[0] : null;
-                            var argument = words.Length > 2 && generic != null ? (words[2].EndsWith("]") && !IsSimple(generic) ? Item(viewModel, words[2]) : ConvertTo(words[2], generic)) : null;
+                            var argument = words.Length > 2 && generic != null ? (words[2].EndsWith("]") && !IsSimple(generic) ? Item(viewModel, words[2]) : ConvertTo(words[2], generic, viewModel)) : null;
                             if (!command.CanExecute(argument))
                                 _terminal.WriteLine("(" + words[1] + " can't run now)");
                             else
@@ -269,7 +269,8 @@ namespace Chat.Host
             return ((IEnumerable)found.Item2.GetValue(found.Item1)).Cast<object>().ElementAt(int.Parse(path.Substring(open + 1, path.Length - open - 2)));
         }
 
-        private static object ConvertTo(string text, Type type)
+        // With a screen, a word such as Messages[1] among a type's words is that item of the screen's list.
+        private static object ConvertTo(string text, Type type, object screen = null)
         {
             var target = Nullable.GetUnderlyingType(type) ?? type;
             if (target == typeof(string) || target == typeof(object))
@@ -283,7 +284,8 @@ namespace Chat.Host
             if (make != null)
             {
                 var parts = make.GetParameters()[0].ParameterType == typeof(string) ? new[] { text } : text.Split(new[] { ' ' }, make.GetParameters().Length);
-                return make.Invoke(make.GetParameters().Select((p, i) => i < parts.Length ? ConvertTo(parts[i], p.ParameterType) : p.HasDefaultValue ? p.DefaultValue : null).ToArray());
+                return make.Invoke(make.GetParameters().Select((p, i) => i >= parts.Length ? (p.HasDefaultValue ? p.DefaultValue : null)
+                    : screen != null && parts[i].EndsWith("]") && !IsSimple(p.ParameterType) ? Item(screen, parts[i]) : ConvertTo(parts[i], p.ParameterType)).ToArray());
             }
             return Convert.ChangeType(text, target, CultureInfo.InvariantCulture);
         }

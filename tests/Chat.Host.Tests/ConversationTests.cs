@@ -252,9 +252,9 @@ namespace Chat.Host.Tests
                 Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, Top<ImageViewModel>(app).Path)));
                 app.Type("back");
 
-                OnMain(app, () => notes.SendConfirmation.Execute(drill));
+                app.Type("run SendConfirmation Messages[" + notes.Messages.IndexOf(drill) + "]");
                 app.Until(() => peer("answer Drill") == "-1", "confirmed on the server");
-                OnMain(app, () => notes.SendPollingConfirmation.Execute(new PollingConfirmation(poll, 2)));
+                app.Type("run SendPollingConfirmation Messages[" + notes.Messages.IndexOf(poll) + "] 2");
                 app.Until(() => peer("answer Lunch") == "2", "poll answered on the server");
             }
         }
