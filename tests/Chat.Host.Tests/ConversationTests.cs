@@ -194,10 +194,12 @@ namespace Chat.Host.Tests
                 app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
                 app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Name == "Team") + "]");
                 var chat = Top<GroupChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "hi team") && !chat.Busy, "conversation loaded");
                 app.Type("run GotoChatInfo");
                 var info = Top<GroupInfoViewModel>(app);
                 app.Until(() => info.Contacts.Count == 2 && !info.Busy, "members");
-                // Saved once the group data is loaded.
+                // The screen merges the server's copy in the background right after it opens; a name typed before that ends is taken as already saved.
+                System.Threading.Thread.Sleep(1500);
                 for (int tries = 0; !peer("groups").Contains("Renamed:Public:3"); tries++)
                 {
                     Assert.True(tries < 150, "renamed on the server");
@@ -282,6 +284,8 @@ namespace Chat.Host.Tests
                     Assert.Same(prompt, app.Host.Presenter.Current);
                     app.Type(opened == 1 ? "run NoCommand" : "run YesCommand");
                     app.Until(() => app.Host.Presenter.Current is ChatViewModel, "the chat after the answer");
+                    // The chat takes the answer on a pool thread.
+                    app.Until(() => opened == 1 || Cirrious.CrossCore.Mvx.Resolve<Chat.Core.IVersioningService>().WerePushNotificationsAccepted(), "the Yes kept");
                     BackToMain(app);
                 }
             }

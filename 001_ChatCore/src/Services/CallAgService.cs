@@ -27,6 +27,7 @@ namespace Chat.Core.Services
 
         private CallAgState _callState;
         private string _sessionId;
+        private string _finishedSessionId;
         private int _groupId;
         private Group _group;
         private CallType _callType;
@@ -261,7 +262,14 @@ namespace Chat.Core.Services
 
         private void Finish(CallAgState state)
         {
-            var sessionId = _sessionId;
+            string sessionId;
+            lock (_syncRoot)
+            {
+                // An end can arrive twice at once (the socket's frame and the same message in a fetched page); the first finishes the call.
+                if (_sessionId == null || _sessionId == _finishedSessionId)
+                    return;
+                sessionId = _finishedSessionId = _sessionId;
+            }
             Sound.SetRinging(RingingAction.StopRinging, _callType == CallType.Video);
             Streaming.EndSession();
             SetState(state);
