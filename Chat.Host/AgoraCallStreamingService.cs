@@ -59,13 +59,8 @@ namespace Chat.Host
         }
 
         /// <summary>
-        /// The publisher and subscriber the engine made, as Java sees them (null before a session).
+        /// The subscriber the engine made, as Java sees it (null before a session).
         /// </summary>
-        public LivePublisher Publisher
-        {
-            get { return _publisher; }
-        }
-
         public LiveSubscriber Subscriber
         {
             get { return _subscriber; }

@@ -338,7 +338,6 @@ namespace Chat.Host
             }
         }
 
-        // No enterprise sign-in service is configured on this machine.
         public Task<Auth0User> LoginWithAuth0(string login, string password, string connection)
         {
             return Auth0Client.LoginAsync(login, password, connection);

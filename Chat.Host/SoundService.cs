@@ -16,11 +16,6 @@ namespace Chat.Host
 
         public bool LockedForPlayback { get; private set; }
 
-        /// <summary>
-        /// Output to the loudspeaker (true) or the earpiece (false).
-        /// </summary>
-        public bool Speaker { get; private set; }
-
         public void StopAudioSession(bool force = false)
         {
             LockedForPlayback = false;
@@ -45,7 +40,6 @@ namespace Chat.Host
 
         public void SwitchSoundOutput(bool isSpeaker)
         {
-            Speaker = isSpeaker;
             Print(isSpeaker ? "sound to the loudspeaker" : "sound to the earpiece");
         }
 

@@ -20,31 +20,6 @@ namespace Com.Sytalia.Android
             {
             }
 
-            [Register (".ctor", "(Landroid/content/Context;Lcom/sytalia/android/Stream;)V", "")]
-            public unsafe Builder (global::Android.Content.Context context, global::Com.Sytalia.Android.Stream p1)
-                : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-            {
-                if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
-                    return;
-
-                try {
-                    JValue* __args = stackalloc JValue [2];
-                    __args [0] = new JValue (context);
-                    __args [1] = new JValue (p1);
-                    if (((object) this).GetType () != typeof (Subscriber.Builder)) {
-                        SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Lcom/sytalia/android/Stream;)V", __args), JniHandleOwnership.TransferLocalRef);
-                        JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Lcom/sytalia/android/Stream;)V", __args);
-                        return;
-                    }
-
-                    if (id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_ == IntPtr.Zero)
-                        id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Lcom/sytalia/android/Stream;)V");
-                    SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_, __args), JniHandleOwnership.TransferLocalRef);
-                    JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_, __args);
-                } finally {
-                }
-            }
-
             internal static IntPtr class_ref
             {
                 get

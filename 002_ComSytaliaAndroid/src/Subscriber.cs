@@ -45,32 +45,6 @@ namespace Com.Sytalia.Android
 			}
 		}
 
-		[Register (".ctor", "(Landroid/content/Context;Lcom/sytalia/android/Stream;Lcom/sytalia/android/BaseVideoRenderer;)V", "")]
-		public unsafe Subscriber (global::Android.Content.Context context, global::Com.Sytalia.Android.Stream p1, global::Com.Sytalia.Android.BaseVideoRenderer p2)
-			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
-				return;
-
-			try {
-				JValue* __args = stackalloc JValue [3];
-				__args [0] = new JValue (context);
-				__args [1] = new JValue (p1);
-				__args [2] = new JValue (p2);
-				if (((object) this).GetType () != typeof (Subscriber)) {
-					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Lcom/sytalia/android/Stream;Lcom/sytalia/android/BaseVideoRenderer;)V", __args), JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Lcom/sytalia/android/Stream;Lcom/sytalia/android/BaseVideoRenderer;)V", __args);
-					return;
-				}
-
-				if (id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_Lcom_sytalia_android_BaseVideoRenderer_ == IntPtr.Zero)
-					id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_Lcom_sytalia_android_BaseVideoRenderer_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Lcom/sytalia/android/Stream;Lcom/sytalia/android/BaseVideoRenderer;)V");
-				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_Lcom_sytalia_android_BaseVideoRenderer_, __args), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Lcom_sytalia_android_Stream_Lcom_sytalia_android_BaseVideoRenderer_, __args);
-			} finally {
-			}
-		}
-
 		internal static IntPtr class_ref {
 			get {
 				return JNIEnv.FindClass ("com/sytalia/android/Subscriber", ref java_class_handle);

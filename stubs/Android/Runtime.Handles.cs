@@ -93,7 +93,7 @@ namespace Android.Runtime {
 		internal static void Release (IntPtr handle)
 		{
 			lock (table)
-				if (table.TryGetValue (handle, out var e) && (e.Value is string || e.Value is IEnumerable))
+				if (table.TryGetValue (handle, out var e) && e.Value is IEnumerable)
 					table.Remove (handle);
 		}
 

@@ -29,7 +29,7 @@ namespace ChatServer
                     await TakeUserName(ctx, user);
                 await next();
             });
-            app.MapGet("/presence", ctx => WithUser(ctx, user => user.Presence == null ? NotFound(ctx) : Write(ctx, new PresenceObject { presence = user.Presence })));
+            app.MapGet("/presence", ctx => Authorized(ctx, user => user.Presence == null ? null : new PresenceObject { presence = user.Presence }));
             app.MapPut("/presence", PutPresence);
             app.MapGet("/api/v1/organization/keyPhrase/{phrase}/sso/info", ctx =>
             {
@@ -61,12 +61,6 @@ namespace ChatServer
             app.MapPost("/admin/clients/{id}/wipe", ctx => Done(ctx, _store.WipeClient((string)ctx.Request.RouteValues["id"])));
             app.MapPost("/admin/sso", ctx => Write(ctx, _store.AddSsoOrganization(ctx.Request.Query["phrase"], ctx.Request.Query["name"], ctx.Request.Query["domain"], ctx.Request.Query["connection"].ToString() is var c && c.Length > 0 ? c : null)));
             app.MapPost("/admin/invitations", ctx => Write(ctx, _store.Invite(ctx.Request.Query["org"], ctx.Request.Query["email"], ctx.Request.Host.ToString())));
-        }
-
-        private Task WithUser(HttpContext ctx, System.Func<User, Task> action)
-        {
-            var user = Authorize(ctx);
-            return user == null ? Task.CompletedTask : action(user);
         }
 
         private static Task NotFound(HttpContext ctx)

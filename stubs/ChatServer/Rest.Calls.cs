@@ -11,12 +11,7 @@ namespace ChatServer
     {
         partial void MapCalls(IEndpointRouteBuilder app)
         {
-            app.MapPost("/media/video/call", async ctx =>
-            {
-                var user = Authorize(ctx);
-                if (user != null)
-                    await Write(ctx, new VideoCallResponseRoot { video = _store.NewCall(user) });
-            });
+            app.MapPost("/media/video/call", ctx => Authorized(ctx, user => new VideoCallResponseRoot { video = _store.NewCall(user) }));
             app.MapPost("/media/video/accept", ctx => Answer(ctx, true));
             app.MapPost("/media/video/decline", ctx => Answer(ctx, false));
             app.MapPost("/media/video/exists", async ctx =>

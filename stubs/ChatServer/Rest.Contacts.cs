@@ -26,8 +26,8 @@ namespace ChatServer
             app.MapGet("/organizations", ctx => Authorized(ctx, user => new OrganizationRootobject { organizations = _store.OrganizationsFor(user) }));
             app.MapGet("/organizations/{id}/users", ctx => OrganizationUsers(ctx, null));
             app.MapGet("/organizations/{id}/users/search", ctx => OrganizationUsers(ctx, (string)ctx.Request.Query["q"] ?? string.Empty));
-            app.MapGet("/directories/groups", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryGroups(user, QueryLong(ctx, "group_id"), Search(ctx)), (items, meta) => new { groups = items, meta })));
-            app.MapGet("/directories/contacts", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryContacts(user, QueryLong(ctx, "group_id"), Search(ctx)), (items, meta) => new { contact = items, meta })));
+            app.MapGet("/directories/groups", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryGroups(user, (long)Number(ctx, "group_id"), Search(ctx)), (items, meta) => new { groups = items, meta })));
+            app.MapGet("/directories/contacts", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryContacts(user, (long)Number(ctx, "group_id"), Search(ctx)), (items, meta) => new { contact = items, meta })));
             app.MapGet("/directories/contacts/{id:long}", ctx => Authorized(ctx, user => _store.DirectoryContact(user, long.Parse((string)ctx.Request.RouteValues["id"]))));
         }
 
@@ -55,12 +55,6 @@ namespace ChatServer
             });
         }
 
-        private static long QueryLong(HttpContext ctx, string name)
-        {
-            long value;
-            return long.TryParse(ctx.Request.Query[name], out value) ? value : 0;
-        }
-
         private static string Search(HttpContext ctx)
         {
             var q = (string)ctx.Request.Query["q"];
@@ -72,8 +66,8 @@ namespace ChatServer
         /// </summary>
         private static object Paged<T>(HttpContext ctx, List<T> all, Func<List<T>, PageableSearchMeta, object> shape)
         {
-            var page = (int)Math.Max(1, QueryLong(ctx, "page"));
-            var perPage = (int)QueryLong(ctx, "per_page");
+            var page = (int)Math.Max(1, Number(ctx, "page"));
+            var perPage = (int)Number(ctx, "per_page");
             perPage = perPage > 0 ? perPage : 50;
             var meta = new PageableSearchMeta { page = page, per_page = perPage, total_pages = Math.Max(1, (all.Count + perPage - 1) / perPage) };
             return shape(all.Skip((page - 1) * perPage).Take(perPage).ToList(), meta);

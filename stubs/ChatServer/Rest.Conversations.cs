@@ -17,7 +17,7 @@ namespace ChatServer
     {
         partial void MapConversations(IEndpointRouteBuilder app)
         {
-            app.MapGet("/groups", ListGroups);
+            app.MapGet("/groups", ctx => Authorized(ctx, user => _store.Groups(user, (int)Number(ctx, "page"), (int)Number(ctx, "per_page"))));
             app.MapPost("/groups", CreateGroup);
             app.MapGet("/groups/{id:int}", ctx => WithGroup(ctx, (user, group) => Write(ctx, new RootobjectGroupResponse { group = _store.ToResponse(group, user) })));
             app.MapPut("/groups/{id:int}", UpdateGroup);
@@ -29,7 +29,11 @@ namespace ChatServer
             }));
             app.MapGet("/groups/{id:int}/messages", ctx => WithGroup(ctx, (user, group) => Write(ctx, _store.Messages(group, user, Number(ctx, "before"), Number(ctx, "after"), (int)Number(ctx, "page"), (int)Number(ctx, "per_page")))));
             app.MapPost("/messages", PostMessage);
-            app.MapGet("/receipts/{id}", GetReceipts);
+            app.MapGet("/receipts/{id}", ctx => Authorized(ctx, user =>
+            {
+                var receipts = _store.Receipts(user, (string)ctx.Request.RouteValues["id"]);
+                return receipts == null ? null : new SeenReceiptsRootObject { receipts = receipts };
+            }));
             app.MapPost("/media/{kind}", PostMedia);
             app.MapGet("/media/{kind}", GetMedia);
             app.MapPut("/blobs/{**key}", PutBlob);
@@ -42,7 +46,7 @@ namespace ChatServer
         /// </summary>
         private async Task PostNotification(HttpContext ctx)
         {
-            var root = JObject.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
+            var root = await Read<JObject>(ctx);
             var users = root["users"].Select(u => _store.UserNamed((string)u)).Where(u => u != null).Select(u => u.Id).ToArray();
             var files = ((JObject)root["files"] ?? new JObject()).Properties().Select(f => new KeyValuePair<string, byte[]>(f.Name, Convert.FromBase64String((string)f.Value))).ToArray();
             await Write(ctx, new ReceivedMessageRootobject { message = _store.Broadcast((string)root["organization"], users, root["notification"].ToObject<NotificationMessage>(), files) });
@@ -66,13 +70,6 @@ namespace ChatServer
                 await action(user, group);
         }
 
-        private async Task ListGroups(HttpContext ctx)
-        {
-            var user = Authorize(ctx);
-            if (user != null)
-                await Write(ctx, _store.Groups(user, (int)Number(ctx, "page"), (int)Number(ctx, "per_page")));
-        }
-
         private async Task CreateGroup(HttpContext ctx)
         {
             var user = Authorize(ctx);
@@ -87,7 +84,7 @@ namespace ChatServer
         {
             return WithGroup(ctx, async (user, group) =>
             {
-                var root = (JObject)JToken.Parse(await new StreamReader(ctx.Request.Body).ReadToEndAsync())["group"];
+                var root = (JObject)(await Read<JObject>(ctx))["group"];
                 if (root == null)
                 {
                     ctx.Response.StatusCode = StatusCodes.Status400BadRequest;
@@ -103,23 +100,12 @@ namespace ChatServer
             var user = Authorize(ctx);
             if (user == null)
                 return;
-            var text = await new StreamReader(ctx.Request.Body).ReadToEndAsync();
-            var frame = JObject.Parse(text);
+            var frame = await Read<JObject>(ctx);
             var message = frame["message"] == null ? null : _store.Post(user, frame["message"].ToObject<SendMessage>());
             if (message != null)
                 await Write(ctx, new ReceivedMessageRootobject { message = message });
             else
                 ctx.Response.StatusCode = ChatSocket.HandleSimple(_store, user, frame) ? StatusCodes.Status204NoContent : StatusCodes.Status400BadRequest;
-        }
-
-        private async Task GetReceipts(HttpContext ctx)
-        {
-            var user = Authorize(ctx);
-            var receipts = user == null ? null : _store.Receipts(user, (string)ctx.Request.RouteValues["id"]);
-            if (receipts != null)
-                await Write(ctx, new SeenReceiptsRootObject { receipts = receipts });
-            else if (user != null)
-                ctx.Response.StatusCode = StatusCodes.Status404NotFound;
         }
 
         private static MediaRootobject Media(HttpContext ctx, string key, int parts)

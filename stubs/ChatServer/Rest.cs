@@ -25,7 +25,7 @@ namespace ChatServer
             app.MapGet("/security_questions", ctx => Write(ctx, Store.SecurityQuestions));
             app.MapPost("/forgot_password", ForgotPassword);
             app.MapPost("/reset_password", async ctx => await Write(ctx, _store.Reset(await Read<ResetPasswordRequest>(ctx))));
-            app.MapGet("/profile", GetProfile);
+            app.MapGet("/profile", ctx => Authorized(ctx, user => new ProfileDataRootobject { profile = user.ToProfile() }));
             app.MapPut("/profile", PutProfile);
             app.MapPost("/clients", PostClient);
             app.MapPost("/devices", PostDevice);
@@ -80,13 +80,6 @@ namespace ChatServer
                 await Write(ctx, result);
         }
 
-        private async Task GetProfile(HttpContext ctx)
-        {
-            var user = Authorize(ctx);
-            if (user != null)
-                await Write(ctx, new ProfileDataRootobject { profile = user.ToProfile() });
-        }
-
         private async Task PutProfile(HttpContext ctx)
         {
             var user = Authorize(ctx);
@@ -123,9 +116,7 @@ namespace ChatServer
         private Task DeleteDevice(HttpContext ctx)
         {
             var user = Authorize(ctx);
-            if (user != null)
-                ctx.Response.StatusCode = _store.RemoveDevice(user, int.Parse((string)ctx.Request.RouteValues["id"])) ? StatusCodes.Status204NoContent : StatusCodes.Status404NotFound;
-            return Task.CompletedTask;
+            return user == null ? Task.CompletedTask : Done(ctx, _store.RemoveDevice(user, int.Parse((string)ctx.Request.RouteValues["id"])));
         }
 
         private class PasswordAndQuestionProfileDataUploadRootobject

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
 using Auth0.SDK;
 using Chat.Core.Model;
 
@@ -102,7 +101,7 @@ namespace ChatServer
                 var user = Member(o => o.Connection == connection, login, password, true);
                 if (user == null)
                     return new Auth0User { Error = "Wrong user name or password." };
-                var access = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
+                var access = Random(16);
                 _accessTokens[access] = user;
                 return new Auth0User { IdToken = NewToken(user), Auth0AccessToken = access };
             }
@@ -132,7 +131,7 @@ namespace ChatServer
                 var invitation = new Invitation
                 {
                     OrgId = orgId, ContactId = (_invitations.Count + 1).ToString(), Email = email,
-                    Time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString(), Key = Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant()
+                    Time = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString(), Key = Random(16)
                 };
                 _invitations.Add(invitation);
                 return string.Format("https://{0}/invite?orgId={1}&contactId={2}&time={3}&key={4}", host, invitation.OrgId, invitation.ContactId, invitation.Time, invitation.Key);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
+using Chat.Core.Helpers;
 using Chat.Core.Model;
 using Newtonsoft.Json;
 
@@ -40,13 +41,7 @@ namespace ChatServer
 
         public static double Now()
         {
-            return (DateTime.UtcNow - DateTime.UnixEpoch).TotalSeconds;
-        }
-
-        public User UserById(int id)
-        {
-            lock (_lock)
-                return _users.FirstOrDefault(u => u.Id == id);
+            return DateTime.UtcNow.ToUnixTime();
         }
 
         public User UserNamed(string name)
@@ -67,13 +62,13 @@ namespace ChatServer
             return group != null && group.Members.ContainsKey(user.Id) ? group : null;
         }
 
-        public GroupResponse ToResponse(ServerGroup group, User user, int messages = GroupMessagesShown)
+        public GroupResponse ToResponse(ServerGroup group, User user)
         {
             lock (_lock)
             {
                 double deleted;
                 group.DeletedAt.TryGetValue(user.Id, out deleted);
-                var list = group.Messages.Select(m => m.Message).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(messages).ToArray();
+                var list = group.Messages.Select(m => m.Message).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(GroupMessagesShown).ToArray();
                 MemberResponse me;
                 return new GroupResponse
                 {
@@ -375,7 +370,7 @@ namespace ChatServer
         /// <summary>
         /// The user's confirmation of a notification, or the poll option chosen; the content is re-sent to the user, updated.
         /// </summary>
-        public RootobjectNotificationConfirmed Confirm(User user, string messageId, int option, bool confirm)
+        public void Confirm(User user, string messageId, int option, bool confirm)
         {
             ServerMessage message;
             ServerGroup group;
@@ -383,19 +378,15 @@ namespace ChatServer
             {
                 group = _groups.FirstOrDefault(g => g.Type == "Notification" && g.Members.ContainsKey(user.Id) && g.Messages.Any(m => m.Message.id == messageId));
                 if (group == null)
-                    return null;
+                    return;
                 message = group.Messages.First(m => m.Message.id == messageId);
                 if (confirm)
                 {
-                    SeenReceipt receipt;
-                    if (!message.Receipts.TryGetValue(user.Id, out receipt))
-                        message.Receipts[user.Id] = receipt = new SeenReceipt { message_id = messageId, user_id = user.Id, group_id = group.Id, delivered_at = Now() };
-                    receipt.read_at = Now();
+                    Receipt(group, messageId, user.Id, true);
                     Answers[messageId + "/" + user.Id] = option;
                 }
             }
             Push(user.Id, new ReceivedMessageRootobject { message = ForUser(group, message, user) });
-            return new RootobjectNotificationConfirmed { notification_confirm = messageId, status = "confirmed" };
         }
 
         /// <summary>

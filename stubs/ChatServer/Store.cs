@@ -44,7 +44,7 @@ namespace ChatServer
 
         private string NewToken(User user)
         {
-            var token = Convert.ToHexString(RandomNumberGenerator.GetBytes(32)).ToLowerInvariant();
+            var token = Random(32);
             _tokens[token] = user;
             return token;
         }

@@ -125,12 +125,10 @@ namespace Cirrious.CrossCore
     [Flags]
     public enum BindingFlags
     {
-        None = 0,
         IgnoreCase = 1,
         Instance = 4,
         Static = 8,
-        Public = 16,
-        FlattenHierarchy = 64
+        Public = 16
     }
 
     public static class ReflectionExtensions

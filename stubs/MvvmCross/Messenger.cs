@@ -18,13 +18,7 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
         public object Sender { get; private set; }
     }
 
-    public enum MvxReference
-    {
-        Weak,
-        Strong
-    }
-
-    // Holds the delivery action, so a weak subscription lives exactly as long as its token.
+    // Holds the delivery action, so a subscription (held weakly by the hub) lives exactly as long as its token.
     public sealed class MvxSubscriptionToken
     {
         private readonly object _deliveryAction;
@@ -40,9 +34,9 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 
     public interface IMvxMessenger
     {
-        MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-        MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
-        MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage;
+        MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
+        MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
+        MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage;
         void Unsubscribe<TMessage>(MvxSubscriptionToken mvxSubscriptionId) where TMessage : MvxMessage;
         void Publish<TMessage>(TMessage message) where TMessage : MvxMessage;
     }
@@ -60,16 +54,14 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
         {
             public Guid Id;
             public Delivery Delivery;
-            public Action<object> Strong;
             public WeakReference<Action<object>> Weak;
 
             public Action<object> Action
             {
                 get
                 {
-                    Action<object> action = Strong;
-                    if (action == null)
-                        Weak.TryGetTarget(out action);
+                    Action<object> action;
+                    Weak.TryGetTarget(out action);
                     return action;
                 }
             }
@@ -77,19 +69,19 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
 
         private readonly Dictionary<Type, List<Subscription>> _subscriptions = new Dictionary<Type, List<Subscription>>();
 
-        public virtual MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
+        public virtual MvxSubscriptionToken Subscribe<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
         {
-            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), reference, Delivery.Inline);
+            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), Delivery.Inline);
         }
 
-        public virtual MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
+        public virtual MvxSubscriptionToken SubscribeOnMainThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
         {
-            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), reference, Delivery.MainThread);
+            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), Delivery.MainThread);
         }
 
-        public virtual MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction, MvxReference reference = MvxReference.Weak, string tag = null) where TMessage : MvxMessage
+        public virtual MvxSubscriptionToken SubscribeOnThreadPoolThread<TMessage>(Action<TMessage> deliveryAction) where TMessage : MvxMessage
         {
-            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), reference, Delivery.ThreadPool);
+            return Add(typeof(TMessage), m => deliveryAction((TMessage)m), Delivery.ThreadPool);
         }
 
         public virtual void Unsubscribe<TMessage>(MvxSubscriptionToken mvxSubscriptionId) where TMessage : MvxMessage
@@ -133,13 +125,9 @@ namespace Cirrious.MvvmCross.Plugins.Messenger
             }
         }
 
-        private MvxSubscriptionToken Add(Type messageType, Action<object> action, MvxReference reference, Delivery delivery)
+        private MvxSubscriptionToken Add(Type messageType, Action<object> action, Delivery delivery)
         {
-            var subscription = new Subscription { Id = Guid.NewGuid(), Delivery = delivery };
-            if (reference == MvxReference.Strong)
-                subscription.Strong = action;
-            else
-                subscription.Weak = new WeakReference<Action<object>>(action);
+            var subscription = new Subscription { Id = Guid.NewGuid(), Delivery = delivery, Weak = new WeakReference<Action<object>>(action) };
             lock (_subscriptions)
             {
                 List<Subscription> list;

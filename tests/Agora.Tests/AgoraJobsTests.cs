@@ -121,7 +121,7 @@ namespace Agora.Tests
 			Expect ("InvokeAbstractInt32Method", "io/agora/rtc/video/VideoCapture", "setExposure", "(FFZ)I", 0.25f, 0.5f, true);
 
 			var camera = new RecordingCamera (JavaObject ("io/agora/rtc/video/VideoCaptureCamera2"));
-			Assert.Equal (3, FromJava (typeof (VideoCapture), "setZoom", "(F)I", camera.Handle, 2.5f));
+			Assert.Equal (3, FromJava (typeof (VideoCaptureCamera2), "setZoom", "(F)I", camera.Handle, 2.5f));
 			Assert.Equal (2.5f, camera.Zoom);
 		}
 

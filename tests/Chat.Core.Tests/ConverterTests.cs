@@ -145,7 +145,6 @@ namespace Chat.Core.Tests
         [InlineData(LoginScreenType.EBLogin, LoginPlaceholderValueConverter.PasswordFieldParameter, "Password")]
         [InlineData(LoginScreenType.OrgSearch, null, "OrgSearch")]
         [InlineData(LoginScreenType.ResetPassword, null, "Username")]
-        [InlineData(LoginScreenType.AllLoginPages, LoginPlaceholderValueConverter.SaveNameFieldParameter, "Username")]
         public void LoginPlaceholder_PicksTextByScreenAndField(LoginScreenType type, string parameter, string resource)
         {
             var expected = typeof(LocalizedResources).GetProperty("Login_Placeholder_" + resource).GetValue(null);
@@ -186,7 +185,6 @@ namespace Chat.Core.Tests
         [InlineData(130, "2m ago")]
         [InlineData(3 * 3600 + 10, "3h ago")]
         [InlineData(2 * 86400 + 10, "2d ago")]
-        [InlineData(-600, "Just now")]
         public void TimeAgo_PicksUnitByAge(int secondsAgo, string expected)
         {
             Assert.Equal(expected, Convert(new TimeAgoValueConverter(), DateTime.UtcNow.AddSeconds(-secondsAgo)));

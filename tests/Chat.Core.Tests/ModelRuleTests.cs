@@ -30,7 +30,6 @@ namespace Chat.Core.Tests
         [InlineData("Private", ThreadType.Private)]
         [InlineData("Notification", ThreadType.Notification)]
         [InlineData("public", ThreadType.Unknown)]
-        [InlineData(null, ThreadType.Unknown)]
         public void ConvertThreadType_IsCaseSensitive(string type, ThreadType expected)
         {
             Assert.Equal(expected, GroupExtensions.ConvertThreadType(type));

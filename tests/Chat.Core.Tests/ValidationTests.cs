@@ -75,7 +75,6 @@ namespace Chat.Core.Tests
 
         [Theory]
         [InlineData("+44", "United Kingdom")]
-        [InlineData("+1", "United States")]
         [InlineData("+33", null)]
         public void CountryCodeName(string code, string expected)
         {

@@ -267,7 +267,7 @@ namespace Chat.Host.Tests
                 string finish;
                 using (var web = new HttpClient())
                 {
-                    var page = web.PostAsync(sso.AuthStartUrl, new FormUrlEncodedContent(new[] { Pair("username", user), Pair("password", password) })).Result;
+                    var page = web.PostAsync(sso.AuthStartUrl, new FormUrlEncodedContent(new System.Collections.Generic.Dictionary<string, string> { { "username", user }, { "password", password } })).Result;
                     Assert.Equal(HttpStatusCode.OK, page.StatusCode);
                     finish = page.RequestMessage.RequestUri.AbsoluteUri;
                 }
@@ -276,11 +276,6 @@ namespace Chat.Host.Tests
                 app.Type("run TokenLoadedCommand \"" + Regex.Match(finish, "jwtToken=([^&]+)").Groups[1].Value + "\"");
                 app.WaitFor<MainViewModel>();
             }
-        }
-
-        private static System.Collections.Generic.KeyValuePair<string, string> Pair(string key, string value)
-        {
-            return new System.Collections.Generic.KeyValuePair<string, string>(key, value);
         }
 
         public static void Auth0SignIn(string data, int port, string email, string password)

@@ -233,14 +233,7 @@ namespace Chat.Host.Tests
             get { return _server.Server.Store; }
         }
 
-        // The app's user, signed in once, and a peer with whom it has a private chat.
-        private User SignedIn()
-        {
-            var name = _server.AddUser("ann", Password, true);
-            Isolated.Run("SignIn", _data, _server.Server.Port, name, Password, "MainViewModel");
-            return Store.UserNamed(name);
-        }
-
+        // A peer with whom the app's user has a private chat.
         private Func<string, string> Peer(User me, string greeting)
         {
             var peer = Store.UserNamed(_server.AddUser("bob", Password, true));
@@ -249,7 +242,7 @@ namespace Chat.Host.Tests
             return Driver(peer, me, group);
         }
 
-        // Lines the peer "does": call audio|video (gives the session), accept, decline, end, session call (an older client's invitation; gives the token),
+        // Lines the peer "does": call audio|video (gives the session), accept, end, session call (an older client's invitation; gives the token),
         // old <minutes> (an invitation sent that long ago), session open; and last: the app user's last call message as "<type> <verb> <session>".
         private Func<string, string> Driver(User peer, User me, Store.ServerGroup group)
         {
@@ -265,7 +258,7 @@ namespace Chat.Host.Tests
                     Post(peer, group, type, Call(session, "calling", peer.Id, sentAt), sentAt, words[0] == "old" ? me : null);
                     return session;
                 }
-                if (line == "accept" || line == "decline" || line == "end")
+                if (line == "accept" || line == "end")
                 {
                     Post(peer, group, type, Call(session, line, peer.Id, Store.Now()), Store.Now());
                     return session;
@@ -307,49 +300,49 @@ namespace Chat.Host.Tests
         [Fact]
         public void PlacesAnAudioAndAVideoCallFromAChat()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("PlaceCall", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void ReceivesACallDeclinesItAndAcceptsTheNext()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("ReceiveCall", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void MutesSwitchesCameraAndSpeakerAndHoldsForAPhoneCall()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("CallControls", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void EndsACallAndSeesThePeerEndOne()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("EndCall", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void IgnoresAnInvitationOlderThanThirtyMinutes()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("OldInvitation", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void ReceivesAndAcceptsAnOlderClientsSessionCall()
         {
-            var peer = Peer(SignedIn(), "hello");
+            var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("ReceiveSessionCall", _data, _server.Server.Port, peer);
         }
 
         [Fact]
         public void RefusesASecondCallWhileOneIsActive()
         {
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var other = Peer(me, "hi");
             var peer = Peer(me, "hello");
             Isolated.Run("SecondCall", _data, _server.Server.Port, peer, other);

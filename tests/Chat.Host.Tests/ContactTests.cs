@@ -115,20 +115,12 @@ namespace Chat.Host.Tests
 
     public static partial class Jobs
     {
-        private static void ContactSignIn(AppSession app, string user, string password)
-        {
-            app.WaitFor<LoginViewModel>();
-            app.Type("set UserLogin " + user, "set Password " + password, "run LoginCommand");
-            app.WaitFor<MainViewModel>();
-            ChoosePasscode(app);
-        }
-
         public static void ContactAddressBookSync(string data, int port, string user, string password, int bobId, string bobLastName)
         {
             using (var app = new AppSession(data, port))
             {
                 app.Type("addressbook Bobby Book +1-202-555-0101", "addressbook Carl Cole CARL@nowhere.example", "addressbook Dan Nobody");
-                ContactSignIn(app, user, password);
+                SignInAs(app, user, password);
                 app.Type("run SettingsVM.StatusCommand");
                 var status = app.WaitFor<StatusViewModel>();
                 app.Until(() => status.AddressbookSyncNormalizeFinished, "first sync");
@@ -155,7 +147,7 @@ namespace Chat.Host.Tests
         {
             using (var app = new AppSession(data, port))
             {
-                ContactSignIn(app, user, password);
+                SignInAs(app, user, password);
                 app.Type("open ContactsPickerViewModel mode=PrivateChat");
                 var picker = app.WaitFor<ContactsPickerViewModel>();
                 app.Until(() => (Settings.UserSettings.OrganizationsSyncContactsDates ?? "").Length > 0, "organisation contacts synced");
@@ -174,7 +166,7 @@ namespace Chat.Host.Tests
         {
             using (var app = new AppSession(data, port))
             {
-                ContactSignIn(app, user, password);
+                SignInAs(app, user, password);
                 app.Type("open ContactViewModel contactId=" + bobId);
                 var card = app.WaitFor<ContactViewModel>();
                 app.Until(() => card.Contact != null && card.Contact.Title == "Nurse", "contact details");
@@ -189,7 +181,7 @@ namespace Chat.Host.Tests
         {
             using (var app = new AppSession(data, port))
             {
-                ContactSignIn(app, user, password);
+                SignInAs(app, user, password);
                 var main = app.WaitFor<MainViewModel>();
                 app.Until(() => main.DirectoryEnabled, "directory shown");
                 var directory = main.DirectoryVM;
@@ -227,7 +219,7 @@ namespace Chat.Host.Tests
                 var invites = new System.Collections.Generic.List<string>();
                 app.Host.Terminal.LineWritten += line => { lock (invites) if (line.StartsWith("[would send")) invites.Add(line); };
                 app.Type("addressbook Carl Cole carl@nowhere.example +1-202-555-0131", "addressbook Dan Nobody");
-                ContactSignIn(app, user, password);
+                SignInAs(app, user, password);
                 Assert.Equal(closedNetwork, Settings.LoggedUser.ClosedNetworkEnabled);
                 Assert.False(app.WaitFor<MainViewModel>().DirectoryEnabled);
                 app.Until(() => Mvx.Resolve<IChatService>().AddressbookSyncNormalizeFinished, "address book synced");

@@ -346,13 +346,6 @@ namespace Chat.Host.Tests
             get { return _server.Server.Store; }
         }
 
-        private User SignedIn()
-        {
-            var name = _server.AddUser("ann", Password, true);
-            Isolated.Run("SignIn", _data, Port, name, Password, "MainViewModel");
-            return Store.UserNamed(name);
-        }
-
         private User Peer()
         {
             return Store.UserNamed(_server.AddUser("bob", Password, true));
@@ -448,7 +441,7 @@ namespace Chat.Host.Tests
         {
             var peer = Peer();
             var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new MemberCreate[0] });
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             Store.UpdateGroup(group, peer, new GroupCreateOrUpdate { members_attributes = new[] { new MemberCreate { user_id = me.Id } } }, 0);
             for (int i = 1; i <= 3; i++)
                 Send(peer, group, "hello " + i);
@@ -459,7 +452,7 @@ namespace Chat.Host.Tests
         public void GroupChatPagesOlderHistoryAndQueuesASendWhileOffline()
         {
             var peer = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
             for (int i = 1; i <= 120; i++)
                 Send(peer, group, "m" + i);
@@ -470,7 +463,7 @@ namespace Chat.Host.Tests
         public void MediaGoesUpAndComesDownEncryptedInParts()
         {
             var peer = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var group = Store.CreateGroup(me, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = peer.Id } } });
             var photo = File(".png", 3000, new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R', 0, 0, 0, 64, 0, 0, 0, 48 });
             var video = File(".mp4", 2500000, new byte[0]);
@@ -484,7 +477,7 @@ namespace Chat.Host.Tests
             var bob = Peer();
             var cid = Peer();
             var dan = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var old = Store.CreateGroup(bob, new GroupCreateOrUpdate { name = "Old", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = cid.Id }, new MemberCreate { user_id = dan.Id } } });
             Send(bob, old, "hi all");
             Isolated.Run("NewConversationsAndMembers", _data, Port, Driver(bob, me, old), bob.UserName, cid.UserName, dan.UserName);
@@ -495,7 +488,7 @@ namespace Chat.Host.Tests
         {
             var peer = Peer();
             var cid = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var team = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = cid.Id } } });
             var other = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Other", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
             Send(peer, team, "hi team");
@@ -507,7 +500,7 @@ namespace Chat.Host.Tests
         [Fact]
         public void NotificationsOpenTheirAttachmentsAndTakeTheConfirmationAndThePollAnswer()
         {
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var pdf = File(".pdf", 5000, Encoding.ASCII.GetBytes("%PDF-1.4"));
             var photo = File(".jpg", 3000, new byte[] { 0xFF, 0xD8 });
             Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
@@ -520,7 +513,7 @@ namespace Chat.Host.Tests
         public void PushPromptOverTheChatAsksUntilYesAndIsKept()
         {
             var peer = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
             Send(peer, group, "hi");
             Isolated.Run("PushPrompt", _data, Port, false);
@@ -531,7 +524,7 @@ namespace Chat.Host.Tests
         public void RetentionDropsOldMessagesAndDeletesThoseThatAged()
         {
             var peer = Peer();
-            var me = SignedIn();
+            var me = _server.SignedIn(_data);
             var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
             Send(peer, group, "ancient");
             Send(peer, group, "fresh");

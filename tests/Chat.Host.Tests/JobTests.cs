@@ -50,6 +50,14 @@ namespace Chat.Host.Tests
             return name;
         }
 
+        // A complete account, signed in once on the data folder.
+        public ChatServer.User SignedIn(string data)
+        {
+            var name = AddUser("ann", "Secret123!", true);
+            Isolated.Run("SignIn", data, Server.Port, name, "Secret123!", "MainViewModel");
+            return Server.Store.UserNamed(name);
+        }
+
         public void Dispose()
         {
             Server.Dispose();
