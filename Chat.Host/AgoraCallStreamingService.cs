@@ -71,8 +71,7 @@ namespace Chat.Host
             if (_engine != null && _appId == apiKey)
                 return;
             _appId = apiKey;
-            // With no Java behind the stand-in createLiveEngine answers null; the engine class it hands out on a device is then made directly.
-            _engine = LiveEngine.CreateLiveEngine(_context, apiKey, _engineHandler) ?? new LiveEngineImpl(_context, apiKey, _engineHandler);
+            _engine = LiveEngine.CreateLiveEngine(_context, apiKey, _engineHandler);
         }
 
         public void ConnectToSession(string sessionId, CallType callType, bool isCaller, Action<bool> onHold)

@@ -25,8 +25,7 @@ namespace Chat.Host
         public override void InitNewSession(string apiKey, string sessionId, string userToken, Action<bool> onHold, CTQContext ctqContext)
         {
             base.InitNewSession(apiKey, sessionId, userToken, onHold, ctqContext);
-            // With no Java behind the stand-in build() answers null; the constructor then makes the session.
-            _session = new Session.Builder(_context, apiKey, sessionId).Build() ?? new Session(_context, apiKey, sessionId);
+            _session = new Session.Builder(_context, apiKey, sessionId).Build();
             _session.Connected += OnConnected;
             _session.Disconnected += (s, e) => Publish(StreamingState.DidDisconnect);
             _session.Error += (s, e) => Publish(StreamingState.SessionFailed);
@@ -110,7 +109,7 @@ namespace Chat.Host
             {
                 if (_session == null || _sessionTerminationIsInProgress)
                     return;
-                _publisher = new Publisher.Builder(_context).Build() as Publisher ?? new Publisher(_context);
+                _publisher = new Publisher(_context);
                 _publisher.PublishAudio = IsAudioPublishingEnabled;
                 _publisher.PublishVideo = IsVideoPublishingEnabled;
                 _session.Publish(_publisher);

@@ -371,36 +371,6 @@ namespace Com.Sytalia.Android {
 		static IntPtr id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Session_SessionOptionsProvider_;
 		static IntPtr id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_;
 
-		[Register (".ctor", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", "")]
-		public unsafe Session (global::Android.Content.Context context, string p1, string p2)
-			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-		{
-			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
-				return;
-
-			IntPtr native_p1 = JNIEnv.NewString (p1);
-			IntPtr native_p2 = JNIEnv.NewString (p2);
-			try {
-				JValue* __args = stackalloc JValue [3];
-				__args [0] = new JValue (context);
-				__args [1] = new JValue (native_p1);
-				__args [2] = new JValue (native_p2);
-				if (((object) this).GetType () != typeof (Session)) {
-					SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args), JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", __args);
-					return;
-				}
-
-				if (id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ == IntPtr.Zero)
-					id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V");
-				SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
-				JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Landroid_content_Context_Ljava_lang_String_Ljava_lang_String_, __args);
-			} finally {
-				JNIEnv.DeleteLocalRef (native_p1);
-				JNIEnv.DeleteLocalRef (native_p2);
-			}
-		}
-
 		/// <summary>
 		/// Kept in a static field so the delegate is built once and stays reachable while Java
 		/// holds a pointer to it. A collected delegate would leave Java calling into freed code.

@@ -3,7 +3,6 @@ using System;
 using Android.Content;
 using Android.Runtime;
 using FENLAVIA.Xamarin.Agora.Live;
-using FENLAVIA.Xamarin.Agora.Live.Impl;
 
 namespace AgoraExample
 {
@@ -25,8 +24,7 @@ namespace AgoraExample
 		{
 			var context = new Context ();
 			var handler = new EngineHandler ();
-			// No Java stands behind the stand-in, so createLiveEngine answers null; the engine class it hands out on a device is then made directly.
-			LiveEngine engine = LiveEngine.CreateLiveEngine (context, "example-app-id", handler) ?? new LiveEngineImpl (context, "example-app-id", handler);
+			LiveEngine engine = LiveEngine.CreateLiveEngine (context, "example-app-id", handler);
 			engine.JoinChannel (null, "example-channel", engine.LiveChannelConfig, 1001);
 			var publisher = new LivePublisher (engine, new PublisherHandler ());
 			publisher.SetVideoProfile (640, 360, 15, 800);

@@ -12,9 +12,7 @@ namespace SytaliaExample
 		static void Main ()
 		{
 			var context = new Context ();
-			// With no Java behind the stand-in, build() answers null; the constructor then makes the session.
-			var session = new Session.Builder (context, "example-api-key", "example-session").Build ()
-				?? new Session (context, "example-api-key", "example-session");
+			var session = new Session.Builder (context, "example-api-key", "example-session").Build ();
 			session.Connected += (s, e) => Console.WriteLine ("event: connected");
 			session.StreamReceived += (s, e) => {
 				Console.WriteLine ("event: stream received");
@@ -22,7 +20,7 @@ namespace SytaliaExample
 			};
 			session.Connect ("example-token");
 
-			var publisher = new Publisher.Builder (context).Build () ?? new Publisher (context);
+			var publisher = new Publisher.Builder (context).Build ();
 			session.Publish (publisher);
 
 			// What Java does next: it reports the connection and a new stream to the listener the session set.

@@ -1,4 +1,4 @@
-// Stands in for Java.Interop (JniPeerMembers and its method/field tables, references, argument values, EventHelper, TypeManager): member calls are journaled and return default values.
+// Stands in for Java.Interop (JniPeerMembers and its method/field tables, references, argument values, EventHelper, TypeManager): member calls are journaled and return default values, or a new object of the class a method returns.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -79,7 +79,7 @@ namespace Java.Interop {
 				raw [i] = args [i].raw;
 			Array.Resize (ref raw, types.Count);
 			JniJournal.Add (api, self == null ? IntPtr.Zero : self.PeerReference.Handle, name, member, signature, types, raw);
-			return default (T);
+			return typeof (T) == typeof (JniObjectReference) && !field ? (T) (object) new JniObjectReference (JniHandles.Returned (signature)) : default (T);
 		}
 
 		void Set (string api, IJavaPeerable self, string encodedMember, long raw)

@@ -122,6 +122,13 @@ namespace Android.Runtime {
 			return Add (new JniEntry { ClassName = className, Value = value });
 		}
 
+		// What a call into Java answers for its JNI signature's return type: a new object of that class (strings and arrays come back null).
+		internal static IntPtr Returned (string signature)
+		{
+			var type = signature?.Substring (signature.IndexOf (')') + 1);
+			return type == null || !type.StartsWith ("L") || type == "Ljava/lang/String;" ? IntPtr.Zero : NewObject (type.Substring (1, type.Length - 2), null);
+		}
+
 		internal static object Resolve (IntPtr handle)
 		{
 			var e = Get (handle);

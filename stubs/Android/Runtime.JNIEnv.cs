@@ -1,4 +1,4 @@
-// Stands in for Android.Runtime.JNIEnv of Mono.Android: lookups and objects live in the handle table, calls into Java are journaled and return default values.
+// Stands in for Android.Runtime.JNIEnv of Mono.Android: lookups and objects live in the handle table, calls into Java are journaled and return default values, or a new object of the class a method returns.
 using System;
 using System.Collections.Generic;
 
@@ -97,7 +97,7 @@ namespace Android.Runtime {
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue[] parms)
 		{
 			Call ("CallStaticObjectMethod", IntPtr.Zero, jmethod, Raw (parms));
-			return IntPtr.Zero;
+			return JniHandles.Returned (JniHandles.Get (jmethod)?.Signature);
 		}
 
 		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => Field<IntPtr> ("GetStaticObjectField", IntPtr.Zero, jfieldID);
@@ -198,7 +198,7 @@ namespace Android.Runtime {
 		static T Call<T> (string api, IntPtr target, IntPtr jmethod, JValue* parms)
 		{
 			Call (api, target, jmethod, parms);
-			return default (T);
+			return typeof (T) == typeof (IntPtr) ? (T) (object) JniHandles.Returned (JniHandles.Get (jmethod)?.Signature) : default (T);
 		}
 
 		static T Field<T> (string api, IntPtr target, IntPtr jfield)

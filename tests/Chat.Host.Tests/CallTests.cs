@@ -43,7 +43,7 @@ namespace Chat.Host.Tests
         {
             app.Until(() => call.CurrentCallState == CallAgState.InProgress, "call in progress");
             var join = Java("joinChannel");
-            Assert.Equal("io/agora/live/impl/LiveEngineImpl", join.Class);
+            Assert.Equal("io/agora/live/LiveEngine", join.Class);
             Assert.Equal(session, join.Arguments[1]);
             Assert.StartsWith("004", (string)join.Arguments[0]);
             Assert.Equal("publish", JniJournal.Entries.Last(c => c.Class == "io/agora/live/LivePublisher" && (c.Member == "publish" || c.Member == "unpublish")).Member);

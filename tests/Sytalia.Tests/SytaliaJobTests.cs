@@ -14,7 +14,7 @@ namespace Sytalia.Tests
 
 		public SytaliaJobTests ()
 		{
-			session = new Session (context, "key", "sid");
+			session = new Session.Builder (context, "key", "sid").Build ();
 			JniJournal.Clear ();
 		}
 
