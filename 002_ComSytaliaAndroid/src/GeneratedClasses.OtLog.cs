@@ -86,27 +86,6 @@ namespace Com.Sytalia.Android
 			get { return typeof (OtLog); }
 		}
 
-		[Register ("e", "(Ljava/lang/String;[Ljava/lang/Object;)V", "")]
-		public static unsafe void E (string p0, params Java.Lang.Object[] p1)
-		{
-			if (id_e_Ljava_lang_String_arrayLjava_lang_Object_ == IntPtr.Zero)
-				id_e_Ljava_lang_String_arrayLjava_lang_Object_ = JNIEnv.GetStaticMethodID (class_ref, "e", "(Ljava/lang/String;[Ljava/lang/Object;)V");
-			IntPtr native_p0 = JNIEnv.NewString (p0);
-			IntPtr native_p1 = JNIEnv.NewArray (p1);
-			try {
-				JValue* __args = stackalloc JValue [2];
-				__args [0] = new JValue (native_p0);
-				__args [1] = new JValue (native_p1);
-				JNIEnv.CallStaticVoidMethod (class_ref, id_e_Ljava_lang_String_arrayLjava_lang_Object_, __args);
-			} finally {
-				if (p1 != null) {
-					JNIEnv.CopyArray (native_p1, p1);
-				}
-				JNIEnv.DeleteLocalRef (native_p0);
-				JNIEnv.DeleteLocalRef (native_p1);
-			}
-		}
-
 		[Register("com/sytalia/android/OtLog$LogToken", DoNotGenerateAcw = true)]
 		public partial class LogToken : Java.Lang.Object
 		{
@@ -166,33 +145,6 @@ namespace Com.Sytalia.Android
 					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor, Array.Empty<JValue> ()), JniHandleOwnership.TransferLocalRef);
 					JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor, Array.Empty<JValue> ());
 				} finally {
-				}
-			}
-
-			[Register (".ctor", "(Ljava/lang/String;Z)V", "")]
-			public unsafe LogToken (string p0, bool p1)
-				: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-			{
-				if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
-					return;
-
-				IntPtr native_p0 = JNIEnv.NewString (p0);
-				try {
-					JValue* __args = stackalloc JValue [2];
-					__args [0] = new JValue (native_p0);
-					__args [1] = new JValue (p1);
-					if (((object) this).GetType () != typeof (OtLog.LogToken)) {
-						SetHandle (JNIEnv.StartCreateInstance (((object) this).GetType (), "(Ljava/lang/String;Z)V", __args), JniHandleOwnership.TransferLocalRef);
-						JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, "(Ljava/lang/String;Z)V", __args);
-						return;
-					}
-
-					if (id_ctor_Ljava_lang_String_Z == IntPtr.Zero)
-						id_ctor_Ljava_lang_String_Z = JNIEnv.GetMethodID (class_ref, "<init>", "(Ljava/lang/String;Z)V");
-					SetHandle (JNIEnv.StartCreateInstance (class_ref, id_ctor_Ljava_lang_String_Z, __args), JniHandleOwnership.TransferLocalRef);
-					JNIEnv.FinishCreateInstance (((global::Java.Lang.Object) this).Handle, class_ref, id_ctor_Ljava_lang_String_Z, __args);
-				} finally {
-					JNIEnv.DeleteLocalRef (native_p0);
 				}
 			}
 

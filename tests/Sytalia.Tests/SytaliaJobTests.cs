@@ -146,24 +146,21 @@ namespace Sytalia.Tests
 		[Fact]
 		public void Job8_Logs ()
 		{
-			var token = new OtLog.LogToken ("tag", true);
-			Called (Last ("<init>"), "com/sytalia/android/OtLog$LogToken", "(Ljava/lang/String;Z)V", token, "tag", true);
+			var token = new OtLog.LogToken ();
+			Called (Last ("<init>"), "com/sytalia/android/OtLog$LogToken", "()V", token);
 			token.W ("low battery");
 			Assert.Equal ("low battery", Last ("w").Arguments [0]);
 			Assert.Equal ("(Ljava/lang/String;[Ljava/lang/Object;)V", Last ("w").Signature);
-			OtLog.E ("failed");
-			Assert.Equal ("CallStaticVoidMethod", Last ("e").Api);
-			Assert.Equal ("com/sytalia/android/OtLog", Last ("e").Class);
 
 			var own = new TestToken ();
-			Callback (typeof (OtLog.LogToken), "GetD_Ljava_lang_String_arrayLjava_lang_Object_Handler", own.Handle, JNIEnv.NewString ("debug"), JNIEnv.NewArray (new Java.Lang.Object [0]));
-			Assert.Equal ("debug", own.Logged);
+			Callback (typeof (OtLog.LogToken), "GetE_Ljava_lang_String_arrayLjava_lang_Object_Handler", own.Handle, JNIEnv.NewString ("failed"), JNIEnv.NewArray (new Java.Lang.Object [0]));
+			Assert.Equal ("failed", own.Logged);
 		}
 
 		class TestToken : OtLog.LogToken
 		{
 			public string Logged;
-			public override void D (string p0, params Java.Lang.Object[] p1) => Logged = p0;
+			public override void E (string p0, params Java.Lang.Object[] p1) => Logged = p0;
 		}
 
 		class TestAudioDevice : BaseAudioDevice

@@ -27,63 +27,63 @@ namespace FENLAVIA.Xamarin.Agora.Video {
 		protected VideoCapture (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
 		public abstract bool IsAutoFaceFocusSupported {
-			[Register ("isAutoFaceFocusSupported", "()Z", "GetIsAutoFaceFocusSupportedHandler")]
+			[Register ("isAutoFaceFocusSupported", "()Z", "")]
 			get;
 		}
 
 		public abstract bool IsExposureSupported {
-			[Register ("isExposureSupported", "()Z", "GetIsExposureSupportedHandler")]
+			[Register ("isExposureSupported", "()Z", "")]
 			get;
 		}
 
 		public abstract bool IsFocusSupported {
-			[Register ("isFocusSupported", "()Z", "GetIsFocusSupportedHandler")]
+			[Register ("isFocusSupported", "()Z", "")]
 			get;
 		}
 
 		public abstract bool IsTorchSupported {
-			[Register ("isTorchSupported", "()Z", "GetIsTorchSupportedHandler")]
+			[Register ("isTorchSupported", "()Z", "")]
 			get;
 		}
 
 		public abstract bool IsZoomSupported {
-			[Register ("isZoomSupported", "()Z", "GetIsZoomSupportedHandler")]
+			[Register ("isZoomSupported", "()Z", "")]
 			get;
 		}
 
 		public abstract float MaxZoom {
-			[Register ("getMaxZoom", "()F", "GetGetMaxZoomHandler")]
+			[Register ("getMaxZoom", "()F", "")]
 			get;
 		}
 
-		[Register ("allocate", "()I", "GetAllocateHandler")]
+		[Register ("allocate", "()I", "")]
 		public abstract int Allocate ();
 
-		[Register ("deallocate", "()V", "GetDeallocateHandler")]
+		[Register ("deallocate", "()V", "")]
 		public abstract void Deallocate ();
 
-		[Register ("setAutoFaceFocus", "(Z)I", "GetSetAutoFaceFocus_ZHandler")]
+		[Register ("setAutoFaceFocus", "(Z)I", "")]
 		public abstract int SetAutoFaceFocus (bool p0);
 
-		[Register ("setCaptureFormat", "(I)I", "GetSetCaptureFormat_IHandler")]
+		[Register ("setCaptureFormat", "(I)I", "")]
 		public abstract int SetCaptureFormat (int p0);
 
-		[Register ("setExposure", "(FFZ)I", "GetSetExposure_FFZHandler")]
+		[Register ("setExposure", "(FFZ)I", "")]
 		public abstract int SetExposure (float p0, float p1, bool p2);
 
-		[Register ("setFocus", "(FFZ)I", "GetSetFocus_FFZHandler")]
+		[Register ("setFocus", "(FFZ)I", "")]
 		public abstract int SetFocus (float p0, float p1, bool p2);
 
-		[Register ("setTorchMode", "(Z)I", "GetSetTorchMode_ZHandler")]
+		[Register ("setTorchMode", "(Z)I", "")]
 		public abstract int SetTorchMode (bool p0);
 
-		[Register ("setZoom", "(F)I", "GetSetZoom_FHandler")]
+		[Register ("setZoom", "(F)I", "")]
 		public abstract int SetZoom (float p0);
 
-		[Register ("startCapture", "(III)I", "GetStartCapture_IIIHandler")]
+		[Register ("startCapture", "(III)I", "")]
 		public abstract int StartCapture (int p0, int p1, int p2);
 
-		[Register ("stopCapture", "()I", "GetStopCaptureHandler")]
+		[Register ("stopCapture", "()I", "")]
 		public abstract int StopCapture ();
 	}
 }
