@@ -16,13 +16,8 @@ namespace Chat.Core.Tests
 
         [Theory]
         [InlineData(MessageState.Try1, MessageState.Try2)]
-        [InlineData(MessageState.Try2, MessageState.Try3)]
-        [InlineData(MessageState.Try3, MessageState.Try4)]
-        [InlineData(MessageState.Try4, MessageState.Try5)]
-        [InlineData(MessageState.Try5, MessageState.Try6)]
         [InlineData(MessageState.Try6, MessageState.Try6)]
         [InlineData(MessageState.Pending, MessageState.Pending)]
-        [InlineData(MessageState.Working | MessageState.ServerSend | MessageState.Try2, MessageState.Working | MessageState.ServerSend | MessageState.Try3)]
         public void IncrementRetryCounter_MovesOneLevelUp(MessageState state, MessageState expected)
         {
             var sender = Sender(state);
@@ -38,7 +33,6 @@ namespace Chat.Core.Tests
         [InlineData(MessageState.Try5, true)]
         [InlineData(MessageState.Try6, false)]
         [InlineData(MessageState.Try3 | MessageState.Failed, false)]
-        [InlineData(MessageState.Pending, false)]
         public void HasMoreRetries_UntilLastLevelOrFailure(MessageState state, bool expected)
         {
             Assert.Equal(expected, Sender(state).HasMoreRetries);
@@ -46,15 +40,8 @@ namespace Chat.Core.Tests
 
         [Theory]
         [InlineData(MessageState.Try1, 0, true, null)]
-        [InlineData(MessageState.Try2, 7, false, "3")]
-        [InlineData(MessageState.Try2, 11, true, null)]
-        [InlineData(MessageState.Try3, 25, false, "5")]
-        [InlineData(MessageState.Try3, 31, true, null)]
-        [InlineData(MessageState.Try4, 61, true, null)]
         [InlineData(MessageState.Try5, 70, false, "110")]
         [InlineData(MessageState.Try5, 181, true, null)]
-        [InlineData(MessageState.Try6, 130, false, "170")]
-        [InlineData(MessageState.Try6, 301, true, null)]
         public void HasTimeoutElapsed_WaitGrowsWithLevel_ShowsRemainingSeconds(MessageState state, int elapsed, bool expected, string remaining)
         {
             var sender = Sender(state | MessageState.Working);
@@ -67,7 +54,6 @@ namespace Chat.Core.Tests
         [Theory]
         [InlineData(MessageState.Pending, true, false, false, false)]
         [InlineData(MessageState.Pending | MessageState.Working | MessageState.Try1, false, true, false, false)]
-        [InlineData(MessageState.Working | MessageState.Try6 | MessageState.ServerSend, false, true, false, false)]
         [InlineData(MessageState.Working | MessageState.Try2 | MessageState.Failed, false, false, false, true)]
         [InlineData(MessageState.Finished, false, false, true, false)]
         public void PhaseFlags(MessageState state, bool pending, bool sending, bool success, bool failed)

@@ -113,12 +113,12 @@ namespace Chat.Host.Tests
             }
         }
 
-        // A user without an organisation chooses a passcode once signed in, when the core's policy message reached the passcode provider before Main was shown.
+        // A user whose policy enforces a passcode (no organisation, or one that asks for it) chooses one on the screen shown once signed in.
         private static void ChoosePasscode(AppSession app)
         {
-            var passcode = (PasscodeViewModel)app.WaitFor("PasscodeViewModel", System.TimeSpan.FromSeconds(3));
-            if (passcode == null)
+            if (!Chat.Core.Helpers.Settings.LoggedUser.EnforcePasscode)
                 return;
+            var passcode = app.WaitFor<PasscodeViewModel>();
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
             app.Until(() => passcode.IsSecondStepConfigure && passcode.DisplayPasscodeString == PasscodeViewModel.EmptyPasscodeDisplayString, "passcode confirmation step");
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
