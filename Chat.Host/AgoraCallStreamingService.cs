@@ -131,7 +131,7 @@ namespace Chat.Host
             _localView = _remoteView = null;
             _sessionId = null;
             _remoteUid = 0;
-            _onHold = false;
+            _speakerOn = _onHold = false;
             LocalVideoEnabled = RemoteVideoEnabled = false;
             AudioEnabled = true;
         }

@@ -2,12 +2,14 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Android.Runtime;
 using Chat.Core;
 using Chat.Core.Interfaces;
 using Chat.Core.ViewModels;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
+using Cirrious.MvvmCross.ViewModels;
 using Com.Sytalia.Android;
 using BindingFlags = System.Reflection.BindingFlags;
 using FENLAVIA.Xamarin.Agora.Live;
@@ -43,6 +45,24 @@ namespace Chat.Host
                 }
             });
             return true;
+        }
+
+        // As the phone's call view did: a call screen still ringing its AutoCancelCallTimeout seconds after it showed ends the call through its own command.
+        public static void AutoCancel(IMvxViewModel shown, ConsolePresenter presenter)
+        {
+            var call = shown as CallAgViewModel;
+            var legacy = shown as CallViewModel;
+            if (call == null && legacy == null)
+                return;
+            Task.Delay(TimeSpan.FromSeconds(call != null ? CallAgViewModel.AutoCancelCallTimeout : CallViewModel.AutoCancelCallTimeout)).ContinueWith(_ => Mvx.Resolve<IMvxMainThreadDispatcher>().RequestMainThreadAction(() =>
+            {
+                if (presenter.Current != shown)
+                    return;
+                if (call != null && call.CurrentCallState == Chat.Core.Model.CallAgState.Started)
+                    (call.IsCaller ? call.EndCall : call.DeclineCall).Execute();
+                else if (legacy != null && (legacy.CurrentCallState == Chat.Core.Model.CallState.OutgoingCall || legacy.CurrentCallState == Chat.Core.Model.CallState.IncomingCall))
+                    legacy.CancelCall.Execute(true);
+            }));
         }
 
         // A phone call covers the app's screen while it lasts.

@@ -25,6 +25,7 @@ namespace Chat.Host
             DataFolder = dataFolder;
             Terminal = terminal;
             Presenter = new ConsolePresenter(terminal);
+            Presenter.Shown += shown => CallConsole.AutoCancel(shown, Presenter);
             Lifetime = new MvxLifetime();
         }
 

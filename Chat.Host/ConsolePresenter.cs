@@ -6,7 +6,10 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Input;
+using Chat.Core.Helpers;
 using Chat.Core.Hints;
+using Chat.Core.Interfaces;
+using Chat.Core.Model;
 using Chat.Core.ViewModels;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
@@ -107,6 +110,7 @@ namespace Chat.Host
             OnMain(() =>
             {
                 var viewModel = Current;
+                var ran = false;
                 if (viewModel == null)
                 {
                     _terminal.WriteLine("(no screen yet)");
@@ -126,6 +130,7 @@ namespace Chat.Host
                             var method = viewModel.GetType().GetMethod(words[1], Type.EmptyTypes);
                             if (method != null)
                             {
+                                ran = true;
                                 method.Invoke(viewModel, null);
                                 break;
                             }
@@ -136,13 +141,16 @@ namespace Chat.Host
                             if (!command.CanExecute(argument))
                                 _terminal.WriteLine("(" + words[1] + " can't run now)");
                             else
+                            {
+                                ran = true;
                                 command.Execute(argument);
+                            }
                             break;
                         case "open":
                             // What a button of the phone's view opened, e.g. open ContactsPickerViewModel mode=PrivateChat.
                             var values = (words.Length > 2 ? words[2].Split(' ') : new string[0]).Select(w => w.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : null);
                             typeof(MvxNavigatingObject).GetMethod("ShowViewModel", BindingFlags.NonPublic | BindingFlags.Instance)
-                                .MakeGenericMethod(typeof(BaseViewModel).Assembly.GetType("Chat.Core.ViewModels." + words[1], true)).Invoke(viewModel, new object[] { values, null, null });
+                                .MakeGenericMethod(typeof(BaseViewModel).Assembly.GetType("Chat.Core.ViewModels." + words[1]) ?? typeof(BaseViewModel).Assembly.GetType("Chat.Core." + words[1], true)).Invoke(viewModel, new object[] { values, null, null });
                             break;
                         case "back":
                             var screen = viewModel as BaseViewModel;
@@ -162,7 +170,7 @@ namespace Chat.Host
                             if (value != null && !IsSimple(value.GetType()) && !(value is IEnumerable))
                                 Print(value);
                             else if (value is IEnumerable && !(value is string))
-                                foreach (var item in (IEnumerable)value)
+                                foreach (var item in Rows(value))
                                     _terminal.WriteLine("  " + Describe(item));
                             else
                                 _terminal.WriteLine("  " + words[1] + " = " + Format(value));
@@ -175,6 +183,9 @@ namespace Chat.Host
                 catch (Exception ex)
                 {
                     var inner = ex is TargetInvocationException && ex.InnerException != null ? ex.InnerException : ex;
+                    // What escaped a screen's command or method is the crash the phone's unhandled-exception handler recorded for "upload log".
+                    if (ran)
+                        Mvx.Resolve<IDataService>().SaveLastCrashData(inner.ToString());
                     _terminal.WriteLine("(" + line.Trim() + ": " + inner.Message + ")");
                 }
             });
@@ -211,7 +222,7 @@ namespace Chat.Host
                 {
                     continue;
                 }
-                values.Add("  " + property.Name + " = " + (simple || value == null ? Format(value) : "[" + ((IEnumerable)value).Cast<object>().Count() + " items]"));
+                values.Add("  " + property.Name + " = " + (simple || value == null ? Format(value) : "[" + Rows(value).Count() + " items]"));
             }
             _terminal.WriteLine("== " + viewModel.GetType().Name + " ==");
             foreach (var value in values)
@@ -219,6 +230,18 @@ namespace Chat.Host
             _terminal.WriteLine("  commands: " + string.Join(", ", commands));
             if (views.Count > 0)
                 _terminal.WriteLine("  views: " + string.Join(", ", views));
+        }
+
+        // A list's items as the phone's rows drew them: a media message's row read its Url, which starts the download of a received file.
+        private static IEnumerable<object> Rows(object list)
+        {
+            foreach (var item in (IEnumerable)list)
+            {
+                var message = item as Message;
+                if (message != null && message.ContentType.IsMedia())
+                    _ = message.Url;
+                yield return item;
+            }
         }
 
         // A list item by its own text, else by its simple values.
@@ -261,12 +284,14 @@ namespace Chat.Host
             }
         }
 
-        // An item of a collection, e.g. ThreadsVM.Threads[0].
+        // An item of a collection, e.g. ThreadsVM.Threads[0], or of an item's own list, e.g. Messages[1].Attachments[0].
         private static object Item(object owner, string path)
         {
             var open = path.IndexOf('[');
+            var close = path.IndexOf(']');
             var found = Find(owner, path.Substring(0, open));
-            return ((IEnumerable)found.Item2.GetValue(found.Item1)).Cast<object>().ElementAt(int.Parse(path.Substring(open + 1, path.Length - open - 2)));
+            var item = ((IEnumerable)found.Item2.GetValue(found.Item1)).Cast<object>().ElementAt(int.Parse(path.Substring(open + 1, close - open - 1)));
+            return close == path.Length - 1 ? item : Item(item, path.Substring(close + 2));
         }
 
         // With a screen, a word such as Messages[1] among a type's words is that item of the screen's list.
@@ -292,16 +317,21 @@ namespace Chat.Host
 
         private static void Activate(IMvxViewModel viewModel)
         {
-            var screen = viewModel as BaseViewModel;
-            if (screen != null)
+            foreach (var screen in WithTabs(viewModel))
                 screen.OnActivated();
         }
 
         private static void Deactivate(IMvxViewModel viewModel)
         {
-            var screen = viewModel as BaseViewModel;
-            if (screen != null)
+            foreach (var screen in WithTabs(viewModel))
                 screen.OnDeactivated();
+        }
+
+        // A screen and the view models it holds (Main's tabs), which the phone's tab views activated and deactivated with it.
+        private static IEnumerable<BaseViewModel> WithTabs(IMvxViewModel viewModel)
+        {
+            return viewModel == null ? new BaseViewModel[0] : new object[] { viewModel }.Concat(viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => typeof(BaseViewModel).IsAssignableFrom(p.PropertyType)).Select(p => p.GetValue(viewModel))).OfType<BaseViewModel>();
         }
 
         private static void OnMain(Action action)

@@ -21,13 +21,13 @@ namespace Chat.Host
     public class DeviceService : IDeviceService
     {
         private readonly Terminal _terminal;
-        private readonly string _dataFolder;
+        private readonly string _addressBook;
         private bool _hasNetwork;
 
         public DeviceService(Terminal terminal, string dataFolder)
         {
             _terminal = terminal;
-            _dataFolder = dataFolder;
+            _addressBook = Path.Combine(dataFolder, "device", "addressbook.json");
             _hasNetwork = ReadNetwork();
             NetworkChange.NetworkAddressChanged += (sender, e) =>
             {
@@ -132,7 +132,7 @@ namespace Chat.Host
             _terminal.WriteLine(string.Format("[would dial] {0} {1}", telephoneNumber, extras));
         }
 
-        // The address book is the file addressbook.json in the data folder: [{"first_name","last_name","emails":[…],"phones":[…]}]; phones read as ValidatePhoneNumber writes them.
+        // The address book is the file device/addressbook.json in the data folder, out of the app's files that a wipe deletes: [{"first_name","last_name","emails":[…],"phones":[…]}]; phones read as ValidatePhoneNumber writes them.
         public Task<List<ContactData>> GetFullAddressBookData()
         {
             return Task.FromResult(ReadAddressBook().Select(e => new ContactData
@@ -145,8 +145,7 @@ namespace Chat.Host
 
         private List<AddressBookEntry> ReadAddressBook()
         {
-            var path = Path.Combine(_dataFolder, "addressbook.json");
-            return File.Exists(path) ? JsonConvert.DeserializeObject<List<AddressBookEntry>>(File.ReadAllText(path)) : new List<AddressBookEntry>();
+            return File.Exists(_addressBook) ? JsonConvert.DeserializeObject<List<AddressBookEntry>>(File.ReadAllText(_addressBook)) : new List<AddressBookEntry>();
         }
 
         // "addressbook <first> <last> <e-mail or phone>…" adds an entry; "addressbook" lists them.
@@ -157,7 +156,8 @@ namespace Chat.Host
             {
                 var values = words.Skip(3).ToList();
                 entries.Add(new AddressBookEntry { first_name = words[1], last_name = words.Length > 2 ? words[2] : null, emails = values.Where(v => v.Contains("@")).ToArray(), phones = values.Where(v => !v.Contains("@")).ToArray() });
-                File.WriteAllText(Path.Combine(_dataFolder, "addressbook.json"), JsonConvert.SerializeObject(entries, Formatting.Indented));
+                Directory.CreateDirectory(Path.GetDirectoryName(_addressBook));
+                File.WriteAllText(_addressBook, JsonConvert.SerializeObject(entries, Formatting.Indented));
             }
             foreach (var e in entries)
                 _terminal.WriteLine(string.Format("  {0} {1}: {2}", e.first_name, e.last_name, string.Join(", ", (e.emails ?? new string[0]).Concat(e.phones ?? new string[0]))));

@@ -22,6 +22,8 @@ namespace Chat.Host
                 Chat.Core.Helpers.Settings.QuickRegistration = QuickRegistrationLink.Parse(args[1]);
             var host = new ChatHost(dataFolder, terminal);
             host.Start();
+            // As the phone's platform did, an exception that ends the process is kept as the last crash, which "upload log" sends.
+            AppDomain.CurrentDomain.UnhandledException += (sender, e) => Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().SaveLastCrashData(e.ExceptionObject.ToString());
             string line;
             while ((line = Console.ReadLine()) != null)
             {

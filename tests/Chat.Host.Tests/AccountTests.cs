@@ -88,6 +88,7 @@ namespace Chat.Host.Tests
             var logs = Store.Logs.Count;
             Isolated.Run("HelpAndStatus", _data, Port, user);
             Assert.Equal(logs + 1, Store.Logs.Count);
+            Assert.Contains("TestException: This is test, manual caused exception", Store.Logs.Last()[1]);
         }
 
         [Fact]
@@ -192,13 +193,17 @@ namespace Chat.Host.Tests
             }
         }
 
-        // The organisation enforces a passcode with a one-minute timeout; on closing, the deactivation time is set back as if the app had been away.
+        // The organisation enforces a passcode with a one-minute timeout, which the settings keep on; on closing, the deactivation time is set back as if the app had been away.
         public static void PasscodeLock(string data, int port, string user)
         {
             using (var app = new AppSession(data, port))
             {
-                SignInAs(app, user);
+                var settings = SignInAs(app, user).SettingsVM;
                 Assert.Contains("PasscodeViewModel", app.Screens);
+                app.Until(() => settings.PasscodeSettingText == "Require Passcode after 1 min.", "enforced passcode in the settings");
+                var shown = app.Screens.Count;
+                app.Type("run SettingsVM.TogglePasscode");
+                Assert.Equal(shown, app.Screens.Count);
                 Assert.True(Mvx.Resolve<IPasscodeProvider>().PasscodeEnforced);
                 Assert.Equal(1, Mvx.Resolve<IPasscodeProvider>().PasscodeTimeout);
             }
@@ -246,7 +251,7 @@ namespace Chat.Host.Tests
                 Assert.StartsWith("http://www.terms.example/", app.WaitFor<InAppWebViewModel>().StartAddress);
                 app.Type("back", "run StatusCommand");
                 var status = app.WaitFor<StatusViewModel>();
-                app.Type("run UploadLog");
+                app.Type("run CrashCommand", "run UploadLog");
                 app.Until(() => status.LogToken != null && status.LogToken.StartsWith("log"), "log uploaded");
                 app.Type("back", "run SwitchEnvironmentCommand dev");
                 app.Until(() => app.Screens.Last() == "LoginViewModel", "login");
@@ -317,11 +322,12 @@ namespace Chat.Host.Tests
             }
         }
 
-        // admin: the administrator's call on the server, {0} the user, {1} this device's identifier.
+        // admin: the administrator's call on the server, {0} the user, {1} this device's identifier; the device's address book outlasts a wipe.
         public static void WipeOrLock(string data, int port, string user, string admin, bool wipe)
         {
             using (var app = new AppSession(data, port))
             {
+                app.Type("addressbook Carl Cole carl@nowhere.example");
                 SignInAs(app, user);
                 var terminated = new System.Collections.Generic.List<string>();
                 Mvx.RegisterSingleton<IDeviceService>(TerminateRecorder.Wrap(Mvx.Resolve<IDeviceService>(), terminated));
@@ -334,6 +340,7 @@ namespace Chat.Host.Tests
                 app.Until(() => app.Screens.Last() == "LoginViewModel", "login");
                 Assert.Equal(wipe, !File.Exists(userDb));
                 Assert.Equal(wipe ? 1 : 0, terminated.Count);
+                Assert.Equal("Cole", Mvx.Resolve<IDeviceService>().GetFullAddressBookData().Result.Single().last_name);
             }
         }
     }

@@ -141,6 +141,8 @@ namespace Chat.Host.Tests
                 var call = NextCall(app, 1);
                 app.Type("run AcceptCall");
                 InProgressOnChannel(app, call, session);
+                app.Type("run SwitchSoundOutput");
+                Assert.True(call.SpeakerEnabled);
                 app.Type("run EndCall");
                 app.Until(() => peer("last") == "AudioCall end " + session, "end to the peer");
                 Closed(app);
@@ -150,6 +152,7 @@ namespace Chat.Host.Tests
                 call = NextCall(app, 2);
                 app.Type("run AcceptCall");
                 InProgressOnChannel(app, call, session);
+                Assert.False(call.SpeakerEnabled);
                 var left = JniJournal.Entries.Count(c => c.Member == "leaveChannel");
                 peer("end");
                 Closed(app);
@@ -188,6 +191,23 @@ namespace Chat.Host.Tests
                 app.Type("run EndCall");
                 app.Until(() => peer("session open") == "False", "session over on the server");
                 app.Until(() => Java("disconnect") != null, "session disconnected");
+            }
+        }
+
+        // The legacy call screen opened from a chat places a call on the video-session engine; the peer accepts it through the server.
+        public static void PlaceSessionCall(string data, int port, Func<string, string> peer)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var chat = OpenChat(app);
+                app.Type("open CallViewModel startCall=true videoEnabled=false groupId=" + chat.Group.Id);
+                var call = app.WaitFor<Chat.Core.CallViewModel>();
+                app.Until(() => call.CurrentCallStateTitle == "Calling..." && peer("session accept") != null, "invitation to the peer");
+                app.Until(() => Java("connect") != null, "session connecting");
+                app.Type("sytalia connected");
+                Assert.Equal("com/sytalia/android/Session", Java("publish").Class);
+                app.Type("run EndCall");
+                app.Until(() => peer("session open") == "False", "session over on the server");
             }
         }
 
@@ -243,7 +263,7 @@ namespace Chat.Host.Tests
         }
 
         // Lines the peer "does": call audio|video (gives the session), accept, end, session call (an older client's invitation; gives the token),
-        // old <minutes> (an invitation sent that long ago), session open; and last: the app user's last call message as "<type> <verb> <session>".
+        // old <minutes> (an invitation sent that long ago), session accept (of the app user's invitation; gives the peer's token), session open; and last: the app user's last call message as "<type> <verb> <session>".
         private Func<string, string> Driver(User peer, User me, Store.ServerGroup group)
         {
             string session = null, type = null;
@@ -269,6 +289,12 @@ namespace Chat.Host.Tests
                     session = video.session;
                     Post(peer, group, "call_audio", JsonConvert.SerializeObject(new VideoCallSytaLiaObject { key = video.key, session = video.session, token = video.recipient_token }), Store.Now());
                     return video.recipient_token;
+                }
+                if (line == "session accept")
+                {
+                    var invitation = group.Messages.Select(m => m.Message).LastOrDefault(m => m.user_id == me.Id && m.content_type == "call_audio");
+                    session = invitation == null ? null : JsonConvert.DeserializeObject<VideoCallSytaLiaObject>(Encoding.UTF8.GetString(Store.Decrypt(Convert.FromBase64String(invitation.content), group.Key))).session;
+                    return session == null ? null : Store.AnswerCall(peer, new VideoCallActionJson { session = session, message = invitation.id }, true).token;
                 }
                 if (line == "session open")
                     return (Store.OpenCall(peer, new VideoCallActionJson { session = session, message = group.Messages.Last(m => m.Message.content_type == "call_audio").Message.id }) != null).ToString();
@@ -337,6 +363,13 @@ namespace Chat.Host.Tests
         {
             var peer = Peer(_server.SignedIn(_data), "hello");
             Isolated.Run("ReceiveSessionCall", _data, _server.Server.Port, peer);
+        }
+
+        [Fact]
+        public void PlacesACallOnTheLegacyCallScreen()
+        {
+            var peer = Peer(_server.SignedIn(_data), "hello");
+            Isolated.Run("PlaceSessionCall", _data, _server.Server.Port, peer);
         }
 
         [Fact]

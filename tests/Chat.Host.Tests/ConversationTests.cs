@@ -129,21 +129,28 @@ namespace Chat.Host.Tests
                 app.Type(video);
                 app.Until(() => peer("media video") == video, "video uploaded in encrypted parts and sent");
 
-                var photoIn = peer("send image " + photo);
-                app.Until(() => chat.Messages.Any(m => m.Id == photoIn && m.Url == m.MediaBody.path), "photo received and downloaded as the view shows it");
+                var photoIn = Shown(app, chat, peer("send image " + photo));
                 app.Type("run ShowImage Messages[" + chat.Messages.ToList().FindIndex(m => m.Id == photoIn) + "]");
                 var image = Top<ImageViewModel>(app);
                 Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, image.Path)));
                 app.Type("back");
 
-                var videoIn = peer("send video " + video);
-                app.Until(() => chat.Messages.Any(m => m.Id == videoIn && m.Url == m.VideoBody.path), "video received and downloaded as the view shows it");
+                var videoIn = Shown(app, chat, peer("send video " + video));
                 app.Type("run ShowVideo Messages[" + chat.Messages.ToList().FindIndex(m => m.Id == videoIn) + "]");
                 var player = Top<VideoViewModel>(app);
                 string url = null;
                 app.Until(() => (url = player.Url) != null, "video downloaded");
                 Assert.Equal(System.IO.File.ReadAllBytes(video), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, url)));
             }
+        }
+        // A received message once its file is downloaded, the download started by the printed list as the phone's row started it.
+        private static string Shown(AppSession app, ChatViewModel chat, string id)
+        {
+            app.Until(() => chat.Messages.Any(m => m.Id == id), "message received");
+            app.Type("show Messages");
+            var message = chat.Messages.Single(m => m.Id == id);
+            app.Until(() => !message.DownloadingMedia, "file downloaded");
+            return id;
         }
         // Members of a group become contacts once its info is shown; then a new conversation, a new group, and a member added to it.
         public static void NewConversationsAndMembers(string data, int port, Func<string, string> peer, string bob, string cid, string dan)
@@ -224,12 +231,6 @@ namespace Chat.Host.Tests
                 app.Until(() => main.ThreadsVM.Threads.Count == 0, "no thread left");
             }
         }
-        private static void OnMain(AppSession app, Action action)
-        {
-            Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Core.IMvxMainThreadDispatcher>().RequestMainThreadAction(action);
-            app.Type();
-        }
-
         // The organisation's notifications: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
         public static void Notifications(string data, int port, Func<string, string> peer, string pdf, string photo)
         {
@@ -242,17 +243,16 @@ namespace Chat.Host.Tests
                 app.Until(() => notes.Messages.Count(m => m.Notification != null && m.Notification.title != null) == 2, "notifications");
                 var drill = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Drill");
                 var poll = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Lunch");
-                var file = drill.Attachments.Single(a => a.IsPDF);
-                app.Until(() => file.Url != null, "attachment downloaded as the view shows it");
-                OnMain(app, () => notes.ShowPdf.Execute(file));
-                var shown = Top<PdfViewModel>(app);
-                Assert.Equal(System.IO.File.ReadAllBytes(pdf), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, shown.Path)));
-                app.Type("back");
-                var picture = drill.Attachments.Single(a => a.IsImage);
-                app.Until(() => picture.Url != null, "photo downloaded as the view shows it");
-                OnMain(app, () => notes.ShowImage.Execute(picture));
-                Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, Top<ImageViewModel>(app).Path)));
-                app.Type("back");
+                foreach (var file in drill.Attachments)
+                {
+                    var path = "Messages[" + notes.Messages.IndexOf(drill) + "].Attachments[" + drill.Attachments.IndexOf(file) + "]";
+                    app.Type("run ShowFile " + path);
+                    app.WaitForLine("[would open file] " + System.IO.Path.Combine(data, file.Details.id));
+                    app.Type((file.IsPDF ? "run ShowPdf " : "run ShowImage ") + path);
+                    var shown = file.IsPDF ? Top<PdfViewModel>(app).Path : Top<ImageViewModel>(app).Path;
+                    Assert.Equal(System.IO.File.ReadAllBytes(file.IsPDF ? pdf : photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, shown)));
+                    app.Type("back");
+                }
 
                 app.Type("run SendConfirmation Messages[" + notes.Messages.IndexOf(drill) + "]");
                 app.Until(() => peer("answer Drill") == "-1", "confirmed on the server");
