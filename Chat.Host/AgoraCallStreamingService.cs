@@ -12,7 +12,6 @@ using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Plugins.Messenger;
 using FENLAVIA.Xamarin.Agora;
 using FENLAVIA.Xamarin.Agora.Live;
-using FENLAVIA.Xamarin.Agora.Live.Impl;
 
 namespace Chat.Host
 {
