@@ -196,10 +196,12 @@ namespace ChatServer
 
         /// <summary>
         /// Marks the client wiped (its next registration says so) and tells every open socket; only that client acts on it.
+        /// Delivered to a socket of the user who registered the client, the wipe is done.
         /// </summary>
         public bool WipeClient(string identifier)
         {
             List<User> users;
+            User owner;
             lock (_lock)
             {
                 ClientDataUpdated client;
@@ -207,9 +209,13 @@ namespace ChatServer
                     return false;
                 client.wiped = true;
                 users = _users.ToList();
+                owner = _clientUsers[identifier];
             }
             foreach (var user in users)
-                Push(user.Id, new RootobjectWipe { client_wiped = new Wipe { identifier = identifier } });
+            {
+                if (Push(user.Id, new RootobjectWipe { client_wiped = new Wipe { identifier = identifier } }) && user == owner)
+                    ClientWipeDone(identifier);
+            }
             return true;
         }
 

@@ -22,6 +22,7 @@ namespace ChatServer
         private readonly List<User> _users = new List<User>();
         private readonly Dictionary<string, User> _tokens = new Dictionary<string, User>();
         private readonly Dictionary<string, ClientDataUpdated> _clients = new Dictionary<string, ClientDataUpdated>();
+        private readonly Dictionary<string, User> _clientUsers = new Dictionary<string, User>();
         private readonly Dictionary<int, DeviceUpdateResponseRoot> _devices = new Dictionary<int, DeviceUpdateResponseRoot>();
         private int _nextDeviceId = 1;
 
@@ -190,7 +191,10 @@ namespace ChatServer
                     success = true
                 };
                 if (client.identifier != null)
+                {
                     _clients[client.identifier] = updated;
+                    _clientUsers[client.identifier] = user;
+                }
                 return updated;
             }
         }

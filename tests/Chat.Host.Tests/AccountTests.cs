@@ -121,6 +121,8 @@ namespace Chat.Host.Tests
         {
             var user = _server.AddUser("wl", Password, true);
             Isolated.Run("WipeOrLock", _data, Port, user, admin, wipe);
+            if (admin.StartsWith("clients"))
+                Isolated.Run("SignInAfterWipe", _data, Port, user);
         }
     }
 
@@ -334,6 +336,20 @@ namespace Chat.Host.Tests
                 app.Until(() => app.Screens.Last() == "LoginViewModel", "login");
                 Assert.Equal(wipe, !File.Exists(userDb));
                 Assert.Equal(wipe ? 1 : 0, terminated.Count);
+            }
+        }
+
+        // The wipe was delivered on the socket: the device signs in again and keeps its data.
+        public static void SignInAfterWipe(string data, int port, string user)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                var terminated = new System.Collections.Generic.List<string>();
+                Mvx.RegisterSingleton<IDeviceService>(TerminateRecorder.Wrap(Mvx.Resolve<IDeviceService>(), terminated));
+                SignInAs(app, user);
+                app.Until(() => Mvx.Resolve<IChatService>().AddressbookSyncNormalizeFinished || terminated.Count > 0, "signed in");
+                Assert.Empty(terminated);
             }
         }
     }
