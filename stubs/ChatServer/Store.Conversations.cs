@@ -73,7 +73,7 @@ namespace ChatServer
                 return new GroupResponse
                 {
                     id = group.Id,
-                    name = group.Name,
+                    name = NameFor(group, user.Id),
                     type = group.Type,
                     url = group.Url,
                     status = group.Status,
@@ -154,11 +154,22 @@ namespace ChatServer
 
         private void PushGroupUpdate(ServerGroup group, int byUser)
         {
-            GroupUpdateRootObject update;
-            lock (_lock)
-                update = new GroupUpdateRootObject { group_update = new GroupUpdate { id = group.Id, name = group.Name, url = group.Url, status = group.Status, members = group.Members.Values.ToArray() } };
             foreach (var id in group.Members.Keys.ToList().Where(id => id != byUser))
+            {
+                GroupUpdateRootObject update;
+                lock (_lock)
+                    update = new GroupUpdateRootObject { group_update = new GroupUpdate { id = group.Id, name = NameFor(group, id), url = group.Url, status = group.Status, members = group.Members.Values.ToArray() } };
                 Push(id, update);
+            }
+        }
+
+        /// <summary>
+        /// The group's name as the member sees it: a private group is named after its other member.
+        /// </summary>
+        private string NameFor(ServerGroup group, int userId)
+        {
+            var other = group.Type == "Private" ? _users.FirstOrDefault(u => u.Id != userId && group.Members.ContainsKey(u.Id)) : null;
+            return other == null ? group.Name : other.DisplayName;
         }
 
         /// <summary>

@@ -22,6 +22,14 @@ namespace ChatServer
         }
 
         /// <summary>
+        /// The name other users see: first and last name, else the e-mail.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return string.IsNullOrWhiteSpace(FirstName + LastName) ? Email : (FirstName + " " + LastName).Trim(); }
+        }
+
+        /// <summary>
         /// This user as a contact of the viewer: the own AES key sealed for the viewer.
         /// </summary>
         public ContactData ToContact(User viewer)

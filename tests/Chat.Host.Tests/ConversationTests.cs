@@ -165,7 +165,8 @@ namespace Chat.Host.Tests
                 app.Until(() => picker.FilteredRegisteredContacts.Count == 3, "contacts");
                 app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == bob) + "]", "run CreateGroupCommand");
                 Top<ChatViewModel>(app);
-                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2", "private group on the server");
+                var mine = "Old:Public:4 Ann " + bob + ":Private:2";
+                app.Until(() => peer("groups") == mine, "private group on the server");
 
                 app.Type("open ContactsPickerViewModel mode=GroupChat");
                 picker = Top<ContactsPickerViewModel>(app);
@@ -173,7 +174,7 @@ namespace Chat.Host.Tests
                 app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == bob) + "]");
                 app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == cid) + "]", "set GroupName Trio", "run CreateGroupCommand");
                 var chat = Top<GroupChatViewModel>(app);
-                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2 Trio:Public:3", "group on the server");
+                app.Until(() => peer("groups") == mine + " Trio:Public:3", "group on the server");
 
                 app.Type("run GotoChatInfo");
                 info = Top<GroupInfoViewModel>(app);
@@ -182,7 +183,29 @@ namespace Chat.Host.Tests
                 picker = Top<ContactsPickerViewModel>(app);
                 app.Until(() => picker.FilteredRegisteredContacts.Any(c => c.LastName == dan), "contacts");
                 app.Type("run ChooseContact FilteredRegisteredContacts[" + picker.FilteredRegisteredContacts.FindIndex(c => c.LastName == dan) + "]", "run CreateGroupCommand");
-                app.Until(() => peer("groups") == "Old:Public:4 PrivateGroup:Private:2 Trio:Public:4", "member added on the server");
+                app.Until(() => peer("groups") == mine + " Trio:Public:4", "member added on the server");
+            }
+        }
+        // A 1:1 chat is titled with the other member: by its creator, who opens it from the picker with the member's e-mail, and by the member, from the threads.
+        public static void PrivateChatTitle(string data, int port, string email, string title)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                if (email != null)
+                {
+                    app.Type("open ContactsPickerViewModel mode=PrivateChat");
+                    var picker = Top<ContactsPickerViewModel>(app);
+                    app.Type("run FindContactCommand " + email);
+                    app.Until(() => picker.SelectedUsers.Count == 1, "the member found");
+                    app.Type("run CreateGroupCommand");
+                }
+                else
+                {
+                    app.Until(() => main.ThreadsVM.Threads.Count == 1, "the chat");
+                    app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                }
+                Assert.Equal(title, Top<ChatViewModel>(app).GroupName);
             }
         }
         // Group info: rename, picture, members; leave one group, delete another.
@@ -483,6 +506,17 @@ namespace Chat.Host.Tests
             Isolated.Run("NewConversationsAndMembers", _data, Port, Driver(bob, me, old), bob.UserName, cid.UserName, dan.UserName);
         }
     
+        [Fact]
+        public void PrivateChatIsTitledWithTheOtherMemberOnBothSides()
+        {
+            var peerData = _data + "-peer";
+            var peer = _server.SignedIn(peerData);
+            var me = _server.SignedIn(_data);
+            Isolated.Run("PrivateChatTitle", _data, Port, peer.Email, "Ann " + peer.UserName);
+            Send(me, Store.Group(Store.Groups(peer, 1, 1).groups.Single().id), "hi");
+            Isolated.Run("PrivateChatTitle", peerData, Port, null, "Ann " + me.UserName);
+        }
+
         [Fact]
         public void GroupInfoRenamesSetsPictureLeavesAndDeletes()
         {
