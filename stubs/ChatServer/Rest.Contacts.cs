@@ -1,4 +1,4 @@
-// Replacement of the chat server that can't be had here: contacts (by id, by phone/e-mail hash, by e-mail), organisations with their users, and the company directory.
+// Replacement of the chat server that can't be had here: contacts (by id, by phone/e-mail hash, by e-mail), organisations with their users and the administrators' settings change, and the company directory.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,6 +26,7 @@ namespace ChatServer
             app.MapGet("/organizations", ctx => Authorized(ctx, user => new OrganizationRootobject { organizations = _store.OrganizationsFor(user) }));
             app.MapGet("/organizations/{id}/users", ctx => OrganizationUsers(ctx, null));
             app.MapGet("/organizations/{id}/users/search", ctx => OrganizationUsers(ctx, (string)ctx.Request.Query["q"] ?? string.Empty));
+            app.MapPost("/admin/organizations/{name}/settings", async ctx => await Done(ctx, _store.UpdateOrganization((string)ctx.Request.RouteValues["name"], (await Read<Newtonsoft.Json.Linq.JObject>(ctx)).ToString())));
             app.MapGet("/directories/groups", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryGroups(user, (long)Number(ctx, "group_id"), Search(ctx)), (items, meta) => new { groups = items, meta })));
             app.MapGet("/directories/contacts", ctx => Authorized(ctx, user => Paged(ctx, _store.DirectoryContacts(user, (long)Number(ctx, "group_id"), Search(ctx)), (items, meta) => new { contact = items, meta })));
             app.MapGet("/directories/contacts/{id:long}", ctx => Authorized(ctx, user => _store.DirectoryContact(user, long.Parse((string)ctx.Request.RouteValues["id"]))));

@@ -66,6 +66,25 @@ namespace ChatServer
             }
         }
 
+        /// <summary>
+        /// What the organisation's administrators change (by its id or name): the settings sent are stored, and each signed-in member gets them as a profile update; false for an unknown organisation.
+        /// </summary>
+        public bool UpdateOrganization(string idOrName, string settings)
+        {
+            List<User> members;
+            lock (_lock)
+            {
+                var org = _organizations.FirstOrDefault(o => o.Data.id == idOrName || o.Data.name == idOrName);
+                if (org == null)
+                    return false;
+                JsonConvert.PopulateObject(settings, org.Data);
+                members = _users.Where(u => u.Organizations.Contains(org.Data)).ToList();
+            }
+            foreach (var user in members)
+                Push(user.Id, new ProfileUpdateRootObject { profile_update = new ProfileUpdate { id = user.Id, first_name = user.FirstName, last_name = user.LastName, url = user.Url, locked = user.Locked, in_presence = user.InPresence, organizations = user.Organizations.ToArray() } });
+            return true;
+        }
+
         private void JoinOrganizations(User user)
         {
             foreach (var org in _organizations.Where(o => o.Domain != null && user.Email != null && user.Email.EndsWith("@" + o.Domain, StringComparison.OrdinalIgnoreCase)))

@@ -111,6 +111,15 @@ namespace Chat.Host.Tests
             var ann = Add("Ann", _domain, null);
             Isolated.Run("ContactInvite", _data, Port, ann.UserName, Password, true);
         }
+
+        [Fact]
+        public void OrganisationSettingsChangedByItsAdministratorsReachTheSignedInApp()
+        {
+            Organization(true, false);
+            var ann = Add("Ann", _domain, null);
+            Isolated.Run("OrganisationSettings", _data, Port, ann.UserName, Password, _domain);
+            Assert.True(Store.Account(ann.UserName).Organizations.Single().video_disabled);
+        }
     }
 
     public static partial class Jobs
@@ -209,6 +218,19 @@ namespace Chat.Host.Tests
                 Assert.Equal("Bob Zed", profile.DirectoryContact.Name);
                 app.Type("run ChatWith");
                 app.WaitFor<ChatViewModel>();
+            }
+        }
+
+        // The administrators turn the directory and video calls off while the member is signed in.
+        public static void OrganisationSettings(string data, int port, string user, string password, string organisation)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                var main = SignInAs(app, user, password);
+                app.Until(() => main.DirectoryEnabled && main.VideoCallEnabled, "the organisation's settings at sign-in");
+                using (var web = new System.Net.Http.HttpClient())
+                    Assert.Equal(System.Net.HttpStatusCode.NoContent, web.PostAsync("https://127.0.0.1:" + port + "/admin/organizations/" + organisation + "/settings", new System.Net.Http.StringContent("{\"directory_enabled\":false,\"video_disabled\":true}")).Result.StatusCode);
+                app.Until(() => !main.DirectoryEnabled && !main.VideoCallEnabled && Settings.LoggedUser.VideoCallDisabled, "the new settings on the running app");
             }
         }
 
