@@ -1,4 +1,4 @@
-// Replacement of the chat server that can't be had here: contact look-ups by hash and e-mail, organisations (joined by e-mail domain) and their company directories, in memory.
+// Replacement of the chat server that can't be had here: contact look-ups by hash and e-mail (closed networks kept apart), organisations (joined by e-mail domain) and their company directories, in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -108,7 +108,15 @@ namespace ChatServer
         public ContactData ContactById(User user, int id)
         {
             lock (_lock)
-                return _users.Where(u => u.Id == id).Select(u => u.ToContact(user)).FirstOrDefault();
+                return _users.Where(u => u.Id == id && Reachable(user, u)).Select(u => u.ToContact(user)).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Whether the asker finds the other user: unless either is in a closed-network organisation and they share none.
+        /// </summary>
+        private static bool Reachable(User asker, User other)
+        {
+            return other.Organizations.Any(asker.Organizations.Contains) || !asker.Organizations.Concat(other.Organizations).ToArray().IsClosedNetworkEnabled();
         }
 
         /// <summary>
@@ -118,13 +126,13 @@ namespace ChatServer
         {
             var wanted = new HashSet<string>((hashes ?? string.Empty).Split(',').Select(h => h.Trim().ToLowerInvariant()));
             lock (_lock)
-                return _users.Where(u => u.Digests().Any(wanted.Contains)).Select(u => u.ToContact(user)).ToArray();
+                return _users.Where(u => u.Digests().Any(wanted.Contains) && Reachable(user, u)).Select(u => u.ToContact(user)).ToArray();
         }
 
         public ContactData[] ContactsByEmail(User user, string email)
         {
             lock (_lock)
-                return _users.Where(u => string.Equals(u.Email, (email ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase)).Select(u => u.ToContact(user)).ToArray();
+                return _users.Where(u => string.Equals(u.Email, (email ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase) && Reachable(user, u)).Select(u => u.ToContact(user)).ToArray();
         }
 
         public OrganizationData[] OrganizationsFor(User user)

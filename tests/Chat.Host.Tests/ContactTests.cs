@@ -113,6 +113,16 @@ namespace Chat.Host.Tests
         }
 
         [Fact]
+        public void ClosedNetworkMemberFindsOnlyHisOrganisation()
+        {
+            Organization(false, true);
+            var mate = Add("Mo", _domain, null);
+            var outsider = Add("Otto", "example.com", "+12025550141");
+            var ann = Add("Ann", _domain, null);
+            Isolated.Run("ClosedNetworkLookups", _data, Port, ann.UserName, Password, mate.Id, mate.Email, outsider.Id, outsider.Email);
+        }
+
+        [Fact]
         public void OrganisationSettingsChangedByItsAdministratorsReachTheSignedInApp()
         {
             Organization(true, false);
@@ -218,6 +228,27 @@ namespace Chat.Host.Tests
                 Assert.Equal("Bob Zed", profile.DirectoryContact.Name);
                 app.Type("run ChatWith");
                 app.WaitFor<ChatViewModel>();
+            }
+        }
+
+        // The member of a closed network: the address book, find by e-mail and contact by id give his organisation's members alone.
+        public static void ClosedNetworkLookups(string data, int port, string user, string password, int mateId, string mateEmail, int outsiderId, string outsiderEmail)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.Type("addressbook Otto Out " + outsiderEmail, "addressbook Mo Mate " + mateEmail);
+                SignInAs(app, user, password);
+                app.Until(() => Mvx.Resolve<IChatService>().AddressbookSyncNormalizeFinished, "address book synced");
+                Assert.Equal(new[] { mateId }, Mvx.Resolve<IDataService>().GetAllContacts().Result.Where(c => c.IsRegisteredUser).Select(c => c.UserId));
+                app.Type("open ContactsPickerViewModel mode=PrivateChat");
+                var picker = app.WaitFor<ContactsPickerViewModel>();
+                app.Type("run FindContactCommand " + outsiderEmail);
+                app.Until(() => !picker.Busy, "search of the outsider");
+                app.Type("run FindContactCommand " + mateEmail);
+                app.Until(() => picker.SelectedUsers.Count > 0, "search of the member");
+                Assert.Equal(new[] { mateId }, picker.SelectedUsers.Select(c => c.UserId));
+                Assert.Null(Mvx.Resolve<IChatService>().GetContactAsync(outsiderId).Result);
+                Assert.NotNull(Mvx.Resolve<IChatService>().GetContactAsync(mateId).Result);
             }
         }
 
