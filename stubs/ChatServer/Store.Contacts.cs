@@ -1,4 +1,4 @@
-// Replacement of the chat server that can't be had here: contact look-ups by hash and e-mail, organisations (joined by e-mail domain) and their company directories, in memory.
+// Replacement of the chat server that can't be had here: contact look-ups by hash and e-mail (closed networks kept apart), organisations (joined by e-mail domain) and their company directories, in memory.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -66,6 +66,25 @@ namespace ChatServer
             }
         }
 
+        /// <summary>
+        /// What the organisation's administrators change (by its id or name): the settings sent are stored, and each signed-in member gets them as a profile update; false for an unknown organisation.
+        /// </summary>
+        public bool UpdateOrganization(string idOrName, string settings)
+        {
+            List<User> members;
+            lock (_lock)
+            {
+                var org = _organizations.FirstOrDefault(o => o.Data.id == idOrName || o.Data.name == idOrName);
+                if (org == null)
+                    return false;
+                JsonConvert.PopulateObject(settings, org.Data);
+                members = _users.Where(u => u.Organizations.Contains(org.Data)).ToList();
+            }
+            foreach (var user in members)
+                Push(user.Id, new ProfileUpdateRootObject { profile_update = new ProfileUpdate { id = user.Id, first_name = user.FirstName, last_name = user.LastName, url = user.Url, locked = user.Locked, in_presence = user.InPresence, organizations = user.Organizations.ToArray() } });
+            return true;
+        }
+
         private void JoinOrganizations(User user)
         {
             foreach (var org in _organizations.Where(o => o.Domain != null && user.Email != null && user.Email.EndsWith("@" + o.Domain, StringComparison.OrdinalIgnoreCase)))
@@ -89,7 +108,15 @@ namespace ChatServer
         public ContactData ContactById(User user, int id)
         {
             lock (_lock)
-                return _users.Where(u => u.Id == id).Select(u => u.ToContact(user)).FirstOrDefault();
+                return _users.Where(u => u.Id == id && Reachable(user, u)).Select(u => u.ToContact(user)).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Whether the asker finds the other user: unless either is in a closed-network organisation and they share none.
+        /// </summary>
+        private static bool Reachable(User asker, User other)
+        {
+            return other.Organizations.Any(asker.Organizations.Contains) || !asker.Organizations.Concat(other.Organizations).ToArray().IsClosedNetworkEnabled();
         }
 
         /// <summary>
@@ -99,13 +126,13 @@ namespace ChatServer
         {
             var wanted = new HashSet<string>((hashes ?? string.Empty).Split(',').Select(h => h.Trim().ToLowerInvariant()));
             lock (_lock)
-                return _users.Where(u => u.Digests().Any(wanted.Contains)).Select(u => u.ToContact(user)).ToArray();
+                return _users.Where(u => u.Digests().Any(wanted.Contains) && Reachable(user, u)).Select(u => u.ToContact(user)).ToArray();
         }
 
         public ContactData[] ContactsByEmail(User user, string email)
         {
             lock (_lock)
-                return _users.Where(u => string.Equals(u.Email, (email ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase)).Select(u => u.ToContact(user)).ToArray();
+                return _users.Where(u => string.Equals(u.Email, (email ?? string.Empty).Trim(), StringComparison.OrdinalIgnoreCase) && Reachable(user, u)).Select(u => u.ToContact(user)).ToArray();
         }
 
         public OrganizationData[] OrganizationsFor(User user)

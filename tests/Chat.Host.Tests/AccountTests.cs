@@ -122,6 +122,8 @@ namespace Chat.Host.Tests
         {
             var user = _server.AddUser("wl", Password, true);
             Isolated.Run("WipeOrLock", _data, Port, user, admin, wipe);
+            if (admin.StartsWith("clients"))
+                Isolated.Run("SignInAfterWipe", _data, Port, user);
         }
     }
 
@@ -341,6 +343,20 @@ namespace Chat.Host.Tests
                 Assert.Equal(wipe, !File.Exists(userDb));
                 Assert.Equal(wipe ? 1 : 0, terminated.Count);
                 Assert.Equal("Cole", Mvx.Resolve<IDeviceService>().GetFullAddressBookData().Result.Single().last_name);
+            }
+        }
+
+        // The wipe was delivered on the socket: the device signs in again and keeps its data.
+        public static void SignInAfterWipe(string data, int port, string user)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.WaitFor<LoginViewModel>();
+                var terminated = new System.Collections.Generic.List<string>();
+                Mvx.RegisterSingleton<IDeviceService>(TerminateRecorder.Wrap(Mvx.Resolve<IDeviceService>(), terminated));
+                SignInAs(app, user);
+                app.Until(() => Mvx.Resolve<IChatService>().AddressbookSyncNormalizeFinished || terminated.Count > 0, "signed in");
+                Assert.Empty(terminated);
             }
         }
     }

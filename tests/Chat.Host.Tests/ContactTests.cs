@@ -111,6 +111,25 @@ namespace Chat.Host.Tests
             var ann = Add("Ann", _domain, null);
             Isolated.Run("ContactInvite", _data, Port, ann.UserName, Password, true);
         }
+
+        [Fact]
+        public void ClosedNetworkMemberFindsOnlyHisOrganisation()
+        {
+            Organization(false, true);
+            var mate = Add("Mo", _domain, null);
+            var outsider = Add("Otto", "example.com", "+12025550141");
+            var ann = Add("Ann", _domain, null);
+            Isolated.Run("ClosedNetworkLookups", _data, Port, ann.UserName, Password, mate.Id, mate.Email, outsider.Id, outsider.Email);
+        }
+
+        [Fact]
+        public void OrganisationSettingsChangedByItsAdministratorsReachTheSignedInApp()
+        {
+            Organization(true, false);
+            var ann = Add("Ann", _domain, null);
+            Isolated.Run("OrganisationSettings", _data, Port, ann.UserName, Password, _domain);
+            Assert.True(Store.Account(ann.UserName).Organizations.Single().video_disabled);
+        }
     }
 
     public static partial class Jobs
@@ -209,6 +228,40 @@ namespace Chat.Host.Tests
                 Assert.Equal("Bob Zed", profile.DirectoryContact.Name);
                 app.Type("run ChatWith");
                 app.WaitFor<ChatViewModel>();
+            }
+        }
+
+        // The member of a closed network: the address book, find by e-mail and contact by id give his organisation's members alone.
+        public static void ClosedNetworkLookups(string data, int port, string user, string password, int mateId, string mateEmail, int outsiderId, string outsiderEmail)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                app.Type("addressbook Otto Out " + outsiderEmail, "addressbook Mo Mate " + mateEmail);
+                SignInAs(app, user, password);
+                app.Until(() => Mvx.Resolve<IChatService>().AddressbookSyncNormalizeFinished, "address book synced");
+                Assert.Equal(new[] { mateId }, Mvx.Resolve<IDataService>().GetAllContacts().Result.Where(c => c.IsRegisteredUser).Select(c => c.UserId));
+                app.Type("open ContactsPickerViewModel mode=PrivateChat");
+                var picker = app.WaitFor<ContactsPickerViewModel>();
+                app.Type("run FindContactCommand " + outsiderEmail);
+                app.Until(() => !picker.Busy, "search of the outsider");
+                app.Type("run FindContactCommand " + mateEmail);
+                app.Until(() => picker.SelectedUsers.Count > 0, "search of the member");
+                Assert.Equal(new[] { mateId }, picker.SelectedUsers.Select(c => c.UserId));
+                Assert.Null(Mvx.Resolve<IChatService>().GetContactAsync(outsiderId).Result);
+                Assert.NotNull(Mvx.Resolve<IChatService>().GetContactAsync(mateId).Result);
+            }
+        }
+
+        // The administrators turn the directory and video calls off while the member is signed in.
+        public static void OrganisationSettings(string data, int port, string user, string password, string organisation)
+        {
+            using (var app = new AppSession(data, port))
+            {
+                var main = SignInAs(app, user, password);
+                app.Until(() => main.DirectoryEnabled && main.VideoCallEnabled, "the organisation's settings at sign-in");
+                using (var web = new System.Net.Http.HttpClient())
+                    Assert.Equal(System.Net.HttpStatusCode.NoContent, web.PostAsync("https://127.0.0.1:" + port + "/admin/organizations/" + organisation + "/settings", new System.Net.Http.StringContent("{\"directory_enabled\":false,\"video_disabled\":true}")).Result.StatusCode);
+                app.Until(() => !main.DirectoryEnabled && !main.VideoCallEnabled && Settings.LoggedUser.VideoCallDisabled, "the new settings on the running app");
             }
         }
 
