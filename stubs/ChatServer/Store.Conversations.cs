@@ -68,7 +68,7 @@ namespace ChatServer
             {
                 double deleted;
                 group.DeletedAt.TryGetValue(user.Id, out deleted);
-                var list = group.Messages.Select(m => m.Message).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(GroupMessagesShown).ToArray();
+                var list = group.Messages.Select(m => ForUser(group, m, user)).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(GroupMessagesShown).ToArray();
                 MemberResponse me;
                 return new GroupResponse
                 {
@@ -170,7 +170,7 @@ namespace ChatServer
             {
                 double deleted;
                 after = Math.Max(after, group.DeletedAt.TryGetValue(user.Id, out deleted) ? deleted : 0);
-                var all = group.Messages.Select(m => m.Message).Where(m => (before <= 0 || m.sent_at < before) && m.sent_at > after).OrderByDescending(m => m.sent_at).ToList();
+                var all = group.Messages.Select(m => ForUser(group, m, user)).Where(m => (before <= 0 || m.sent_at < before) && m.sent_at > after).OrderByDescending(m => m.sent_at).ToList();
                 perPage = Math.Max(1, perPage);
                 return new RootobjectMessageList
                 {
@@ -359,7 +359,7 @@ namespace ChatServer
                     _groups.Add(group);
                 }
                 var body = JsonConvert.SerializeObject(notification, JsonSettings.DefaultSerializationSettings);
-                stored = new ReceivedMessage { id = Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(body), group.Key)), content_type = notification.priority > 0 ? "notification_high" : "notification" };
+                stored = new ReceivedMessage { id = Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(body), group.Key)), content_type = notification.polling != null && notification.polling.Length > 0 ? "notificationpolling" : notification.priority > 0 ? "notification_high" : "notification" };
                 group.Messages.Add(new ServerMessage { Message = stored });
             }
             foreach (var id in userIds)
@@ -394,15 +394,17 @@ namespace ChatServer
         /// </summary>
         public readonly Dictionary<string, int> Answers = new Dictionary<string, int>();
 
+        /// <summary>
+        /// The user's copy of a message: a notification the user has answered carries the answer.
+        /// </summary>
         private ReceivedMessage ForUser(ServerGroup group, ServerMessage message, User user)
         {
-            var body = JsonConvert.DeserializeObject<NotificationMessage>(Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(message.Message.content), group.Key)));
             int option;
-            if (Answers.TryGetValue(message.Message.id + "/" + user.Id, out option))
-            {
-                body.confirmed_at = message.Receipts[user.Id].read_at.Value;
-                body.confirmed_option = option;
-            }
+            if (!Answers.TryGetValue(message.Message.id + "/" + user.Id, out option))
+                return message.Message;
+            var body = JsonConvert.DeserializeObject<NotificationMessage>(Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(message.Message.content), group.Key)));
+            body.confirmed_at = message.Receipts[user.Id].read_at.Value;
+            body.confirmed_option = option;
             var json = JsonConvert.SerializeObject(body, JsonSettings.DefaultSerializationSettings);
             var copy = JsonConvert.DeserializeObject<ReceivedMessage>(JsonConvert.SerializeObject(message.Message));
             copy.content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(json), group.Key));

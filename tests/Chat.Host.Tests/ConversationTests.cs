@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using Chat.Core.Helpers;
 using Chat.Core.Model;
 using Chat.Core.ViewModels;
 using ChatServer;
@@ -230,12 +231,15 @@ namespace Chat.Host.Tests
             app.Type();
         }
 
-        // The organisation's notifications: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
-        public static void Notifications(string data, int port, Func<string, string> peer, string pdf, string photo)
+        // The organisation's notifications arrive once the groups are loaded: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
+        public static void Notifications(string data, int port, Func<string, string> peer, Action notify, string pdf, string photo)
         {
+            var started = DateTime.UtcNow.ToUnixTime();
             using (var app = SignedIn(data, port))
             {
                 var main = app.WaitFor<MainViewModel>();
+                app.Until(() => Settings.LastDownloadTime >= started, "groups loaded");
+                notify();
                 app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount == 2, "notification thread");
                 app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
                 var notes = Top<NotificationsViewModel>(app);
@@ -254,12 +258,27 @@ namespace Chat.Host.Tests
                 Assert.Equal(System.IO.File.ReadAllBytes(photo), System.IO.File.ReadAllBytes(System.IO.Path.Combine(data, Top<ImageViewModel>(app).Path)));
                 app.Type("back");
 
+                Assert.True(poll.NotificationRequiresConfirmation);
                 app.Type("run SendConfirmation Messages[" + notes.Messages.IndexOf(drill) + "]");
                 app.Until(() => peer("answer Drill") == "-1", "confirmed on the server");
                 app.Type("run SendPollingConfirmation Messages[" + notes.Messages.IndexOf(poll) + "] 2");
                 app.Until(() => peer("answer Lunch") == "2", "poll answered on the server");
             }
         }
+
+        // After a restart the app holds the answers that the server's group list carries.
+        public static void NotificationsAnswered(string data, int port, int group)
+        {
+            var started = DateTime.UtcNow.ToUnixTime();
+            using (var app = SignedIn(data, port))
+            {
+                app.Until(() => Settings.LastDownloadTime >= started, "groups loaded");
+                var notes = Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetChatLogForGroup(group);
+                Assert.All(notes, m => Assert.True(m.NotificationIsConfirmed));
+                Assert.Equal(2, notes.Single(m => m.Notification.title == "Lunch").NotificationPollingOption);
+            }
+        }
+
         // The chat screen asks for the push permission over itself at each opening until the user says Yes; the Yes is kept for the next starts.
         public static void PushPrompt(string data, int port, bool acceptedBefore)
         {
@@ -498,15 +517,19 @@ namespace Chat.Host.Tests
         }
     
         [Fact]
-        public void NotificationsOpenTheirAttachmentsAndTakeTheConfirmationAndThePollAnswer()
+        public void NotificationsOpenTheirAttachmentsAndKeepTheConfirmationAndThePollAnswerAfterARestart()
         {
             var me = _server.SignedIn(_data);
             var pdf = File(".pdf", 5000, Encoding.ASCII.GetBytes("%PDF-1.4"));
             var photo = File(".jpg", 3000, new byte[] { 0xFF, 0xD8 });
-            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
-                new System.Collections.Generic.KeyValuePair<string, byte[]>("plan.pdf", System.IO.File.ReadAllBytes(pdf)), new System.Collections.Generic.KeyValuePair<string, byte[]>("map.jpg", System.IO.File.ReadAllBytes(photo)));
-            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Lunch", body = "Pick one", requires_confirmation = 1, polling = new[] { new PollingNotificationMessage { index = 1, option_text = "Soup" }, new PollingNotificationMessage { index = 2, option_text = "Salad" } } });
-            Isolated.Run("Notifications", _data, Port, Driver(me, me, null), pdf, photo);
+            Action notify = () =>
+            {
+                Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
+                    new System.Collections.Generic.KeyValuePair<string, byte[]>("plan.pdf", System.IO.File.ReadAllBytes(pdf)), new System.Collections.Generic.KeyValuePair<string, byte[]>("map.jpg", System.IO.File.ReadAllBytes(photo)));
+                Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Lunch", body = "Pick one", polling = new[] { new PollingNotificationMessage { index = 1, option_text = "Soup" }, new PollingNotificationMessage { index = 2, option_text = "Salad" } } });
+            };
+            Isolated.Run("Notifications", _data, Port, Driver(me, me, null), notify, pdf, photo);
+            Isolated.Run("NotificationsAnswered", _data, Port, Store.Groups(me, 1, 1).groups[0].id);
         }
     
         [Fact]
