@@ -29,7 +29,7 @@ namespace ChatServer
                     await TakeUserName(ctx, user);
                 await next();
             });
-            app.MapGet("/presence", ctx => Authorized(ctx, user => user.Presence == null ? null : new PresenceObject { presence = user.Presence }));
+            app.MapGet("/presence", ctx => Authorized(ctx, user => new PresenceObject { presence = user.Presence }));
             app.MapPut("/presence", PutPresence);
             app.MapGet("/api/v1/organization/keyPhrase/{phrase}/sso/info", ctx =>
             {

@@ -14,6 +14,7 @@ namespace ChatServer
     public partial class Store
     {
         public const int GroupMessagesShown = 20;
+        private const string AwayContentType = "away";
 
         private readonly List<ServerGroup> _groups = new List<ServerGroup>();
         private readonly List<ChatSocket> _sockets = new List<ChatSocket>();
@@ -181,7 +182,8 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Stores a message of a member (a re-send of the same id replaces its content), echoes it to the sender and pushes it to the others.
+        /// Stores a message of a member (a re-send of the same id replaces its content), echoes it to the sender and pushes it to the others;
+        /// each other member who is away answers a new message with the away message.
         /// </summary>
         public ReceivedMessage Post(User user, SendMessage message)
         {
@@ -189,6 +191,7 @@ namespace ChatServer
             if (group == null)
                 return null;
             ReceivedMessage stored;
+            var away = new List<User>();
             lock (_lock)
             {
                 var known = group.Messages.FirstOrDefault(m => m.Message.id == message.id);
@@ -201,6 +204,8 @@ namespace ChatServer
                 {
                     stored = new ReceivedMessage { id = known == null && message.id != null ? message.id : Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, user_id = user.Id, content = message.content, content_type = message.content_type };
                     group.Messages.Add(new ServerMessage { Message = stored });
+                    if (stored.content_type != AwayContentType)
+                        away = _users.Where(u => u.Id != user.Id && group.Members.ContainsKey(u.Id) && u.AwayAt(DateTime.UtcNow)).ToList();
                 }
             }
             var root = new ReceivedMessageRootobject { message = stored };
@@ -208,6 +213,11 @@ namespace ChatServer
             {
                 if (Push(id, root) && id != user.Id)
                     Receipt(group, stored.id, id, false);
+            }
+            foreach (var member in away)
+            {
+                var reply = new AwayContentMessage { body = member.Presence.message, escalation_user_id = member.Presence.escalation_user_id, escalation_group_id = member.Presence.escalation_group_id };
+                Post(member, new SendMessage { group_id = group.Id, content_type = AwayContentType, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply, JsonSettings.DefaultSerializationSettings)), group.Key)) });
             }
             return stored;
         }

@@ -177,6 +177,8 @@ namespace Chat.Host.Tests
             using (var app = new AppSession(data, port))
             {
                 SignInAs(app, user);
+                var errors = new System.Collections.Generic.List<Exception>();
+                var token = Mvx.Resolve<Cirrious.MvvmCross.Plugins.Messenger.IMvxMessenger>().Subscribe<Chat.Core.Messages.ConnectionMessage>(m => errors.Add(m.Exception));
                 app.Type("run SettingsVM.NavigateToAwayMessage");
                 var away = app.WaitFor<AwayMessageViewModel>();
                 app.Type("set AwayMessageOn true", "set AwayMessage Out of office", "set StartDate 2030-01-10 09:00", "set EndDate 2030-01-05 09:00");
@@ -189,6 +191,9 @@ namespace Chat.Host.Tests
                 Assert.False(away.HasInvalidSettings);
                 app.Type("run SavePresenceSettingsCommand");
                 app.Until(() => Settings.LoggedUser.AwayOn, "away on");
+                // The screen asked for the presence of a user who had never saved one: no connection error.
+                Assert.All(errors, Assert.Null);
+                GC.KeepAlive(token);
             }
         }
 

@@ -279,6 +279,24 @@ namespace Chat.Host.Tests
             }
         }
 
+        // A new message to a group with an away member brings the away reply naming the escalation contact, whose chat opens from it.
+        public static void AwayReply(string data, int port, string escalation, int escalationGroup)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Name == "Team") + "]");
+                var chat = Top<GroupChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "hi team"), "conversation loaded");
+                app.Type("set ChatLine anyone there?", "run SendChatLineCommand");
+                app.Until(() => chat.Messages.Any(m => m.IsAwayMessage && m.DisplayBody == "⏰ Out today, ask Ann " + escalation), "away reply");
+                app.Type("run NavigateToEscalationChat Messages[" + chat.Messages.ToList().FindIndex(m => m.IsAwayMessage) + "]");
+                Assert.Equal(escalationGroup, Top<ChatViewModel>(app).Group.Id);
+                Assert.Single(chat.Messages, m => m.IsAwayMessage);
+            }
+        }
+
         // The chat screen asks for the push permission over itself at each opening until the user says Yes; the Yes is kept for the next starts.
         public static void PushPrompt(string data, int port, bool acceptedBefore)
         {
@@ -532,6 +550,24 @@ namespace Chat.Host.Tests
             Isolated.Run("NotificationsAnswered", _data, Port, Store.Groups(me, 1, 1).groups[0].id);
         }
     
+        [Fact]
+        public void AwayMemberAnswersANewMessageAndItsEscalationChatOpensFromTheReply()
+        {
+            var alice = Peer();
+            var dan = Peer();
+            var carl = Peer();
+            var me = _server.SignedIn(_data);
+            // alice is away daily around this hour; dan's away dates are over.
+            alice.InPresence = dan.InPresence = true;
+            alice.Presence = new PresenceData { daily = true, from_date = DateTime.UtcNow.AddHours(-1), to_date = DateTime.UtcNow.AddHours(1), message = "Out today, ask @contact", escalation_user_id = carl.Id };
+            dan.Presence = new PresenceData { from_date = DateTime.UtcNow.AddDays(-2), to_date = DateTime.UtcNow.AddDays(-1), message = "Back on Monday" };
+            var team = Store.CreateGroup(alice, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = dan.Id } } });
+            Send(alice, team, "hi team");
+            var escalation = Store.CreateGroup(carl, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(carl, escalation, "hello");
+            Isolated.Run("AwayReply", _data, Port, carl.UserName, escalation.Id);
+        }
+
         [Fact]
         public void PushPromptOverTheChatAsksUntilYesAndIsKept()
         {
