@@ -14,6 +14,7 @@ namespace ChatServer
     public partial class Store
     {
         public const int GroupMessagesShown = 20;
+        private const string AwayContentType = "away";
 
         private readonly List<ServerGroup> _groups = new List<ServerGroup>();
         private readonly List<ChatSocket> _sockets = new List<ChatSocket>();
@@ -68,7 +69,7 @@ namespace ChatServer
             {
                 double deleted;
                 group.DeletedAt.TryGetValue(user.Id, out deleted);
-                var list = group.Messages.Select(m => m.Message).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(GroupMessagesShown).ToArray();
+                var list = group.Messages.Select(m => ForUser(group, m, user)).Where(m => m.sent_at > deleted).OrderByDescending(m => m.sent_at).Take(GroupMessagesShown).ToArray();
                 MemberResponse me;
                 return new GroupResponse
                 {
@@ -181,7 +182,7 @@ namespace ChatServer
             {
                 double deleted;
                 after = Math.Max(after, group.DeletedAt.TryGetValue(user.Id, out deleted) ? deleted : 0);
-                var all = group.Messages.Select(m => m.Message).Where(m => (before <= 0 || m.sent_at < before) && m.sent_at > after).OrderByDescending(m => m.sent_at).ToList();
+                var all = group.Messages.Select(m => ForUser(group, m, user)).Where(m => (before <= 0 || m.sent_at < before) && m.sent_at > after).OrderByDescending(m => m.sent_at).ToList();
                 perPage = Math.Max(1, perPage);
                 return new RootobjectMessageList
                 {
@@ -192,7 +193,8 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Stores a message of a member (a re-send of the same id replaces its content), echoes it to the sender and pushes it to the others.
+        /// Stores a message of a member (a re-send of the same id replaces its content), echoes it to the sender and pushes it to the others;
+        /// each other member who is away answers a new message with the away message.
         /// </summary>
         public ReceivedMessage Post(User user, SendMessage message)
         {
@@ -200,6 +202,7 @@ namespace ChatServer
             if (group == null)
                 return null;
             ReceivedMessage stored;
+            var away = new List<User>();
             lock (_lock)
             {
                 var known = group.Messages.FirstOrDefault(m => m.Message.id == message.id);
@@ -212,6 +215,8 @@ namespace ChatServer
                 {
                     stored = new ReceivedMessage { id = known == null && message.id != null ? message.id : Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, user_id = user.Id, content = message.content, content_type = message.content_type };
                     group.Messages.Add(new ServerMessage { Message = stored });
+                    if (stored.content_type != AwayContentType)
+                        away = _users.Where(u => u.Id != user.Id && group.Members.ContainsKey(u.Id) && u.AwayAt(DateTime.UtcNow)).ToList();
                 }
             }
             var root = new ReceivedMessageRootobject { message = stored };
@@ -219,6 +224,11 @@ namespace ChatServer
             {
                 if (Push(id, root) && id != user.Id)
                     Receipt(group, stored.id, id, false);
+            }
+            foreach (var member in away)
+            {
+                var reply = new AwayContentMessage { body = member.Presence.message, escalation_user_id = member.Presence.escalation_user_id, escalation_group_id = member.Presence.escalation_group_id };
+                Post(member, new SendMessage { group_id = group.Id, content_type = AwayContentType, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(reply, JsonSettings.DefaultSerializationSettings)), group.Key)) });
             }
             return stored;
         }
@@ -370,7 +380,7 @@ namespace ChatServer
                     _groups.Add(group);
                 }
                 var body = JsonConvert.SerializeObject(notification, JsonSettings.DefaultSerializationSettings);
-                stored = new ReceivedMessage { id = Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(body), group.Key)), content_type = notification.priority > 0 ? "notification_high" : "notification" };
+                stored = new ReceivedMessage { id = Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(body), group.Key)), content_type = notification.polling != null && notification.polling.Length > 0 ? "notificationpolling" : notification.priority > 0 ? "notification_high" : "notification" };
                 group.Messages.Add(new ServerMessage { Message = stored });
             }
             foreach (var id in userIds)
@@ -405,15 +415,17 @@ namespace ChatServer
         /// </summary>
         public readonly Dictionary<string, int> Answers = new Dictionary<string, int>();
 
+        /// <summary>
+        /// The user's copy of a message: a notification the user has answered carries the answer.
+        /// </summary>
         private ReceivedMessage ForUser(ServerGroup group, ServerMessage message, User user)
         {
-            var body = JsonConvert.DeserializeObject<NotificationMessage>(Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(message.Message.content), group.Key)));
             int option;
-            if (Answers.TryGetValue(message.Message.id + "/" + user.Id, out option))
-            {
-                body.confirmed_at = message.Receipts[user.Id].read_at.Value;
-                body.confirmed_option = option;
-            }
+            if (!Answers.TryGetValue(message.Message.id + "/" + user.Id, out option))
+                return message.Message;
+            var body = JsonConvert.DeserializeObject<NotificationMessage>(Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(message.Message.content), group.Key)));
+            body.confirmed_at = message.Receipts[user.Id].read_at.Value;
+            body.confirmed_option = option;
             var json = JsonConvert.SerializeObject(body, JsonSettings.DefaultSerializationSettings);
             var copy = JsonConvert.DeserializeObject<ReceivedMessage>(JsonConvert.SerializeObject(message.Message));
             copy.content = Convert.ToBase64String(Encrypt(Encoding.UTF8.GetBytes(json), group.Key));

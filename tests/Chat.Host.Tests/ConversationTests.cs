@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
+using Chat.Core.Helpers;
 using Chat.Core.Model;
 using Chat.Core.ViewModels;
 using ChatServer;
@@ -254,12 +255,15 @@ namespace Chat.Host.Tests
                 app.Until(() => main.ThreadsVM.Threads.Count == 0, "no thread left");
             }
         }
-        // The organisation's notifications: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
-        public static void Notifications(string data, int port, Func<string, string> peer, string pdf, string photo)
+        // The organisation's notifications arrive once the groups are loaded: open the attachments (a PDF and a photo), confirm one, answer the poll of the other.
+        public static void Notifications(string data, int port, Func<string, string> peer, Action notify, string pdf, string photo)
         {
+            var started = DateTime.UtcNow.ToUnixTime();
             using (var app = SignedIn(data, port))
             {
                 var main = app.WaitFor<MainViewModel>();
+                app.Until(() => Settings.LastDownloadTime >= started, "groups loaded");
+                notify();
                 app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount == 2, "notification thread");
                 app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
                 var notes = Top<NotificationsViewModel>(app);
@@ -277,12 +281,45 @@ namespace Chat.Host.Tests
                     app.Type("back");
                 }
 
+                Assert.True(poll.NotificationRequiresConfirmation);
                 app.Type("run SendConfirmation Messages[" + notes.Messages.IndexOf(drill) + "]");
                 app.Until(() => peer("answer Drill") == "-1", "confirmed on the server");
                 app.Type("run SendPollingConfirmation Messages[" + notes.Messages.IndexOf(poll) + "] 2");
                 app.Until(() => peer("answer Lunch") == "2", "poll answered on the server");
             }
         }
+
+        // After a restart the app holds the answers that the server's group list carries.
+        public static void NotificationsAnswered(string data, int port, int group)
+        {
+            var started = DateTime.UtcNow.ToUnixTime();
+            using (var app = SignedIn(data, port))
+            {
+                app.Until(() => Settings.LastDownloadTime >= started, "groups loaded");
+                var notes = Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetChatLogForGroup(group);
+                Assert.All(notes, m => Assert.True(m.NotificationIsConfirmed));
+                Assert.Equal(2, notes.Single(m => m.Notification.title == "Lunch").NotificationPollingOption);
+            }
+        }
+
+        // A new message to a group with an away member brings the away reply naming the escalation contact, whose chat opens from it.
+        public static void AwayReply(string data, int port, string escalation, int escalationGroup)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Name == "Team") + "]");
+                var chat = Top<GroupChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "hi team"), "conversation loaded");
+                app.Type("set ChatLine anyone there?", "run SendChatLineCommand");
+                app.Until(() => chat.Messages.Any(m => m.IsAwayMessage && m.DisplayBody == "⏰ Out today, ask Ann " + escalation), "away reply");
+                app.Type("run NavigateToEscalationChat Messages[" + chat.Messages.ToList().FindIndex(m => m.IsAwayMessage) + "]");
+                Assert.Equal(escalationGroup, Top<ChatViewModel>(app).Group.Id);
+                Assert.Single(chat.Messages, m => m.IsAwayMessage);
+            }
+        }
+
         // The chat screen asks for the push permission over itself at each opening until the user says Yes; the Yes is kept for the next starts.
         public static void PushPrompt(string data, int port, bool acceptedBefore)
         {
@@ -532,17 +569,39 @@ namespace Chat.Host.Tests
         }
     
         [Fact]
-        public void NotificationsOpenTheirAttachmentsAndTakeTheConfirmationAndThePollAnswer()
+        public void NotificationsOpenTheirAttachmentsAndKeepTheConfirmationAndThePollAnswerAfterARestart()
         {
             var me = _server.SignedIn(_data);
             var pdf = File(".pdf", 5000, Encoding.ASCII.GetBytes("%PDF-1.4"));
             var photo = File(".jpg", 3000, new byte[] { 0xFF, 0xD8 });
-            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
-                new System.Collections.Generic.KeyValuePair<string, byte[]>("plan.pdf", System.IO.File.ReadAllBytes(pdf)), new System.Collections.Generic.KeyValuePair<string, byte[]>("map.jpg", System.IO.File.ReadAllBytes(photo)));
-            Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Lunch", body = "Pick one", requires_confirmation = 1, polling = new[] { new PollingNotificationMessage { index = 1, option_text = "Soup" }, new PollingNotificationMessage { index = 2, option_text = "Salad" } } });
-            Isolated.Run("Notifications", _data, Port, Driver(me, me, null), pdf, photo);
+            Action notify = () =>
+            {
+                Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Drill", body = "Fire drill at noon", requires_confirmation = 1 },
+                    new System.Collections.Generic.KeyValuePair<string, byte[]>("plan.pdf", System.IO.File.ReadAllBytes(pdf)), new System.Collections.Generic.KeyValuePair<string, byte[]>("map.jpg", System.IO.File.ReadAllBytes(photo)));
+                Store.Broadcast("Acme", new[] { me.Id }, new NotificationMessage { title = "Lunch", body = "Pick one", polling = new[] { new PollingNotificationMessage { index = 1, option_text = "Soup" }, new PollingNotificationMessage { index = 2, option_text = "Salad" } } });
+            };
+            Isolated.Run("Notifications", _data, Port, Driver(me, me, null), notify, pdf, photo);
+            Isolated.Run("NotificationsAnswered", _data, Port, Store.Groups(me, 1, 1).groups[0].id);
         }
     
+        [Fact]
+        public void AwayMemberAnswersANewMessageAndItsEscalationChatOpensFromTheReply()
+        {
+            var alice = Peer();
+            var dan = Peer();
+            var carl = Peer();
+            var me = _server.SignedIn(_data);
+            // alice is away daily around this hour; dan's away dates are over.
+            alice.InPresence = dan.InPresence = true;
+            alice.Presence = new PresenceData { daily = true, from_date = DateTime.UtcNow.AddHours(-1), to_date = DateTime.UtcNow.AddHours(1), message = "Out today, ask @contact", escalation_user_id = carl.Id };
+            dan.Presence = new PresenceData { from_date = DateTime.UtcNow.AddDays(-2), to_date = DateTime.UtcNow.AddDays(-1), message = "Back on Monday" };
+            var team = Store.CreateGroup(alice, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id }, new MemberCreate { user_id = dan.Id } } });
+            Send(alice, team, "hi team");
+            var escalation = Store.CreateGroup(carl, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(carl, escalation, "hello");
+            Isolated.Run("AwayReply", _data, Port, carl.UserName, escalation.Id);
+        }
+
         [Fact]
         public void PushPromptOverTheChatAsksUntilYesAndIsKept()
         {
