@@ -202,7 +202,8 @@ namespace Chat.Host.Tests
                 var chat = OpenChat(app);
                 app.Type("open CallViewModel startCall=true videoEnabled=false groupId=" + chat.Group.Id);
                 var call = app.WaitFor<Chat.Core.CallViewModel>();
-                app.Until(() => call.CurrentCallStateTitle == "Calling..." && peer("session accept") != null, "invitation to the peer");
+                // The peer answers the invitation once the server has acknowledged it to the caller: an answer to a call the screen does not know yet is ignored.
+                app.Until(() => call.CurrentCallStateTitle == "Calling..." && call.ActiveCallId != null && peer("session accept") != null, "invitation to the peer");
                 app.Until(() => Java("connect") != null, "session connecting");
                 app.Type("sytalia connected");
                 Assert.Equal("com/sytalia/android/Session", Java("publish").Class);
