@@ -48,8 +48,10 @@ namespace Chat.Host.Tests
                 app.Type("run ShowSignUpCommand");
                 var registration = app.WaitFor<RegistrationViewModel>();
                 app.Until(() => registration.IsSecurityQuestionsLoaded, "security questions");
-                app.Type("set UserName " + user, "set Email " + user + "@example.com", "set Password short", "set ConfirmedPassword short",
+                app.Type("set UserName " + user, "set Password Secret123!", "set ConfirmedPassword Secret123!",
                     "set SecurityQuestionKey first_pet", "set SecurityQuestionAnswer Rex", "set AgreeWithTerms true", "run SignUpCommand");
+                app.WaitForLine("[Error] Enter your e-mail.");
+                app.Type("set Email " + user + "@example.com", "set Password short", "set ConfirmedPassword short", "run SignUpCommand");
                 app.WaitForLine("[Error] The password is too short.");
                 app.Type("set Password Secret123!", "set ConfirmedPassword Secret123!", "run SignUpCommand");
                 app.WaitFor<SignupViewModel>();

@@ -267,7 +267,7 @@ namespace Chat.Core.ViewModels
             {
                 // Every check must pass, including the security question and the profile's own
                 // error list, before a save is attempted.
-                return Profile.IsFirstAndLastNameValid() && IsPasswordValid && Profile.IsPhoneValid() && IsChangedSecurityQuestionValid && !Profile.HasErrors;
+                return Profile.IsFirstAndLastNameValid() & IsPasswordValid & Profile.IsPhoneValid() & IsChangedSecurityQuestionValid && !Profile.HasErrors;
             } 
         }
 

@@ -159,9 +159,9 @@ namespace Chat.Core.ViewModels
             get
             {
                 return Profile.IsUserNameValid()
-                    && Profile.IsPasswordsValid()
-                    && Profile.IsPhoneValid()
-                    && IsChangedSecurityQuestionValid
+                    & Profile.IsPasswordsValid()
+                    & Profile.IsPhoneValid()
+                    & IsChangedSecurityQuestionValid
                     && !Profile.HasErrors;
             }
         }

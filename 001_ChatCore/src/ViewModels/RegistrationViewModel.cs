@@ -116,7 +116,7 @@ namespace Chat.Core.ViewModels
         {
             // All validators are called before HasErrors is read, so they can record their errors
             // first.
-            get => Profile.IsSecurityQuestionValid(true) && Profile.IsUserNameValid() && Profile.IsPasswordsValid() && Profile.IsEmailValid() && !Profile.HasErrors;
+            get => Profile.IsSecurityQuestionValid(true) & Profile.IsUserNameValid() & Profile.IsPasswordsValid() & Profile.IsEmailValid() && !Profile.HasErrors;
         }
 
         public RegistrationViewModel(IMvxMessenger messenger, IDataService dataService, ISettingsService settings, INetService netService, IDeviceService deviceService, IVersioningService versioningService, IChatService chatService)

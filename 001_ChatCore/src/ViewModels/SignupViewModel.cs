@@ -147,8 +147,8 @@ namespace Chat.Core.ViewModels
             {
                 // All four checks must pass before saving; any failure sends the user to
                 // ShowWhyCannotSaveProfile instead of the server.
-                return Profile.IsFirstAndLastNameValid() && IsChangedSecurityQuestionValid
-                && Profile.IsPhoneValid() && !Profile.HasErrors;
+                return Profile.IsFirstAndLastNameValid() & IsChangedSecurityQuestionValid
+                & Profile.IsPhoneValid() && !Profile.HasErrors;
             }
         }
 
