@@ -478,6 +478,7 @@ namespace Chat.Core
 						_messenger.Publish<ConnectionMessage>(new ConnectionMessage(_messenger, LocalizedResources.Contact_UpdatingProfile, "UpdatePresenceSettings"));
 
 						var result = await _chatService.UpdateProfileAsync(profile);
+						_messenger.Publish(new ConnectionMessage(_messenger, ConnectionMessageType.BusyDone, "UpdatePresenceSettings"));
 						Settings.LoggedUser = _dataService.UpdateProfile(result) ?? profile;
 					}
 				});

@@ -189,6 +189,8 @@ namespace Chat.Host.Tests
                 Assert.False(away.HasInvalidSettings);
                 app.Type("run SavePresenceSettingsCommand");
                 app.Until(() => Settings.LoggedUser.AwayOn, "away on");
+                System.Threading.Thread.Sleep(1000);
+                app.Until(() => !Settings.Busy, "busy banner ended");
             }
         }
 
@@ -304,6 +306,7 @@ namespace Chat.Host.Tests
                     "set Phone +12025550199", "set SecurityQuestionKey first_pet", "set SecurityQuestionAnswer Rex", "set AgreeWithTerms true", "run SignUpCommand");
                 app.WaitFor<MainViewModel>();
                 Assert.Null(Settings.QuickRegistration);
+                app.Until(() => !Settings.Busy, "busy banner ended");
             }
         }
 

@@ -345,6 +345,7 @@ namespace Chat.Core.ViewModels
                 _messenger.Publish(new ConnectionMessage(_messenger, "signing up...", "DoSignUpCommand"));
 
                 var result = await _chatService.UpdateProfileAsync(Profile);
+                _messenger.Publish(new ConnectionMessage(_messenger, ConnectionMessageType.BusyDone, "DoSignUpCommand"));
                 if (result != null && result.error == null)
                 {
                     // The invitation is cleared only after the server accepts the profile.
@@ -359,9 +360,6 @@ namespace Chat.Core.ViewModels
                 }
                 else
                 {
-                    // BusyDone is published only on failure. On success, busy is left to the
-                    // authentication flow.
-                    _messenger.Publish(new ConnectionMessage(_messenger, ConnectionMessageType.BusyDone, "DoSignUpCommand"));
                     error = result != null && result.error != null ? result.error.msg : Chat.Core.Resources.LocalizedResources.Registration_Quick_Failed;
                 }
             }
