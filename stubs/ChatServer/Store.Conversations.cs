@@ -181,7 +181,7 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Stores a message of a member (a re-send of the same id replaces its content), echoes it to the sender and pushes it to the others.
+        /// Stores a message of a member (a re-send of the same id replaces its content), moves the sender's read time to it, echoes it to the sender and pushes it to the others.
         /// </summary>
         public ReceivedMessage Post(User user, SendMessage message)
         {
@@ -201,6 +201,7 @@ namespace ChatServer
                 {
                     stored = new ReceivedMessage { id = known == null && message.id != null ? message.id : Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, user_id = user.Id, content = message.content, content_type = message.content_type };
                     group.Messages.Add(new ServerMessage { Message = stored });
+                    group.Members[user.Id].read_at = stored.sent_at;
                 }
             }
             var root = new ReceivedMessageRootobject { message = stored };

@@ -79,6 +79,15 @@ namespace Chat.Host.Tests
                 app.Until(() => info.SeenList.Count == 1 && info.NotSeenList.Count == 0, "who has seen it");
             }
         }
+        // The next start takes the read times from the server: a conversation whose last message is the user's own is read.
+        public static void OwnLastMessageRead(string data, int port)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].LastMessage.Body == "hi there" && main.ThreadsVM.Threads[0].UnreadCount == 0, "own last message counts as read");
+            }
+        }
         public static void GroupChat(string data, int port, Func<string, string> peer)
         {
             using (var app = SignedIn(data, port))
@@ -446,6 +455,7 @@ namespace Chat.Host.Tests
             for (int i = 1; i <= 3; i++)
                 Send(peer, group, "hello " + i);
             Isolated.Run("ChatOneToOne", _data, Port, Driver(peer, me, group));
+            Isolated.Run("OwnLastMessageRead", _data, Port);
         }
     
         [Fact]

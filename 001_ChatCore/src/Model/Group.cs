@@ -1146,7 +1146,7 @@ namespace Chat.Core.Model
                 {
                     // A new sent time restamps the trailing messages that are still pending,
                     // newest first, 1 ms apart. The walk stops at the first finished or failed
-                    // message.
+                    // message, or at the one this notice finishes, which keeps the server's time.
                     if (mrm.NewSentTime > 0)
                     {
                         var dictionary = new Dictionary<string, double>();
@@ -1154,7 +1154,7 @@ namespace Chat.Core.Model
                         for (var i = Messages.Count - 1; i >= 0; i--)
                         {
                             var msg = Messages[i];
-                            if (msg.State.IsFinished() || msg.State.IsFailed())
+                            if (msg.State.IsFinished() || msg.State.IsFailed() || (mrm.Message.Finished && msg.Id == mrm.Message.Id))
                             {
                                 break;
                             }
