@@ -106,6 +106,7 @@ namespace Chat.Host.Tests
                     System.Threading.Thread.Sleep(300);
                 }
                 Assert.True(chat.Messages.Any(m => m.Body == "m1"), string.Join(",", counts) + " " + string.Join(",", chat.Messages.Select(m => m.Body)));
+                Assert.True(chat.Messages.ToList().FindIndex(m => m.Body == "m1") < chat.Messages.ToList().FindIndex(m => m.Body == "m120"), "oldest first");
 
                 peer("offline");
                 app.Type("set ChatLine while away", "run SendChatLineCommand");

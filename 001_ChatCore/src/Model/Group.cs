@@ -1280,7 +1280,7 @@ namespace Chat.Core.Model
                             // first for the event.
                             for (var i = offset + messagesPerPage - 1; i >= offset; i--)
                             {
-                                Messages.Add(_messagesCache[i]);
+                                Messages.Insert(0, _messagesCache[i]);
                                 messagesAdded.Insert(0, _messagesCache[i]);
                             }
                         }
