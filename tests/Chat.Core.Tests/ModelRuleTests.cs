@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using Chat.Core.Helpers;
 using Chat.Core.Interfaces;
 using Chat.Core.Model;
+using Cirrious.CrossCore;
 using Xunit;
 
 namespace Chat.Core.Tests
@@ -61,6 +65,20 @@ namespace Chat.Core.Tests
             Assert.Same(group, updated);
             Assert.Equal(("Team", "mine", expected, "3,4"), (group.Name, group.SharedKey, group.Status, group.MembersString));
             Assert.Equal(new[] { 3, 4 }, group.Members.Select(m => m.UserId));
+        }
+
+        [Fact]
+        public void StartPreviousMessagesFetch_StoresTheEndOfTheServerHistory()
+        {
+            var stored = new ManualResetEventSlim();
+            Mvx.RegisterSingleton<IChatService>(Fake<IChatService>.Create(("GetMessagesAsync", (Func<int, int, int, double, Task<MessageResult>>)((id, page, perPage, before) =>
+                Task.FromResult(new MessageResult(new ReceivedMessage[0], new PageInfo { total_pages = 0 }))))));
+            Mvx.RegisterSingleton<IDataService>(Fake<IDataService>.Create(("GetFirstMessage", new Message { SentAt = 5 }), ("GetGroupMessages", new List<Message>()),
+                ("UpsertGroup", (Func<Group, Group>)(g => { if (!g.MoreMessagesOnServer) stored.Set(); return g; }))));
+
+            new Group { Id = 9, MoreMessagesOnServer = true }.StartPreviousMessagesFetch();
+
+            Assert.True(stored.Wait(5000));
         }
 
         [Theory]

@@ -737,10 +737,11 @@ namespace Chat.Core.Model
                     
                     Mvx.TaggedTrace("[GRP]", "StartServerPageLoad group {0} got {1} pages, {2} msgs", Id, page.PageInfo.total_pages, page.MessageFromServer.Length);
                     // A result of one page or fewer means this batch reaches the start of the
-                    // thread.
+                    // thread. It is stored, so a reload of the group from the database keeps it.
                     if (page.PageInfo.total_pages <= 1)
                     {
                         MoreMessagesOnServer = false;
+                        DataService.UpsertGroup(this);
                     }
 
                     if (page.MessageFromServer.Length > 0)
