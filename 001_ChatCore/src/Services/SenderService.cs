@@ -584,7 +584,10 @@ namespace Chat.Core.Services
 			{
 				bool needsReset;
 				bool wakeSender;
-				ValidateMoreRetries(msgSender, out wakeSender, out needsReset);
+				lock (_serviceLock)
+				{
+					ValidateMoreRetries(msgSender, out wakeSender, out needsReset);
+				}
 
 				if (needsReset)
 				{
