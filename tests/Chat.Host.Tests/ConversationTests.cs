@@ -416,7 +416,7 @@ namespace Chat.Host.Tests
             if (body.uploading || parts.Any(p => Store.GetBlob(p) == null))
                 return null;
             var bytes = parts.SelectMany(p => Store.Decrypt(Store.GetBlob(p), group.Key)).ToArray();
-            return _files.FirstOrDefault(f => bytes.Take((int)new System.IO.FileInfo(f).Length).SequenceEqual(System.IO.File.ReadAllBytes(f)));
+            return _files.FirstOrDefault(f => bytes.SequenceEqual(System.IO.File.ReadAllBytes(f)));
         }
 
         // The peer's app uploads the file encrypted with the group key (a video in 1 MiB parts) and sends its message; gives the message id.

@@ -573,21 +573,21 @@ namespace Chat.Core.Services
                         return false;
                     }
 
-                    // Part i pairs with video_clips[i - 1] and takes the next read of up to 1 MB
-                    // (1,048,576 bytes) from the source stream.
+                    // Part i pairs with video_clips[i - 1] and takes the next 1 MB (1,048,576
+                    // bytes) of the source stream; only the last part is shorter.
                     for (int i = 1; i <= task.NumberOfParts; i++)
                     {
                         var clip = rootObjectUpload.video_clips[i - 1];
 
                         //read in chunks of 1MB,
                         var buffer = new byte[1048576];
-                        int len = fileStream.Read(buffer, 0, 1048576);
+                        int len = fileStream.ReadAtLeast(buffer, 1048576, false);
 
                         partList.Add(new PartData(clip.key, clip.uri));
 
                         Mvx.TaggedTrace("[REX].{0}".FormatEx(threadId), "uploading {0}, saving blob part {1}/{2}",
                             task.RawFilePath, i, task.NumberOfParts);
-                        var encoded = buffer.AesEncryptAsByteArray(task.CryptKey);
+                        var encoded = buffer.Take(len).ToArray().AesEncryptAsByteArray(task.CryptKey);
                         _fileStore.WriteFile(clip.key, encoded);
                     }
                 }
