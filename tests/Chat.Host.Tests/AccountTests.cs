@@ -152,6 +152,9 @@ namespace Chat.Host.Tests
                 app.Type("set FirstName Ann", "set LastName Lee", "set Phone +12025550123", "set SecurityQuestionAnswer Rex", "run SaveAndContinue");
                 app.WaitFor<MainViewModel>();
                 Assert.Equal("Lee", Settings.LoggedUser.LastName);
+                ChoosePasscode(app);
+                app.Type("back");
+                app.Until(() => app.Host.Presenter.Current == null, "no finished sign-up screen below main");
             }
         }
 

@@ -208,7 +208,9 @@ namespace Chat.Host.Tests
                 app.Until(() => profile.DirectoryContact != null && profile.DirectoryContact.IsRegisteredUser, "profile");
                 Assert.Equal("Bob Zed", profile.DirectoryContact.Name);
                 app.Type("run ChatWith");
-                app.WaitFor<ChatViewModel>();
+                Top<ChatViewModel>(app);
+                app.Type("back");
+                app.Until(() => app.Host.Presenter.Current is MainViewModel, "main again, the directory's screen");
             }
         }
 

@@ -71,10 +71,10 @@ namespace Chat.Core.ViewModels
             switch (clearBack)
             {
                 case WhatToClearOnBackStack.Previous:
+                case WhatToClearOnBackStack.FromDirectoryProfile:
                     ChangePresentation(new RemoveBackEntryPresentationHint());
                     break;
                 case WhatToClearOnBackStack.FromEscalation:
-                case WhatToClearOnBackStack.FromDirectoryProfile:
                     ChangePresentation(new RemoveNBackEntriesPresentationHint(2));
                     break;
                 case WhatToClearOnBackStack.FromGroupInfo:

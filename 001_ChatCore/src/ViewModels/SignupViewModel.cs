@@ -2,6 +2,7 @@ namespace Chat.Core.ViewModels
 {
     using Chat.Core.Helpers;
     using Chat.Core.Helpers.Telemetry;
+    using Chat.Core.Hints;
     using Chat.Core.Interfaces;
     using Chat.Core.Messages;
     using Chat.Core.Model;
@@ -197,6 +198,7 @@ namespace Chat.Core.ViewModels
                         // Navigation happens only when the server accepted the update; a false
                         // result keeps the user on signup.
                         ShowViewModel<MainViewModel>(new { added = true, ctqContextId = ctq.GetContextId(), waitForSync = false });
+                        ChangePresentation(new ClearBackEntryPresentationHint());
                     }
                 }
                 else
