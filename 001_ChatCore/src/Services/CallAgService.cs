@@ -89,19 +89,27 @@ namespace Chat.Core.Services
         public bool CheckActiveCall(Message msg)
         {
             if (msg == null || (msg.ContentType != ContentType.CallAudioEx && msg.ContentType != ContentType.CallVideoEx) || msg.Sender == Settings.Me)
+            {
                 return false;
+            }
             var call = msg.CallBody;
             if (!call.IsValid)
+            {
                 return false;
+            }
 
             if (call.verb == ChatConstants.CallVerbsCalling)
             {
                 if ((DateTime.UtcNow - msg.SentAt.FromUnixTime()).TotalMinutes > ChatConstants.CallMessageExpirationInMin)
+                {
                     return false;
+                }
                 lock (_syncRoot)
                 {
                     if (call.session == _sessionId)
+                    {
                         return true;
+                    }
                     if (!CanStartCall())
                     {
                         Mvx.TaggedTrace("[CallAg]", "Call {0} refused: another call {1} is in progress", call.session, _callService.ActiveCallId);
@@ -117,7 +125,9 @@ namespace Chat.Core.Services
             }
 
             if (call.session != _sessionId)
+            {
                 return false;
+            }
             if (call.verb == ChatConstants.CallVerbsAccept && IsCaller && _callState == CallAgState.Started)
             {
                 SetState(CallAgState.Started | CallAgState.Accepted);
@@ -149,7 +159,9 @@ namespace Chat.Core.Services
         {
             SendCallMessage(_group ?? _storeService.GetGroup(_groupId), _callType, _sessionId, sendingVerb).NoWarning();
             if (sendingVerb != ChatConstants.CallVerbsAccept)
+            {
                 return;
+            }
             Sound.SetRinging(RingingAction.StopRinging, _callType == CallType.Video);
             SetState(CallAgState.Started | CallAgState.Accepted);
             JoinSession(_sessionId, false, null);
@@ -174,7 +186,9 @@ namespace Chat.Core.Services
         public void EndCall(string sessionId, bool isDecline, int groupId = 0, CallType callType = CallType.None)
         {
             if (sessionId == null || sessionId != _sessionId || _callState == CallAgState.None)
+            {
                 return;
+            }
             SendCallMessage(_group ?? _storeService.GetGroup(groupId == 0 ? _groupId : groupId), callType == CallType.None ? _callType : callType, sessionId,
                 isDecline ? ChatConstants.CallVerbsDecline : ChatConstants.CallVerbsEnd).NoWarning();
             Finish(isDecline ? CallAgState.Declined : CallAgState.Ended);
@@ -221,7 +235,9 @@ namespace Chat.Core.Services
         public void DidJoinChannel(string channel)
         {
             if (channel != _sessionId || !_callState.HasFlag(CallAgState.Accepted))
+            {
                 return;
+            }
             Sound.SetRinging(RingingAction.StopRinging, _callType == CallType.Video);
             SetState(CallAgState.InProgress);
         }
@@ -232,15 +248,21 @@ namespace Chat.Core.Services
         public void AppActivated()
         {
             if (_callState == CallAgState.Started)
+            {
                 Sound.SetRinging(IsCaller ? RingingAction.PlayOutgoingRing : RingingAction.PlayIncomingRing, _callType == CallType.Video);
+            }
             if (_callState != CallAgState.None)
+            {
                 SetState(_callState);
+            }
         }
 
         public void AppDeactivated()
         {
             if (_callState == CallAgState.Started)
+            {
                 Sound.SetRinging(RingingAction.StopRinging, _callType == CallType.Video);
+            }
         }
 
         private bool CanStartCall()
@@ -267,7 +289,9 @@ namespace Chat.Core.Services
             {
                 // An end can arrive twice at once (the socket's frame and the same message in a fetched page); the first finishes the call.
                 if (_sessionId == null || _sessionId == _finishedSessionId)
+                {
                     return;
+                }
                 sessionId = _finishedSessionId = _sessionId;
             }
             Sound.SetRinging(RingingAction.StopRinging, _callType == CallType.Video);
@@ -292,7 +316,9 @@ namespace Chat.Core.Services
         private async Task SendCallMessage(Group group, CallType callType, string sessionId, string verb)
         {
             if (group == null)
+            {
                 return;
+            }
             var now = DateTime.UtcNow.ToUnixTime();
             var call = new CallAgoraObject
             {

@@ -42,7 +42,9 @@ namespace Chat.Core.Services
         {
             ctqContext.AddCTQStage("", "SyncLocalAddressBookAsync");
             if (AddressbookSyncInProgress || (!force && DateTime.UtcNow - Settings.LastAddressbookSync < TimeSpan.FromDays(1)))
+            {
                 return;
+            }
 
             AddressbookSyncInProgress = true;
             AddressbookSyncNormalizeFinished = false;
@@ -70,7 +72,9 @@ namespace Chat.Core.Services
                     AddressbookLastuploadedCurrentBatch = batch + 1;
                     var found = await GetContactByHashAsync(string.Join(",", toUpload.Skip(batch * batchSize).Take(batchSize)));
                     if (found == null)
+                    {
                         return;
+                    }
                     serverContacts.AddRange(found);
                 }
 
@@ -93,7 +97,9 @@ namespace Chat.Core.Services
             ctqContext.AddCTQStage("", "SyncOrganizationsContactsAsync");
             var orgs = await _netService.GetServerObject<OrganizationRootobject>(ChatConstants.OrganizationsUrl, ctqContext: ctqContext);
             if (orgs == null || orgs.organizations == null)
+            {
                 return;
+            }
 
             // Stored as "orgId|unixTime;…"; an organization synced within a day is skipped.
             var dates = (Settings.UserSettings.OrganizationsSyncContactsDates ?? string.Empty)
@@ -106,18 +112,24 @@ namespace Chat.Core.Services
             {
                 double last;
                 if (dates.TryGetValue(org.id, out last) && now - last < TimeSpan.FromDays(1).TotalSeconds)
+                {
                     continue;
+                }
 
                 for (int page = 1; ; page++)
                 {
                     var url = "{0}?page={1}&per_page={2}".FormatEx(ChatConstants.OrganizationUsersUrl.FormatEx(org.id), page, ChatConstants.ContactsPageSize);
                     var users = await _netService.GetServerObject<OrganizationUsersRootobject>(url, ctqContext: ctqContext);
                     if (users == null || users.users == null)
+                    {
                         return;
+                    }
 
                     await _dataService.UpsertContactsDataAsync(users.users.ToList());
                     if (users.meta == null || page >= users.meta.total_pages)
+                    {
                         break;
+                    }
                 }
 
                 dates[org.id] = now;
@@ -154,7 +166,9 @@ namespace Chat.Core.Services
         {
             var contact = _dataService.GetContact(contactid);
             if (contact != null)
+            {
                 return contact;
+            }
 
             var data = await GetContactAsync(contactid);
             return data == null ? null : _dataService.UpdateContactData(data);
@@ -181,7 +195,9 @@ namespace Chat.Core.Services
                 var url = ChatConstants.SearchContactsByCriteria.FormatEx(org.id, Uri.EscapeDataString(criteria));
                 var root = await _netService.GetServerObject<OrganizationUsersRootobject>(url);
                 if (root != null && root.users != null)
+                {
                     result.AddRange(root.users.Select(u => _dataService.UpdateContactData(u)));
+                }
             }
             return result;
         }
@@ -239,7 +255,9 @@ namespace Chat.Core.Services
         {
             var group = _dataService.GetGroup(groupid);
             if (group != null)
+            {
                 return group;
+            }
 
             var data = await GetGroupAsync(groupid);
             return data == null ? null : _dataService.UpsertGroup(data);
@@ -249,7 +267,9 @@ namespace Chat.Core.Services
         {
             ctqContex.AddCTQStage("", "DownloadGroupMessages");
             if (makeSureThatGroupExists && await GetOrDownloadGroupAsync(groupId) == null)
+            {
                 return;
+            }
             _downloadService.Enqueue(groupId);
         }
 
@@ -257,7 +277,9 @@ namespace Chat.Core.Services
         {
             var root = await _netService.PostServerStringGetObjectAsync<RootobjectGroupResponse>(ChatConstants.GroupUrl, ToJson(GroupUpload(groupType, groupName, null, userIds)));
             if (root == null || root.group == null)
+            {
                 return 0;
+            }
 
             _dataService.UpsertGroup(root.group);
             return root.group.id;
@@ -294,7 +316,9 @@ namespace Chat.Core.Services
             var data = await GetGroupAsync(groupid);
             cancellationToken.ThrowIfCancellationRequested();
             if (data == null)
+            {
                 return _dataService.GetGroup(groupid);
+            }
 
             var group = _dataService.UpsertGroup(data, true, ctqContext);
             await SendGroupReadAsync(groupid, DateTime.UtcNow.ToUnixTime());

@@ -89,7 +89,9 @@ namespace Chat.Core.Services
         {
             ctqContext.AddCTQStage("", "VerifyTokenAsync");
             if (string.IsNullOrWhiteSpace(token))
+            {
                 return false;
+            }
 
             try
             {
@@ -104,11 +106,15 @@ namespace Chat.Core.Services
 
                 Settings.Update(token, data.email, data.id, data.private_key);
                 if (!_dataService.ValidDatabaseOpen(data.id))
+                {
                     _dataService.CreateOpenDb(data.id, data.private_key, ctqContext);
+                }
 
                 var profile = _dataService.UpdateProfile(data, ctqContext);
                 if (profile == null)
+                {
                     return false;
+                }
 
                 _policyService.EnforceOrganizationSettings(profile);
                 Settings.LoggedUser = profile;
@@ -126,7 +132,9 @@ namespace Chat.Core.Services
         {
             ctqContext.AddCTQStage("", "CompleteLoginAsync");
             if (string.IsNullOrEmpty(Settings.Token) || Settings.Me <= 0)
+            {
                 return;
+            }
 
             SenderService.Load();
             _downloadService.Load();
@@ -134,12 +142,16 @@ namespace Chat.Core.Services
             if (firstLoad)
             {
                 if (!await RegisterClientAsync(ctqContext))
+                {
                     return;
+                }
                 RegisterPushDeviceAsync().NoWarning();
             }
 
             if (groupBeingLoadedFromPush > 0)
+            {
                 await DownloadGroupMessages(groupBeingLoadedFromPush, true, ctqContext);
+            }
 
             var startTime = DateTime.UtcNow.ToUnixTime();
             var groupsWithGaps = new List<int>();
@@ -155,7 +167,9 @@ namespace Chat.Core.Services
 
                 groupsWithGaps.AddRange(_dataService.UpsertGroups(list.groups, ctqContext).Where(r => r.HaveGap).Select(r => r.GroupId));
                 if (list.meta == null || page >= list.meta.total_pages)
+                {
                     break;
+                }
             }
 
             if (groupsWithGaps.Count == 0)
@@ -172,7 +186,9 @@ namespace Chat.Core.Services
             _messenger.Publish(new AppInitialLoadFinished(this));
 
             if (firstLoad)
+            {
                 SyncLocalAddressBookAsync(false, ctqContext).NoWarning();
+            }
         }
 
         private async Task<bool> RegisterClientAsync(CTQContext ctqContext)
@@ -190,7 +206,9 @@ namespace Chat.Core.Services
             };
             var result = await _netService.PostServerStringGetObjectAsync<ClientDataUpdatedRootobject>(ChatConstants.ClientsUrl, ToJson(client), ctqContext: ctqContext);
             if (result == null || result.client == null || !result.client.wiped)
+            {
                 return true;
+            }
 
             await _netService.PostServerStringGetIfSucceedAsync(ChatConstants.ClientWipedUrl.FormatEx(Settings.DeviceId));
             Settings.HandleUnrecoverableOperation(LogoutReason.Wipe, LocalizedResources.URE_Header_Wipe, LocalizedResources.URE_Error_Wipe.FormatEx(AppConstants.CompanyNickname));
@@ -200,7 +218,9 @@ namespace Chat.Core.Services
         private async Task RegisterPushDeviceAsync()
         {
             if (!StringHelper.HasValue(Settings.PushToken) || string.IsNullOrEmpty(Settings.Token))
+            {
                 return;
+            }
 
             var device = new DeviceUpdateRoot
             {
@@ -213,13 +233,17 @@ namespace Chat.Core.Services
             };
             var result = await _netService.PostServerStringGetObjectAsync<DeviceUpdateResponseRoot>(ChatConstants.DevicesUrl, ToJson(device));
             if (result != null)
+            {
                 _pushDeviceId = result.id;
+            }
         }
 
         private void OnPushNotificationRegistration(PushNotificationRegistrationMessage msg)
         {
             if (!msg.Registered)
+            {
                 return;
+            }
 
             Settings.PushToken = msg.PushToken;
             Settings.HighPriorityPushToken = msg.HighPriorityPushToken;
@@ -232,7 +256,9 @@ namespace Chat.Core.Services
             // Stays set until the next session is verified, so running contact upserts stop.
             Settings.LogoutInProgress = true;
             if (_pushDeviceId > 0 && reason != LogoutReason.Wipe && reason != LogoutReason.BadToken)
+            {
                 await _netService.DeleteServerAsync(ChatConstants.DeviceUnregisterUrl.FormatEx(_pushDeviceId));
+            }
             _pushDeviceId = 0;
 
             SenderService.Unload();
@@ -302,7 +328,9 @@ namespace Chat.Core.Services
         {
             var info = await _netService.GetServerObject<SSOInfo>(ChatConstants.SSOInfoUrl.FormatEx(Uri.EscapeDataString(keyPhrase ?? string.Empty)), useToken: false);
             if (info == null || !info.enabledSSO)
+            {
                 return null;
+            }
 
             return new SSORequestData { start = ChatConstants.SSOMemberUrl.FormatEx(info.id), end = info.idpDiscoReturnURL, id = info.id };
         }
@@ -341,7 +369,9 @@ namespace Chat.Core.Services
         {
             var root = await _netService.GetServerObject<PresenceObject>(ChatConstants.PresenceUrl);
             if (root == null || root.presence == null)
+            {
                 return null;
+            }
 
             var p = root.presence;
             return new PresenceSettings
@@ -394,7 +424,9 @@ namespace Chat.Core.Services
             Mvx.TaggedTrace(Tag, "DeclineIncomingCall group {0}, message {1}, push {2}", groupId, messageId, pushType);
             var activation = Mvx.Resolve<IActivationService>();
             if (activation.PendingCallToActivate == groupId)
+            {
                 activation.PendingCallToActivate = null;
+            }
             Mvx.Resolve<ICallService>().RequestEndCall(DecryptStringFromGroupID(encoded_sesssion, groupId), messageId).NoWarning();
         }
 
@@ -422,9 +454,13 @@ namespace Chat.Core.Services
         private static string AddDirectoryFilter(string url, long groupId, string searchString)
         {
             if (groupId > 0)
+            {
                 url += "&group_id=" + groupId;
+            }
             if (StringHelper.HasValue(searchString))
+            {
                 url += "&q=" + Uri.EscapeDataString(searchString);
+            }
             return url;
         }
 
