@@ -155,6 +155,9 @@ namespace Chat.Host.Tests
                 app.Type("set FirstName Ann", "set LastName Lee", "set Phone +12025550123", "set SecurityQuestionAnswer Rex", "run SaveAndContinue");
                 app.WaitFor<MainViewModel>();
                 Assert.Equal("Lee", Settings.LoggedUser.LastName);
+                ChoosePasscode(app);
+                app.Type("back");
+                app.Until(() => app.Host.Presenter.Current == null, "no finished sign-up screen below main");
             }
         }
 
@@ -194,6 +197,8 @@ namespace Chat.Host.Tests
                 Assert.False(away.HasInvalidSettings);
                 app.Type("run SavePresenceSettingsCommand");
                 app.Until(() => Settings.LoggedUser.AwayOn, "away on");
+                System.Threading.Thread.Sleep(1000);
+                app.Until(() => !Settings.Busy, "busy banner ended");
                 // The screen asked for the presence of a user who had never saved one: no connection error.
                 Assert.All(errors, Assert.Null);
                 GC.KeepAlive(token);
@@ -316,6 +321,7 @@ namespace Chat.Host.Tests
                     "set Phone +12025550199", "set SecurityQuestionKey first_pet", "set SecurityQuestionAnswer Rex", "set AgreeWithTerms true", "run SignUpCommand");
                 app.WaitFor<MainViewModel>();
                 Assert.Null(Settings.QuickRegistration);
+                app.Until(() => !Settings.Busy, "busy banner ended");
             }
         }
 

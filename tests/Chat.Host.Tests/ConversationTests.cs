@@ -80,6 +80,15 @@ namespace Chat.Host.Tests
                 app.Until(() => info.SeenList.Count == 1 && info.NotSeenList.Count == 0, "who has seen it");
             }
         }
+        // The next start takes the read times from the server: a conversation whose last message is the user's own is read.
+        public static void OwnLastMessageRead(string data, int port)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].LastMessage.Body == "hi there" && main.ThreadsVM.Threads[0].UnreadCount == 0, "own last message counts as read");
+            }
+        }
         public static void GroupChat(string data, int port, Func<string, string> peer)
         {
             using (var app = SignedIn(data, port))
@@ -98,6 +107,7 @@ namespace Chat.Host.Tests
                     System.Threading.Thread.Sleep(300);
                 }
                 Assert.True(chat.Messages.Any(m => m.Body == "m1"), string.Join(",", counts) + " " + string.Join(",", chat.Messages.Select(m => m.Body)));
+                Assert.True(chat.Messages.ToList().FindIndex(m => m.Body == "m1") < chat.Messages.ToList().FindIndex(m => m.Body == "m120"), "oldest first");
 
                 peer("offline");
                 app.Type("set ChatLine while away", "run SendChatLineCommand");
@@ -466,7 +476,7 @@ namespace Chat.Host.Tests
             if (body.uploading || parts.Any(p => Store.GetBlob(p) == null))
                 return null;
             var bytes = parts.SelectMany(p => Store.Decrypt(Store.GetBlob(p), group.Key)).ToArray();
-            return _files.FirstOrDefault(f => bytes.Take((int)new System.IO.FileInfo(f).Length).SequenceEqual(System.IO.File.ReadAllBytes(f)));
+            return _files.FirstOrDefault(f => bytes.SequenceEqual(System.IO.File.ReadAllBytes(f)));
         }
 
         // The peer's app uploads the file encrypted with the group key (a video in 1 MiB parts) and sends its message; gives the message id.
@@ -506,6 +516,7 @@ namespace Chat.Host.Tests
             for (int i = 1; i <= 3; i++)
                 Send(peer, group, "hello " + i);
             Isolated.Run("ChatOneToOne", _data, Port, Driver(peer, me, group));
+            Isolated.Run("OwnLastMessageRead", _data, Port);
         }
     
         [Fact]

@@ -737,10 +737,11 @@ namespace Chat.Core.Model
                     
                     Mvx.TaggedTrace("[GRP]", "StartServerPageLoad group {0} got {1} pages, {2} msgs", Id, page.PageInfo.total_pages, page.MessageFromServer.Length);
                     // A result of one page or fewer means this batch reaches the start of the
-                    // thread.
+                    // thread. It is stored, so a reload of the group from the database keeps it.
                     if (page.PageInfo.total_pages <= 1)
                     {
                         MoreMessagesOnServer = false;
+                        DataService.UpsertGroup(this);
                     }
 
                     if (page.MessageFromServer.Length > 0)
@@ -1146,7 +1147,7 @@ namespace Chat.Core.Model
                 {
                     // A new sent time restamps the trailing messages that are still pending,
                     // newest first, 1 ms apart. The walk stops at the first finished or failed
-                    // message.
+                    // message, or at the one this notice finishes, which keeps the server's time.
                     if (mrm.NewSentTime > 0)
                     {
                         var dictionary = new Dictionary<string, double>();
@@ -1154,7 +1155,7 @@ namespace Chat.Core.Model
                         for (var i = Messages.Count - 1; i >= 0; i--)
                         {
                             var msg = Messages[i];
-                            if (msg.State.IsFinished() || msg.State.IsFailed())
+                            if (msg.State.IsFinished() || msg.State.IsFailed() || (mrm.Message.Finished && msg.Id == mrm.Message.Id))
                             {
                                 break;
                             }
@@ -1280,7 +1281,7 @@ namespace Chat.Core.Model
                             // first for the event.
                             for (var i = offset + messagesPerPage - 1; i >= offset; i--)
                             {
-                                Messages.Add(_messagesCache[i]);
+                                Messages.Insert(0, _messagesCache[i]);
                                 messagesAdded.Insert(0, _messagesCache[i]);
                             }
                         }

@@ -2,6 +2,7 @@ namespace Chat.Core.ViewModels
 {
     using Chat.Core.Helpers;
     using Chat.Core.Helpers.Telemetry;
+    using Chat.Core.Hints;
     using Chat.Core.Interfaces;
     using Chat.Core.Messages;
     using Chat.Core.Model;
@@ -147,8 +148,8 @@ namespace Chat.Core.ViewModels
             {
                 // All four checks must pass before saving; any failure sends the user to
                 // ShowWhyCannotSaveProfile instead of the server.
-                return Profile.IsFirstAndLastNameValid() && IsChangedSecurityQuestionValid
-                && Profile.IsPhoneValid() && !Profile.HasErrors;
+                return Profile.IsFirstAndLastNameValid() & IsChangedSecurityQuestionValid
+                & Profile.IsPhoneValid() && !Profile.HasErrors;
             }
         }
 
@@ -197,6 +198,7 @@ namespace Chat.Core.ViewModels
                         // Navigation happens only when the server accepted the update; a false
                         // result keeps the user on signup.
                         ShowViewModel<MainViewModel>(new { added = true, ctqContextId = ctq.GetContextId(), waitForSync = false });
+                        ChangePresentation(new ClearBackEntryPresentationHint());
                     }
                 }
                 else
