@@ -277,7 +277,8 @@ namespace Chat.Host.Tests
                 app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount == 2, "notification thread");
                 app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
                 var notes = Top<NotificationsViewModel>(app);
-                app.Until(() => notes.Messages.Count(m => m.Notification != null && m.Notification.title != null) == 2, "notifications");
+                // The history is all there once the GROUP CREATED marker tops it: no item is put above the notifications after that.
+                app.Until(() => notes.Messages.Count(m => m.Notification != null && m.Notification.title != null) == 2 && notes.Messages[0] is GroupCreatedMessage, "notifications");
                 var drill = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Drill");
                 var poll = notes.Messages.Single(m => m.Notification != null && m.Notification.title == "Lunch");
                 foreach (var file in drill.Attachments)
