@@ -18,7 +18,7 @@ namespace Chat.Host
 {
     public static class CallConsole
     {
-        public const string Help = "phone call|hangup; agora joined <uid> [audio] | agora left <uid>; sytalia connected|stream|dropped|hold on|off";
+        public const string Help = "phone call|hangup; agora joined <uid> [audio] | agora left <uid>; sytalia connected|stream|dropped|hold on|off; sytalia video on|off";
 
         /// <summary>
         /// Runs the line if it is one of these commands.
@@ -92,7 +92,8 @@ namespace Chat.Host
 
         private static void Sytalia(string[] words)
         {
-            var session = ((SytaliaCallStreamingService)Mvx.Resolve<ICallStreamingService>()).Session ?? throw new InvalidOperationException("no video session");
+            var engine = (SytaliaCallStreamingService)Mvx.Resolve<ICallStreamingService>();
+            var session = engine.Session ?? throw new InvalidOperationException("no video session");
             var listener = Listener(session, "setSessionListener");
             var invoker = typeof(Session).Assembly.GetType("Com.Sytalia.Android.Session+ISessionListenerInvoker", true);
             switch (words[1])
@@ -111,15 +112,20 @@ namespace Chat.Host
                         "GetOnSignalReceived_Lcom_sytalia_android_Session_Ljava_lang_String_Ljava_lang_String_Lcom_sytalia_android_Connection_Handler",
                         Listener(session, "setSignalListener"), session.Handle, JNIEnv.NewString(BaseCallStreamingService.HoldSignalType), JNIEnv.NewString(words.Length > 2 && words[2] == "off" ? "0" : "1"), IntPtr.Zero);
                     break;
+                case "video":
+                    Raise(typeof(SubscriberKit).Assembly.GetType("Com.Sytalia.Android.SubscriberKit+IVideoListenerInvoker", true),
+                        words.Length > 2 && words[2] == "off" ? "GetOnVideoDisabled_Lcom_sytalia_android_SubscriberKit_Ljava_lang_String_Handler" : "GetOnVideoEnabled_Lcom_sytalia_android_SubscriberKit_Ljava_lang_String_Handler",
+                        Listener(engine.Subscriber ?? throw new InvalidOperationException("no subscriber"), "setVideoListener"), engine.Subscriber.Handle, JNIEnv.NewString("publishVideo"));
+                    break;
                 default:
                     throw new ArgumentException("unknown event");
             }
         }
 
-        // The Java listener the binding gave the session.
-        private static IntPtr Listener(Session session, string setter)
+        // The Java listener the binding gave the session or the subscriber.
+        private static IntPtr Listener(Java.Lang.Object target, string setter)
         {
-            return ((IJavaObject)JniJournal.Entries.Last(c => c.Member == setter && c.Target == session).Arguments[0]).Handle;
+            return ((IJavaObject)JniJournal.Entries.Last(c => c.Member == setter && c.Target == target).Arguments[0]).Handle;
         }
 
         // Calls the binding as Java does: through the n_ callback its Get*Handler delegate wraps.

@@ -22,6 +22,11 @@ namespace Chat.Host
             get { return _session; }
         }
 
+        public Subscriber Subscriber
+        {
+            get { return _subscriber; }
+        }
+
         public override void InitNewSession(string apiKey, string sessionId, string userToken, Action<bool> onHold, CTQContext ctqContext)
         {
             base.InitNewSession(apiKey, sessionId, userToken, onHold, ctqContext);

@@ -188,6 +188,8 @@ namespace Chat.Host.Tests
                 app.Type("sytalia connected", "sytalia stream");
                 Assert.Equal("com/sytalia/android/Session", Java("publish").Class);
                 app.Until(() => Java("subscribe") != null, "the peer's stream subscribed");
+                app.Type("sytalia video on");
+                app.Until(() => call.IsSubscriberVideoEnabled, "the peer's video shown");
                 app.Type("run EndCall");
                 app.Until(() => peer("session open") == "False", "session over on the server");
                 app.Until(() => Java("disconnect") != null, "session disconnected");
