@@ -25,8 +25,8 @@ namespace ChatServer
                 }
                 else if (user != null && user.Locked)
                     ctx.Response.Headers["X-SecureMessaging-Locked"] = "1";
-                if (user != null && user.UserName == null && HttpMethods.IsPut(ctx.Request.Method) && ctx.Request.Path == "/profile")
-                    await TakeUserName(ctx, user);
+                if (user != null && user.UserName == null && HttpMethods.IsPut(ctx.Request.Method) && ctx.Request.Path == "/profile" && !await TakeUserName(ctx, user))
+                    return;
                 await next();
             });
             app.MapGet("/presence", ctx => Authorized(ctx, user => new PresenceObject { presence = user.Presence }));
@@ -89,16 +89,18 @@ namespace ChatServer
             return Done(ctx, user != null);
         }
 
-        // An invited account (no user name yet) takes the user name its quick registration sends along with the profile.
-        private async Task TakeUserName(HttpContext ctx, User user)
+        // An invited account (no user name yet) takes the user name its quick registration sends along with the profile; a taken one is answered as the registration answers it.
+        private async Task<bool> TakeUserName(HttpContext ctx, User user)
         {
             ctx.Request.EnableBuffering();
             QuickRegisterProfileDataUploadRootobject root;
             using (var reader = new System.IO.StreamReader(ctx.Request.Body, System.Text.Encoding.UTF8, false, 1024, true))
                 root = Newtonsoft.Json.JsonConvert.DeserializeObject<QuickRegisterProfileDataUploadRootobject>(await reader.ReadToEndAsync());
             ctx.Request.Body.Position = 0;
-            if (root != null && root.profile != null && !string.IsNullOrWhiteSpace(root.profile.username))
-                _store.TakeUserName(user, root.profile.username.Trim());
+            var error = root != null && root.profile != null && !string.IsNullOrWhiteSpace(root.profile.username) ? _store.TakeUserName(user, root.profile.username.Trim()) : null;
+            if (error != null)
+                await Write(ctx, new RegisterUserResponse { error = error });
+            return error == null;
         }
 
         private async Task PutPresence(HttpContext ctx)

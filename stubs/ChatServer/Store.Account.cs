@@ -179,12 +179,14 @@ namespace ChatServer
                 return Find(nameOrEmail);
         }
 
-        public void TakeUserName(User user, string name)
+        public AuthError TakeUserName(User user, string name)
         {
             lock (_lock)
             {
-                if (Find(name) == null)
-                    user.UserName = name;
+                if (Find(name) != null)
+                    return Error(SMApiErrorCodes.UsernameTaken, "This user name is already taken.");
+                user.UserName = name;
+                return null;
             }
         }
 

@@ -193,7 +193,7 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Stores a message of a member (a re-send of the same id replaces its content), moves the sender's read time to it, echoes it to the sender and pushes it to the others;
+        /// Stores a message of a member (a re-send of the same id replaces its content), moves the sender's read time past it, echoes it to the sender and pushes it to the others;
         /// each other member who is away answers a new message with the away message.
         /// </summary>
         public ReceivedMessage Post(User user, SendMessage message)
@@ -215,7 +215,8 @@ namespace ChatServer
                 {
                     stored = new ReceivedMessage { id = known == null && message.id != null ? message.id : Guid.NewGuid().ToString("D"), sent_at = Now(), group_id = group.Id, user_id = user.Id, content = message.content, content_type = message.content_type };
                     group.Messages.Add(new ServerMessage { Message = stored });
-                    group.Members[user.Id].read_at = stored.sent_at;
+                    // Recorded after the message is stored, so later than its time even when the clock gives both the same.
+                    group.Members[user.Id].read_at = Math.Max(Now(), Math.BitIncrement(stored.sent_at));
                     if (stored.content_type != AwayContentType)
                         away = _users.Where(u => u.Id != user.Id && group.Members.ContainsKey(u.Id) && u.AwayAt(DateTime.UtcNow)).ToList();
                 }

@@ -109,7 +109,7 @@ namespace Chat.Host.Tests
         {
             var name = "inv" + Guid.NewGuid().ToString("N").Substring(0, 8);
             var link = Store.Invite("1", name + "@example.com", "127.0.0.1:" + Port);
-            Isolated.Run("QuickRegister", _data, Port, link, name);
+            Isolated.Run("QuickRegister", _data, Port, link, name, _server.AddUser("tk", Password, true));
             Assert.Equal("Wu", Store.Account(name).LastName);
             Isolated.Run("UsedLink", Path.Combine(_data, "again"), Port, link);
         }
@@ -310,15 +310,17 @@ namespace Chat.Host.Tests
             }
         }
 
-        public static void QuickRegister(string data, int port, string link, string name)
+        public static void QuickRegister(string data, int port, string link, string name, string taken)
         {
             Settings.QuickRegistration = QuickRegistrationLink.Parse(link);
             using (var app = new AppSession(data, port))
             {
                 var register = app.WaitFor<QuickRegisterViewModel>();
                 app.Until(() => !register.InProgress && register.IsSecurityQuestionsLoaded, "invitation signed in");
-                app.Type("set UserName " + name, "set Password Secret123!", "set ConfirmedPassword Secret123!", "set FirstName Eve", "set LastName Wu",
+                app.Type("set UserName " + taken, "set Password Secret123!", "set ConfirmedPassword Secret123!", "set FirstName Eve", "set LastName Wu",
                     "set Phone +12025550199", "set SecurityQuestionKey first_pet", "set SecurityQuestionAnswer Rex", "set AgreeWithTerms true", "run SignUpCommand");
+                app.WaitForLine("This user name is already taken.");
+                app.Type("set UserName " + name, "run SignUpCommand");
                 app.WaitFor<MainViewModel>();
                 Assert.Null(Settings.QuickRegistration);
                 app.Until(() => !Settings.Busy, "busy banner ended");

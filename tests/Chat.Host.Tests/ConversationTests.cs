@@ -65,6 +65,10 @@ namespace Chat.Host.Tests
                 var chat = Top<ChatViewModel>(app);
                 app.Until(() => chat.Messages.Count(m => m.Body != null && m.Body.StartsWith("hello")) == 3, "3 messages");
                 app.Until(() => peer("read_at") != "0", "own read state on the server");
+                app.Type("run GotoMessageInfo Messages[" + chat.Messages.ToList().FindIndex(m => m.Body == "hello 3") + "]");
+                var sender = Top<MessageViewModel>(app);
+                app.Until(() => sender.SeenList.Count == 1, "the sender has seen its own message");
+                app.Type("back");
 
                 peer("typing");
                 app.Until(() => chat.TypingIndicator, "typing indicator");
