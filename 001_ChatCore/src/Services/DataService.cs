@@ -2019,9 +2019,9 @@ namespace Chat.Core.Services
             {
                 group.UpdateGroupNotification(update);
 
-                this.RefreshMembershipFromMemberList(group);
                 _lock.Protect(() =>
                           {
+                              this.RefreshMembershipFromMemberList(group);
                               _userConnection.Update(group);
                           });
                 StoreService.AddUpdateGroup(group);
