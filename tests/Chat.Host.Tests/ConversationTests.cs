@@ -378,6 +378,26 @@ namespace Chat.Host.Tests
                 Assert.Equal(1, Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetMessageCount(group));
             }
         }
+
+        // Retention pushed while signed in: the chat opened again no longer shows the message older than it.
+        public static void RetentionPushed(string data, int port, Action retain)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var chat = Top<ChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "ancient") && chat.Messages.Any(m => m.Body == "fresh"), "both messages");
+                BackToMain(app);
+                retain();
+                app.Until(() => Settings.LoggedUser.MessageRetentionInDays == 7, "retention pushed");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                chat = Top<ChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "fresh"), "fresh message");
+                Assert.DoesNotContain(chat.Messages, m => m.Body == "ancient");
+            }
+        }
     }
 
     public class ConversationTests : IClassFixture<ServerFixture>
@@ -644,6 +664,21 @@ namespace Chat.Host.Tests
                 db.Execute("UPDATE \"profile\" SET LastEnforceRetentionRun = ?", DateTime.Now.AddDays(-8));
             }
             Isolated.Run("Retention", _data, Port, group.Id, true);
+        }
+
+        [Fact]
+        public void RetentionPushedWhileSignedInHidesOlderMessagesWhenTheChatOpensAgain()
+        {
+            var peer = Peer();
+            var name = _server.AddUser("ann", Password, true);
+            var me = Store.UserNamed(name);
+            me.Organizations.Add(Store.AddOrganization(new OrganizationData { id = name, name = name }, null).Data);
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, group, "ancient");
+            Send(peer, group, "fresh");
+            group.Messages[0].Message.sent_at -= 8 * 86400;
+            Isolated.Run("SignIn", _data, Port, name, Password, "MainViewModel");
+            Isolated.Run("RetentionPushed", _data, Port, (Action)(() => Store.UpdateOrganization(name, "{\"client_retention_policy\":7}")));
         }
     }
 }

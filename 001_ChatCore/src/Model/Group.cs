@@ -498,7 +498,7 @@ namespace Chat.Core.Model
             var retentionDate = DateTime.UtcNow - TimeSpan.FromDays(Settings.LoggedUser.MessageRetentionInDays);
             var retentionDateUnix = retentionDate.ToUnixTime();
 
-            for (var i = _messagesCache.Count - 1; i > 0; i--)
+            for (var i = 1; i < _messagesCache.Count; )
             {
                 var msg = _messagesCache[i];
                 if (msg.SentAt >= retentionDateUnix)
