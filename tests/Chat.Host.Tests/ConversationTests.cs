@@ -398,6 +398,30 @@ namespace Chat.Host.Tests
                 Assert.DoesNotContain(chat.Messages, m => m.Body == "ancient");
             }
         }
+
+        // Own message in one chat while another is open below it: the one below keeps its read time, and the one sent in is read in the list without a reload.
+        public static void OwnMessageReadTime(string data, int port, Func<string, string> peer, int team)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Id != team) + "]");
+                Top<ChatViewModel>(app);
+                app.Type("open GroupChatViewModel groupid=" + team + " recipientid=0 groupname=Team clearBack=None ctqContextId=0 groupCreateExecuteOperation=None");
+                Top<GroupChatViewModel>(app);
+                peer("send later");
+                app.Until(() => main.ThreadsVM.Threads.Any(t => t.LastMessage.Body == "later" && t.UnreadCount > 0), "unread message in the chat below");
+                // The main thread is busy when the echo comes, so the list reloads before the read time is written.
+                app.Host.Enter("set ChatLine mine");
+                app.Host.Enter("run SendChatLineCommand");
+                Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Core.IMvxMainThreadDispatcher>().RequestMainThreadAction(() => System.Threading.Thread.Sleep(1000));
+                app.Until(() => main.ThreadsVM.Threads.Any(t => t.LastMessage.Body == "mine" && t.UnreadCount == 0), "own last message read");
+                app.Type();
+                var below = main.ThreadsVM.Threads.Single(t => t.Group.Id != team);
+                Assert.True(Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IStoreService>().GetCachedGroup(below.Group.Id).ReadAt < below.LastMessage.SentAt);
+            }
+        }
     }
 
     public class ConversationTests : IClassFixture<ServerFixture>
@@ -679,6 +703,18 @@ namespace Chat.Host.Tests
             group.Messages[0].Message.sent_at -= 8 * 86400;
             Isolated.Run("SignIn", _data, Port, name, Password, "MainViewModel");
             Isolated.Run("RetentionPushed", _data, Port, (Action)(() => Store.UpdateOrganization(name, "{\"client_retention_policy\":7}")));
+        }
+
+        [Fact]
+        public void OwnMessageReadsItsOwnGroupOnlyAndIsNotCountedLive()
+        {
+            var peer = Peer();
+            var me = _server.SignedIn(_data);
+            var chat = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            var team = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, chat, "hi");
+            Send(peer, team, "hi team");
+            Isolated.Run("OwnMessageReadTime", _data, Port, Driver(peer, me, chat), team.Id);
         }
     }
 }

@@ -716,7 +716,8 @@ namespace Chat.Core.ViewModels
             {
                 if (mrm.Message.Sender == Settings.Me && mrm.Message.Finished)
                 {
-                    _dataService.SetGroupReadTime(_groupId, mrm.Message.SentAt);
+                    _dataService.SetGroupReadTime(mrm.Message.GroupId, mrm.Message.SentAt);
+                    _messenger.Publish(new ViewModelMessage(this, ViewModelMessageType.ThreadsChanged));
                 }
 
                 return;
