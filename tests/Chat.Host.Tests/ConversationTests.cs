@@ -382,6 +382,50 @@ namespace Chat.Host.Tests
                 Assert.Equal(1, Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IDataService>().GetMessageCount(group));
             }
         }
+
+        // Retention pushed while signed in: the chat opened again no longer shows the message older than it.
+        public static void RetentionPushed(string data, int port, Action retain)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 1, "thread");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                var chat = Top<ChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "ancient") && chat.Messages.Any(m => m.Body == "fresh"), "both messages");
+                BackToMain(app);
+                retain();
+                app.Until(() => Settings.LoggedUser.MessageRetentionInDays == 7, "retention pushed");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
+                chat = Top<ChatViewModel>(app);
+                app.Until(() => chat.Messages.Any(m => m.Body == "fresh"), "fresh message");
+                Assert.DoesNotContain(chat.Messages, m => m.Body == "ancient");
+            }
+        }
+
+        // Own message in one chat while another is open below it: the one below keeps its read time, and the one sent in is read in the list without a reload.
+        public static void OwnMessageReadTime(string data, int port, Func<string, string> peer, int team)
+        {
+            using (var app = SignedIn(data, port))
+            {
+                var main = app.WaitFor<MainViewModel>();
+                app.Until(() => main.ThreadsVM.Threads.Count == 2, "threads");
+                app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[" + main.ThreadsVM.Threads.ToList().FindIndex(t => t.Group.Id != team) + "]");
+                Top<ChatViewModel>(app);
+                app.Type("open GroupChatViewModel groupid=" + team + " recipientid=0 groupname=Team clearBack=None ctqContextId=0 groupCreateExecuteOperation=None");
+                Top<GroupChatViewModel>(app);
+                peer("send later");
+                app.Until(() => main.ThreadsVM.Threads.Any(t => t.LastMessage.Body == "later" && t.UnreadCount > 0), "unread message in the chat below");
+                // The main thread is busy when the echo comes, so the list reloads before the read time is written.
+                app.Host.Enter("set ChatLine mine");
+                app.Host.Enter("run SendChatLineCommand");
+                Cirrious.CrossCore.Mvx.Resolve<Cirrious.CrossCore.Core.IMvxMainThreadDispatcher>().RequestMainThreadAction(() => System.Threading.Thread.Sleep(1000));
+                app.Until(() => main.ThreadsVM.Threads.Any(t => t.LastMessage.Body == "mine" && t.UnreadCount == 0), "own last message read");
+                app.Type();
+                var below = main.ThreadsVM.Threads.Single(t => t.Group.Id != team);
+                Assert.True(Cirrious.CrossCore.Mvx.Resolve<Chat.Core.Interfaces.IStoreService>().GetCachedGroup(below.Group.Id).ReadAt < below.LastMessage.SentAt);
+            }
+        }
     }
 
     public class ConversationTests : IClassFixture<ServerFixture>
@@ -648,6 +692,33 @@ namespace Chat.Host.Tests
                 db.Execute("UPDATE \"profile\" SET LastEnforceRetentionRun = ?", DateTime.Now.AddDays(-8));
             }
             Isolated.Run("Retention", _data, Port, group.Id, true);
+        }
+
+        [Fact]
+        public void RetentionPushedWhileSignedInHidesOlderMessagesWhenTheChatOpensAgain()
+        {
+            var peer = Peer();
+            var name = _server.AddUser("ann", Password, true);
+            var me = Store.UserNamed(name);
+            me.Organizations.Add(Store.AddOrganization(new OrganizationData { id = name, name = name }, null).Data);
+            var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, group, "ancient");
+            Send(peer, group, "fresh");
+            group.Messages[0].Message.sent_at -= 8 * 86400;
+            Isolated.Run("SignIn", _data, Port, name, Password, "MainViewModel");
+            Isolated.Run("RetentionPushed", _data, Port, (Action)(() => Store.UpdateOrganization(name, "{\"client_retention_policy\":7}")));
+        }
+
+        [Fact]
+        public void OwnMessageReadsItsOwnGroupOnlyAndIsNotCountedLive()
+        {
+            var peer = Peer();
+            var me = _server.SignedIn(_data);
+            var chat = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "PrivateGroup", type = "Private", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            var team = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
+            Send(peer, chat, "hi");
+            Send(peer, team, "hi team");
+            Isolated.Run("OwnMessageReadTime", _data, Port, Driver(peer, me, chat), team.Id);
         }
     }
 }
