@@ -53,8 +53,9 @@ namespace Chat.Host
                     return;
                 _cancel = cancel = new CancellationTokenSource();
                 _socket = socket = new ClientWebSocket();
+                _state = WebSocketState.Connecting;
             }
-            SetState(WebSocketState.Connecting);
+            StateChanged?.Invoke(this, new WebSocketStateChangedArgs(WebSocketState.Connecting));
             try
             {
                 using (var timeout = CancellationTokenSource.CreateLinkedTokenSource(cancel.Token))
