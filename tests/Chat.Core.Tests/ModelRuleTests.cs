@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Chat.Core.Helpers;
 using Chat.Core.Interfaces;
+using Chat.Core.Messages;
 using Chat.Core.Model;
 using Cirrious.CrossCore;
 using Xunit;
@@ -79,6 +80,24 @@ namespace Chat.Core.Tests
             new Group { Id = 9, MoreMessagesOnServer = true }.StartPreviousMessagesFetch();
 
             Assert.True(stored.Wait(5000));
+        }
+
+        // The server's final copy of a sent message, with a later time, takes the pending copy's place; a pending copy after it changes nothing.
+        [Fact]
+        public async Task UpdateMessage_FinalCopyWithLaterTimeReplacesThePendingOne()
+        {
+            var group = new Group { Id = 9 };
+            typeof(Group).GetField("_isActive", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(group, true);
+            Func<MessageState, double, Message> copy = (state, sentAt) => new Message { Id = "m", GroupId = 9, Group = group, State = state, SentAt = sentAt };
+
+            group.UpdateMessage(new MessageReceivedMessage(this, copy(MessageState.Pending, 1), true));
+            await Task.Run(() =>
+            {
+                group.UpdateMessage(new MessageReceivedMessage(this, copy(MessageState.Finished, 2), false));
+                group.UpdateMessage(new MessageReceivedMessage(this, copy(MessageState.Pending, 1), false));
+            });
+
+            Assert.Equal((2.0, MessageState.Finished), (group.Messages.Single().SentAt, group.Messages.Single().State));
         }
 
         [Theory]

@@ -1124,15 +1124,15 @@ namespace Chat.Core.Model
                     }
                     else
                     {
-                        // When a final state arrives with a later time, the cached copy is
-                        // dropped. The incoming message is not added, because msgToAdd stays null.
+                        // When a final state arrives with a later time, it takes the cached
+                        // copy's place, so the copies of the message that follow find it final.
                         if (mrm.Message.IsFinalState)
                         {
                             var position = _messagesCache.IndexOf(msgToUpdate);
                             if (position <= _messagesCache.Count - 1 && _messagesCache[position].SentAt < mrm.Message.SentAt)
                             {
-                                //the received msg is newer, we remove and recalc the current one
-                                RemoveFromCacheAndUpdatePointer(msgToUpdate);
+                                //the received msg is newer, it replaces the current one
+                                _messagesCache[position] = msgToAdd = mrm.Message.CreateNew();
                                 msgToRemove = msgToUpdate;
                                 msgToUpdate = null;
                             }
@@ -1166,9 +1166,9 @@ namespace Chat.Core.Model
 
                         Messenger.Publish(new MessagesUpdatedMessage(this, dictionary));
                     }
-                    if (msgToRemove != null)
+                    if (msgToRemove != null && Messages.Contains(msgToRemove))
                     {
-                        Messages.Remove(msgToRemove);
+                        Messages[Messages.IndexOf(msgToRemove)] = msgToAdd;
                     }
                     if (msgToUpdate != null)
                     {
