@@ -990,7 +990,7 @@ namespace Chat.Core.ViewModels
                         group.RunUnderLock(() => members = group.Members.Select(m => m.UserId).ToList());
                         //get contacts from server in case there are in cache (this is for resend case)
                         await _dataService.GetContactsAsync(members);
-                        InvokeOnMainThread(() => _group = group);//call on main thread to reduce exceptions
+                        _group = group;
 
                     }
                     catch (Exception ex)
