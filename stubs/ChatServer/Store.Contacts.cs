@@ -81,8 +81,13 @@ namespace ChatServer
                 members = _users.Where(u => u.Organizations.Contains(org.Data)).ToList();
             }
             foreach (var user in members)
-                Push(user.Id, new ProfileUpdateRootObject { profile_update = new ProfileUpdate { id = user.Id, first_name = user.FirstName, last_name = user.LastName, url = user.Url, locked = user.Locked, in_presence = user.InPresence, organizations = user.Organizations.ToArray() } });
+                Push(user.Id, ProfileUpdateOf(user));
             return true;
+        }
+
+        private static ProfileUpdateRootObject ProfileUpdateOf(User user)
+        {
+            return new ProfileUpdateRootObject { profile_update = new ProfileUpdate { id = user.Id, first_name = user.FirstName, last_name = user.LastName, url = user.Url, locked = user.Locked, in_presence = user.InPresence, organizations = user.Organizations.ToArray() } };
         }
 
         private void JoinOrganizations(User user)

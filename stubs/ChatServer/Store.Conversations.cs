@@ -193,7 +193,7 @@ namespace ChatServer
         }
 
         /// <summary>
-        /// Stores a message of a member (a re-send of the same id replaces its content), moves the sender's read time past it, echoes it to the sender and pushes it to the others;
+        /// Stores a message of a member (a re-send of the same id replaces its content), moves the sender's read time past it and announces it to the others first, echoes the message to the sender and pushes it to the others;
         /// each other member who is away answers a new message with the away message.
         /// </summary>
         public ReceivedMessage Post(User user, SendMessage message)
@@ -221,6 +221,7 @@ namespace ChatServer
                         away = _users.Where(u => u.Id != user.Id && group.Members.ContainsKey(u.Id) && u.AwayAt(DateTime.UtcNow)).ToList();
                 }
             }
+            PushGroupUpdate(group, user.Id);
             var root = new ReceivedMessageRootobject { message = stored };
             foreach (var id in group.Members.Keys.ToList())
             {

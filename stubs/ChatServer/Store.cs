@@ -140,9 +140,11 @@ namespace ChatServer
 
         /// <summary>
         /// Applies the fields sent (null means not sent); returns the error, or null when saved.
+        /// A new name or picture is pushed as a profile update to the users who share a conversation with the user and to the user's own sessions.
         /// </summary>
         public AuthError UpdateProfile(User user, PasswordAndQuestionProfileDataUpload profile)
         {
+            int[] told;
             lock (_lock)
             {
                 if (profile.email != null)
@@ -155,6 +157,7 @@ namespace ChatServer
                 if (question != null && (question.key == null || !SecurityQuestions.ContainsKey(question.key) || string.IsNullOrWhiteSpace(question.answer)))
                     return Error(SMApiErrorCodes.ValidationFailed, "Choose a security question and give its answer.");
 
+                var shown = new[] { user.FirstName, user.LastName, user.Url };
                 user.Email = profile.email ?? user.Email;
                 user.FirstName = profile.first_name ?? user.FirstName;
                 user.LastName = profile.last_name ?? user.LastName;
@@ -170,8 +173,11 @@ namespace ChatServer
                     user.QuestionKey = question.key;
                     user.AnswerHash = user.Hash(User.NormalizeAnswer(question.answer));
                 }
-                return null;
+                told = shown.SequenceEqual(new[] { user.FirstName, user.LastName, user.Url }) ? new int[0] : _groups.Where(g => g.Members.ContainsKey(user.Id)).SelectMany(g => g.Members.Keys).Append(user.Id).Distinct().ToArray();
             }
+            foreach (var id in told)
+                Push(id, ProfileUpdateOf(user));
+            return null;
         }
 
         public ClientDataUpdated RegisterClient(User user, ClientData client)

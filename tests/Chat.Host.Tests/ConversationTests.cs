@@ -74,6 +74,10 @@ namespace Chat.Host.Tests
                 app.Until(() => chat.TypingIndicator, "typing indicator");
                 peer("send hello 4");
                 app.Until(() => chat.Messages.Any(m => m.Body == "hello 4"), "message received");
+                app.Type("run GotoMessageInfo Messages[" + chat.Messages.ToList().FindIndex(m => m.Body == "hello 4") + "]");
+                var live = Top<MessageViewModel>(app);
+                app.Until(() => live.SeenList.Count == 1, "the sender has seen the message it sent while the chat was open");
+                app.Type("back");
 
                 app.Type("set ChatLine hi there", "run SendChatLineCommand");
                 app.Until(() => peer("last") == "hi there", "message on the server, encrypted with the group key");
@@ -243,6 +247,8 @@ namespace Chat.Host.Tests
                 app.Type("run GotoChatInfo");
                 var info = Top<GroupInfoViewModel>(app);
                 app.Until(() => info.Contacts.Count == 2 && !info.Busy, "members");
+                peer("rename Robert");
+                app.Until(() => info.Contacts.Any(c => c.FirstName == "Robert"), "a member's new name, pushed");
                 // The screen merges the server's copy in the background right after it opens; a name typed before that ends is taken as already saved.
                 System.Threading.Thread.Sleep(1500);
                 for (int tries = 0; !peer("groups").Contains("Renamed:Public:3"); tries++)
@@ -470,7 +476,7 @@ namespace Chat.Host.Tests
             return Store.UserNamed(_server.AddUser("bob", Password, true));
         }
 
-        // Lines the other user "types": send <text>, typing, read; and what the server holds: last (the app user's last text, decrypted), read_at.
+        // Lines the other user "types": send <text>, typing, read, rename <first name>; and what the server holds: last (the app user's last text, decrypted), read_at.
         private Func<string, string> Driver(User peer, User me, Store.ServerGroup group)
         {
             return line =>
@@ -483,6 +489,8 @@ namespace Chat.Host.Tests
                     Store.Typing(peer, group.Id);
                 else if (line == "read")
                     Store.Read(peer, group.Id);
+                else if (line.StartsWith("rename "))
+                    Store.UpdateProfile(peer, new PasswordAndQuestionProfileDataUpload { first_name = line.Substring(7) });
                 else if (line == "offline" || line == "online")
                     Store.SetOffline(me.Id, line == "offline");
                 else if (line.StartsWith("media "))
