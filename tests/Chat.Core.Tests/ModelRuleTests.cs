@@ -82,6 +82,17 @@ namespace Chat.Core.Tests
             Assert.True(stored.Wait(5000));
         }
 
+        // A copy of the group read before its page load found the start of the history (a stored row, fresh server data) does not start another load.
+        [Fact]
+        public void Update_KeepsTheGroupsOwnEndOfServerHistory()
+        {
+            var group = new Group { Id = 9, MoreMessagesOnServer = false };
+
+            group.Update(new Group { Id = 9, MoreMessagesOnServer = true });
+
+            Assert.False(group.MoreMessagesOnServer);
+        }
+
         // The server's final copy of a sent message, with a later time, takes the pending copy's place; a pending copy after it changes nothing.
         [Fact]
         public async Task UpdateMessage_FinalCopyWithLaterTimeReplacesThePendingOne()

@@ -359,7 +359,8 @@ namespace Chat.Core.Model
         public Group Update(Group newData)
         {
             // Copying is skipped when the hash codes match. A new Members list is copied under
-            // _lock.
+            // _lock. MoreMessagesOnServer is not copied: only this group's own page loads know
+            // where its history starts, and a copy read earlier would start another load.
             if (GetHashCode() != newData.GetHashCode())
             {
                 Id = newData.Id;
@@ -369,7 +370,6 @@ namespace Chat.Core.Model
                 DeletedAt = newData.DeletedAt;
                 FirstDownloadedTime = newData.FirstDownloadedTime;
                 LastDownloadedTime = newData.LastDownloadedTime;
-                MoreMessagesOnServer = newData.MoreMessagesOnServer;
                 SharedKey = newData.SharedKey;
                 Url = newData.Url;
                 MembersString = newData.MembersString;
