@@ -93,6 +93,30 @@ namespace Chat.Core.Tests
             Assert.False(group.MoreMessagesOnServer);
         }
 
+        // A chat of 131 stored messages, the last sent from the picker before the chat opened, pages back to its first message once, under one group-created row,
+        // though the server's empty answer comes while older rows are still only in the database.
+        [Fact]
+        public void StartMessagesLoad_PagesTheStoredHistoryOnceUnderOneGroupCreatedRow()
+        {
+            var group = new Group { Id = 9 };
+            var stored = Enumerable.Range(1, 131).Select(i => new Message { Id = "m" + i, GroupId = 9, Group = group, SentAt = 1000 + i }).ToList();
+            Mvx.RegisterSingleton<IChatService>(Fake<IChatService>.Create(("GetMessagesAsync", (Func<int, int, int, double, Task<MessageResult>>)((id, page, perPage, before) =>
+                Task.FromResult(new MessageResult(new ReceivedMessage[0], new PageInfo { total_pages = 0 }))))));
+            Mvx.RegisterSingleton<IDataService>(Fake<IDataService>.Create(("GetMessageCount", stored.Count), ("GetFirstMessage", stored[0]),
+                ("GetGroupMessages", (Func<int, double?, int, int, List<Message>>)((id, deletedAt, offset, limit) => stored.Skip(offset).Take(limit).Select(m => m.CreateNew()).ToList()))));
+
+            group.UpdateMessage(new MessageReceivedMessage(this, stored[130], true));
+            group.StartMessagesLoad();
+            for (var i = 0; i < 50 && !(group.Messages.FirstOrDefault() is GroupCreatedMessage); i++)
+            {
+                Thread.Sleep(100);
+                group.StartPreviousMessagesFetch();
+            }
+
+            Assert.Equal(stored.Select(m => m.Id), group.Messages.Where(m => m.IsUserMessage).Select(m => m.Id));
+            Assert.IsType<GroupCreatedMessage>(group.Messages[0]);
+        }
+
         // The server's final copy of a sent message, with a later time, takes the pending copy's place; a pending copy after it changes nothing.
         [Fact]
         public async Task UpdateMessage_FinalCopyWithLaterTimeReplacesThePendingOne()

@@ -105,7 +105,7 @@ namespace Chat.Host.Tests
                 app.Until(() => main.ThreadsVM.Threads.Count == 1 && main.ThreadsVM.Threads[0].UnreadCount > 0, "group thread");
                 app.Type("run ThreadsVM.ShowThreadCommand ThreadsVM.Threads[0]");
                 var chat = Top<GroupChatViewModel>(app);
-                app.Until(() => chat.Messages.Any(m => m.Body == "m120"), "newest message");
+                app.Until(() => chat.Messages.Any(m => m.Body == "m130"), "newest message");
                 Assert.DoesNotContain(chat.Messages, m => m.Body == "m1");
                 var counts = new System.Collections.Generic.List<int>();
                 for (int i = 0; i < 20 && !chat.Messages.Any(m => m.Body == "m1"); i++)
@@ -115,7 +115,7 @@ namespace Chat.Host.Tests
                     System.Threading.Thread.Sleep(300);
                 }
                 Assert.True(chat.Messages.Any(m => m.Body == "m1"), string.Join(",", counts) + " " + string.Join(",", chat.Messages.Select(m => m.Body)));
-                Assert.True(chat.Messages.ToList().FindIndex(m => m.Body == "m1") < chat.Messages.ToList().FindIndex(m => m.Body == "m120"), "oldest first");
+                Assert.Equal(Enumerable.Range(1, 130).Select(i => "m" + i), chat.Messages.Where(m => m.IsUserMessage).Select(m => m.Body));
 
                 peer("offline");
                 app.Type("set ChatLine while away", "run SendChatLineCommand");
@@ -582,7 +582,7 @@ namespace Chat.Host.Tests
             var peer = Peer();
             var me = _server.SignedIn(_data);
             var group = Store.CreateGroup(peer, new GroupCreateOrUpdate { name = "Team", type = "Public", members_attributes = new[] { new MemberCreate { user_id = me.Id } } });
-            for (int i = 1; i <= 120; i++)
+            for (int i = 1; i <= 130; i++)
                 Send(peer, group, "m" + i);
             Isolated.Run("GroupChat", _data, Port, Driver(peer, me, group));
         }

@@ -628,7 +628,7 @@ namespace Chat.Core.Model
             Mvx.TaggedTrace("[GRP]", "LoadMorePagesFromDb group {0} got {1}, fetch more {2}", Id, list.Count, theEnd);
             if (list.Count > 0)
             {
-                var inserted = UpdateMessageCache(list, list.Count, false);
+                var inserted = UpdateMessageCache(list, list.Count, theEnd && !MoreMessagesOnServer);
             }
             return theEnd;
         }
@@ -760,18 +760,19 @@ namespace Chat.Core.Model
                             // The server list is reversed to put it oldest first, the order
                             // UpdateMessageCache expects.
                             convertedList.Reverse();
-                            var inserted = UpdateMessageCache(convertedList, page.MessageFromServer.Length, !MoreMessagesOnServer);
+                            var inserted = UpdateMessageCache(convertedList, page.MessageFromServer.Length, !MoreMessagesOnServer && _dbHasNoMoreMessages);
                         }
                         DataService.UpsertMessagesSilently(convertedList, Id);
                     }
                     else
                     {
                         // An empty response means there is no older history, so the group-created
-                        // marker is placed at the top. It is shown straight away only if the top
-                        // of the cache is already on screen.
+                        // marker is placed at the top once the DB has nothing older either (else
+                        // the DB's last block places it). It is shown straight away only if the
+                        // top of the cache is already on screen.
                         lock (_indexesLock)
                         {
-                            if (_messagesCache.Count > 0)
+                            if (_dbHasNoMoreMessages && _messagesCache.Count > 0)
                             {
                                 _messagesCache.Insert(0, new GroupCreatedMessage(_messagesCache[0].SentAt));
                                 if (_currentCacheMessagesOffset == 0)
@@ -1084,7 +1085,11 @@ namespace Chat.Core.Model
             {
                 DebugEx.AssertIsMainThread();
                 msgToAdd = mrm.Message.CreateNew();
-                _messagesCache.Add(msgToAdd);
+                // A group not opened in this run keeps no cache; its first open loads the DB.
+                if (_isActive || _messagesCache.Count > 0)
+                {
+                    _messagesCache.Add(msgToAdd);
+                }
                 Messages.Add(msgToAdd);
                 LastMessage = msgToAdd;
                 return;
@@ -1215,7 +1220,7 @@ namespace Chat.Core.Model
                 _messagesCache.RemoveAt(position);
             }
             Mvx.TaggedTrace("[GRP]", "RemoveFromCacheAndUpdatePointer ccmo:{0} pos:{1}", _currentCacheMessagesOffset, position);
-            if (position < _currentCacheMessagesOffset)
+            if (position >= 0 && position < _currentCacheMessagesOffset)
             {
                 _currentCacheMessagesOffset--;
             }

@@ -322,7 +322,6 @@ namespace Chat.Core.Services
 
             var group = _dataService.UpsertGroup(data, true, ctqContext);
             await SendGroupReadAsync(groupid, DateTime.UtcNow.ToUnixTime());
-            _downloadService.Enqueue(groupid);
             return group;
         }
 
