@@ -124,7 +124,8 @@ namespace Chat.Host.Tests
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
             app.Until(() => passcode.IsSecondStepConfigure && passcode.DisplayPasscodeString == PasscodeViewModel.EmptyPasscodeDisplayString, "passcode confirmation step");
             app.Type("run EnterKeyCommand 1", "run EnterKeyCommand 2", "run EnterKeyCommand 3", "run EnterKeyCommand 4");
-            app.Until(() => app.Host.Presenter.Current is MainViewModel, "main after the passcode");
+            // The presenter takes the passcode screen off its stack before it shows main again.
+            app.Until(() => app.Screens.Last() == "MainViewModel", "main after the passcode");
         }
     }
 }
