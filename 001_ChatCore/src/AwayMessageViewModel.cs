@@ -175,10 +175,9 @@ namespace Chat.Core
 
 		public DateTime StartDateNoValidation
 		{
-			get { return _startDate; }
 			set {
 				_startDate = value;
-				RaisePropertyChanged(() => StartDateNoValidation);
+				RaisePropertyChanged(StartDateProperty);
 			}
 		}
 
@@ -373,9 +372,16 @@ namespace Chat.Core
 			ShowViewModel<ContactsPickerViewModel>(new { mode = ContactsPickerMode.Escalation, groupId = -1 });
 		}
 
-		private void DoSavePresenceSettingsCommand()
+		private async void DoSavePresenceSettingsCommand()
 		{
-			UpdatePresenceSettings();
+			try
+			{
+				await UpdatePresenceSettings();
+			}
+			catch (Exception ex)
+			{
+				Mvx.Resolve<IDialogService>().Show(ex.Message, "Away Message");
+			}
 		}
 
 		private Task LoadPresenceSettingsFromServerAsync()
