@@ -9,15 +9,15 @@ namespace Chat.Core.Converters
         protected override float Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
             // The parameter is "trueValue;falseValue", e.g. "1;0.5", and false picks the second.
-            // Parsing uses the current culture.
+            // Parsing uses the invariant culture.
             var values = (parameter as string).Split(';');
 
             if (!value)
             {
-                return System.Convert.ToSingle(values[1]);
+                return System.Convert.ToSingle(values[1], CultureInfo.InvariantCulture);
             }
 
-            return System.Convert.ToSingle(values[0]);
+            return System.Convert.ToSingle(values[0], CultureInfo.InvariantCulture);
         }
     }
 }
