@@ -76,7 +76,7 @@ namespace Chat.Core.Helpers
             // field with the same name.
             List<FieldInfo> finfos = new List<FieldInfo>{
                 obj.GetType().GetField(memberName,
-                    (BindingFlags.IgnoreCase | BindingFlags.Public)) };
+                    (BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance)) };
             finfos = finfos.Where(i => i != null).ToList();
             if (finfos.Count == 0)
             {
