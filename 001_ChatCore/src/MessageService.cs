@@ -74,7 +74,7 @@ namespace Chat.Core
 
             await db.SaveChangesAsync();
             if (receiver.ConnectionId != null) await hub.Clients.Client(receiver.ConnectionId).SendAsync("ReceiveUserMessage", new MessageView(mess));
-            await hub.Clients.Client(sender.ConnectionId).SendAsync("ReceiveUserMessage", new MessageView(mess));
+            if (sender.ConnectionId != null) await hub.Clients.Client(sender.ConnectionId).SendAsync("ReceiveUserMessage", new MessageView(mess));
         }
 
         public async Task SendGroup(SendGroupModel model, string senderId)
@@ -82,6 +82,11 @@ namespace Chat.Core
             var dateTime = DateTimeOffset.UtcNow;
             var sender = await FindUser(senderId, "Отправка сообщения в группу", "Отправитель не найден");
             var group = await FindGroup(model.GroupId, "Отправка сообщения в группу", "Группа получатель не найдена");
+            if (group.Users.Any(x => x.User.Id == senderId) == false)
+            {
+                logger.LogWarning($"(Отправка сообщения в группу) Пользователь - \"{senderId}\" не является участником группы - \"{group.Id}\"");
+                throw new Exception("Пользователь не является участником группы");
+            }
             var mess = new Message()
             {
                 Text = model.Message,
