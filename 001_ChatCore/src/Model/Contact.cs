@@ -83,6 +83,7 @@ namespace Chat.Core.Model
             {
                 _emailsInternal = value;
                 _emails = null;
+                _name = null;
             }
         }
 
@@ -93,6 +94,7 @@ namespace Chat.Core.Model
             {
                 _phonesInternal = value;
                 _phones = null;
+                _name = null;
             }
         }
 
@@ -127,8 +129,8 @@ namespace Chat.Core.Model
         public string AppName { get; set; }
 
         /// <summary>
-        /// Cached in _name and rebuilt only after FirstName or LastName is set; it depends on no
-        /// other member.
+        /// Cached in _name and rebuilt after FirstName, LastName, EmailsInternal or PhonesInternal
+        /// is set.
         /// </summary>
         [Ignore]
         public string Name
