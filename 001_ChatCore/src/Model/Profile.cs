@@ -424,13 +424,16 @@ namespace Chat.Core.Model
         }
 
         /// <summary>
-        /// Only PresenceSettings is copied on its own; the other reference fields, including Errors
-        /// and the saved answer, stay shared with the original.
+        /// Only PresenceSettings and the saved answer are copied on their own; the other reference
+        /// fields, including Errors, stay shared with the original.
         /// </summary>
         public Profile DeepCopy()
         {
             var copy = (Profile) MemberwiseClone();
             copy.PresenceSettings = PresenceSettings != null ? PresenceSettings.ShallowCopy() : null;
+            copy.SavedSecurityAnswer = SavedSecurityAnswer != null
+                ? new SecurityAnswer { key = SavedSecurityAnswer.key, answer = SavedSecurityAnswer.answer }
+                : null;
             return copy;
         }
     }
