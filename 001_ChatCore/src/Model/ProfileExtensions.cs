@@ -259,11 +259,11 @@ namespace Chat.Core.Model
         {
             var result = new OrganizationData();
 
-            // RemoveEmptyEntries shifts later fields left when a field is empty, for example an
-            // empty name, so the count no longer matches.
+            // Empty fields, for example an empty name, are kept so later fields stay in place and
+            // the count still matches.
             var data = source.Split(
                 new[] { '|' },
-                StringSplitOptions.RemoveEmptyEntries);
+                StringSplitOptions.None);
 
             if (data.Length == 7)
             {
@@ -372,10 +372,10 @@ namespace Chat.Core.Model
                 if (security_answer != null)
                 {
                     // Replaces the answer when none is saved or it has no key. A differing answer
-                    // is taken only when the incoming answer is blank.
+                    // is taken only when the saved answer is blank.
                     if (profile.SavedSecurityAnswer == null || profile.SavedSecurityAnswer.key == null
                         || (profile.SavedSecurityAnswer != null && profile.SavedSecurityAnswer.answer != security_answer.answer
-                            && string.IsNullOrWhiteSpace(security_answer.answer)))
+                            && string.IsNullOrWhiteSpace(profile.SavedSecurityAnswer.answer)))
                     {
                         Mvx.TaggedTrace("[PE]", "Merged security_answer");
                         profile.SavedSecurityAnswer = security_answer;
