@@ -30,12 +30,12 @@ namespace Chat.Core.Model
         public string ssoIdentity { get; set; }
 
         /// <summary>
-        /// Throws NullReferenceException if error, accessToken or refreshToken is null; the output
+        /// A null error, accessToken or refreshToken is shown as empty; the output
         /// also contains the token values.
         /// </summary>
         public override string ToString()
         {
-            return string.Format("ServerError code: {0}, Id: {1}, AccessToken: {2}, RefreshToken: {3}, Key: {4}, AuthorizeType: {5}, JwtToken: {6}, SsoIdentity: {7} ",error.code, id, accessToken.value, refreshToken.value, key, authorizeType, jwtToken, ssoIdentity);
+            return string.Format("ServerError code: {0}, Id: {1}, AccessToken: {2}, RefreshToken: {3}, Key: {4}, AuthorizeType: {5}, JwtToken: {6}, SsoIdentity: {7} ",error?.code, id, accessToken?.value, refreshToken?.value, key, authorizeType, jwtToken, ssoIdentity);
         }
     }
 }
