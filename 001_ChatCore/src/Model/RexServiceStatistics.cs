@@ -41,8 +41,8 @@ namespace Chat.Core.Model
         }
 
         /// <summary>
-        /// This constructor bypasses the accumulating setters: the TotalWaitTime assignment adds
-        /// one sample and raises WaitCount, which is then overwritten by waitCount.
+        /// This constructor bypasses the accumulating setters: the stored total wait time is
+        /// assigned directly and WaitCount is taken from waitCount.
         /// </summary>
         public RexServiceStatistics(double minWaitTime, double maxWaitTime, double totalTime, double totalWaitTime, double totalFailTime, int waitCount,
                                     int successCount, int failedCount)
@@ -50,7 +50,7 @@ namespace Chat.Core.Model
             MinWaitTime = minWaitTime;
             MaxWaitTime = maxWaitTime;
             TotalTime = totalTime;
-            TotalWaitTime = totalWaitTime;
+            _totalWaitTime = totalWaitTime;
             TotalFailTime = totalFailTime;
 
             WaitCount = waitCount;
