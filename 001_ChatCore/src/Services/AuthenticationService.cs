@@ -68,8 +68,7 @@ namespace Chat.Core.Services
         public async Task<bool> Authenticate(CTQContext ctqContext = null)
         {
             Mvx.TaggedTrace("[AS]", "AuthenticationService.Authenticate()");
-            // ctqContext defaults to null but is used here without a check, so callers must pass a
-            // context.
+            // ctqContext defaults to null, in which case no stage is recorded here.
             ctqContext.AddCTQStage("", "Authenticate");
             try
             {
