@@ -38,6 +38,7 @@ namespace Chat.Core.Services
         private readonly object _queueLock = new object();
 
         private bool _mUnloadLoader = true;
+        private volatile int _loaderGeneration;
         private Queue<GroupDownloader> _queue;
         private GroupDownloader _lastGroupDownloaded;
         private IStoreService _storeService;
@@ -86,6 +87,7 @@ namespace Chat.Core.Services
             }
 
             _mUnloadLoader = false;
+            _loaderGeneration++;
             TaskEx.Run(() => RunLoader());
         }
 
@@ -164,14 +166,21 @@ namespace Chat.Core.Services
 
         private void RunLoader()
         {
+            var generation = _loaderGeneration;
             while (true)
             {
                 // Blocks until Enqueue or Unload sets the event.
                 _mLoading.WaitOne();
-                if (_mUnloadLoader)
+                if (_mUnloadLoader || generation != _loaderGeneration)
                 {
+                    // Passes the signal on, so a newer loop started by Load is not left waiting.
+                    _mLoading.Set();
                     return;
                 }
+
+                // Clears any Set that arrived before draining, because the loop below consumes
+                // that work.
+                _mLoading.Reset();
 
                 while (_queue != null || _stack.Count > 0)
                 {
@@ -192,6 +201,7 @@ namespace Chat.Core.Services
                     {
                         while (_stack.Count > 0)
                         {
+                            Queue<GroupDownloader> miniQueue;
                             lock (_queueLock)
                             {
                                 // A half-full or half-expired open queue (over 50 ms or over 3
@@ -201,13 +211,13 @@ namespace Chat.Core.Services
                                     Mvx.TaggedTrace("[DLS]", "Last batch to be processed first with with : " + _queue.Count + " mItems");
                                     StealMiniQueue();
                                 }
+                                Mvx.TaggedTrace("[DLS]", "Miniqueue is processing: " + _stack.Count);
+                                miniQueue = _stack.Pop();
                             }
-                            Mvx.TaggedTrace("[DLS]", "Miniqueue is processing: " + _stack.Count);
-                            var miniQueue = _stack.Pop();
                             Mvx.TaggedTrace("[DLS]", "Processing miniqueue with: " + miniQueue.Count);
                             // Checked after each pop, so an unload stops at the next batch
                             // boundary.
-                            if (_mUnloadLoader)
+                            if (_mUnloadLoader || generation != _loaderGeneration)
                             {
                                 return;
                             }
@@ -218,10 +228,6 @@ namespace Chat.Core.Services
                         }
                     }
                 }
-
-                // Clears any Set that arrived while draining, because the loop above has already
-                // consumed that work.
-                _mLoading.Reset();
             }
         }
 
@@ -346,6 +352,7 @@ namespace Chat.Core.Services
                                     if (retryCount > 2)
                                     {
                                         finishedGracefully = false;
+                                        _noErrorWhileDownloading = false;
                                         break;
                                     }
 
@@ -357,9 +364,9 @@ namespace Chat.Core.Services
                         catch (Exception e)
                         {
                             finishedGracefully = false;
-                            // Only errors that happen while other downloads are still outstanding
-                            // mark the batch as failed.
-                            if (_downloadCounter > 0)
+                            // Only errors that happen within a counted batch mark the batch as
+                            // failed.
+                            if (_downloadCounter >= 0)
                             {
                                 _noErrorWhileDownloading = false;
                             }
@@ -391,7 +398,7 @@ namespace Chat.Core.Services
                         }
                         catch (Exception e)
                         {
-                            if (_downloadCounter > 0)
+                            if (_downloadCounter >= 0)
                             {
                                 _noErrorWhileDownloading = false;
                             }
