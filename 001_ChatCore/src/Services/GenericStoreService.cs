@@ -174,10 +174,20 @@ namespace Chat.Core.Services
 
             if (first)
             {
-                // If this throws, the event is never removed or set, so later callers for this id
-                // wait forever.
-                var fetchedData = _getOrDownloadFunc.Invoke(id);
-                AddUpdateData(id, fetchedData);
+                // If this throws, the event is removed and set before the exception propagates,
+                // so waiting callers fall back to the default.
+                TValue fetchedData;
+                try
+                {
+                    fetchedData = _getOrDownloadFunc.Invoke(id);
+                    AddUpdateData(id, fetchedData);
+                }
+                catch
+                {
+                    _fetchingEvents.Remove(id);
+                    evt.Set();
+                    throw;
+                }
 
                 var cacheNow = _cache.Count;
                 if (cacheNow > _cacheSizeThreshold)
