@@ -63,6 +63,8 @@ namespace Chat.Core.Services
                 // Waits up to 3 seconds for push activation, then fetches anyway; this runs on a
                 // pool thread so the caller is not blocked.
                 _authenticationService.MreWaitPushActivation.WaitOne(3000);
+                if (group == null)
+                    group = message.Group ?? _storeService.GetGroup(message.GroupId);
                 return await GetSeenReceiptsAsync(message.Id); 
             });
 
