@@ -342,6 +342,9 @@ namespace Chat.Core.Services
 						// even when nothing signals the event.
 						_senderWait.WaitOne(3000);
 
+						if (_unloadSender)
+							break;
+
 						if (NetWorkProblems)
 						{
 							Mvx.TaggedTrace(TraceTag, "Waiting for network to be restored");
@@ -360,8 +363,8 @@ namespace Chat.Core.Services
 					}
 
 					// This is checked after the wait so that Unload, which sets the event, ends
-					// the loop once work exists. An unload with both queues empty keeps the loop
-					// waiting.
+					// the loop once work exists. An unload with both queues empty also leaves the
+					// wait above.
 					if (_unloadSender)
 						break;
 
@@ -608,7 +611,7 @@ namespace Chat.Core.Services
 		/// <summary>
 		/// The upload result counts only if the uploaded message is still the head of the media
 		/// queue. A late callback for a message that timed out or was removed is logged and
-		/// dropped. The head is dequeued either way.
+		/// dropped. The head is dequeued only when it matches.
 		/// </summary>
 		private void RexServiceCallback(MsgSender msgSender)
 		{
@@ -619,10 +622,11 @@ namespace Chat.Core.Services
 				// but the tales the (rex service task or the server)
 				// is over, and we get back the file mediaSender
 
-				var item = _mediaTasks.Dequeue();
+				var item = _mediaTasks.Peek();
 
 				if (item != null && item.Id == msgSender.Id)
 				{
+					_mediaTasks.Dequeue();
 					// MinValue makes HasTimeoutElapsed true, so the sender loop sends the message
 					// to the server on its next pass without waiting.
 					msgSender.TimeSent = DateTime.MinValue;
@@ -1417,6 +1421,9 @@ namespace Chat.Core.Services
 					catch (Exception e)
 					{
 						Mvx.TaggedTrace(TraceTag, "CloseAndReconnectSocket failed with '{0}'", e);
+						retryCounter++;
+						if (retryCounter >= 4)
+							return;
 					}
 				}
 			}
