@@ -78,6 +78,8 @@ namespace Chat.Core
                 UserName = $"@{tag.ToUpper()}{id}",
                 LockoutEnabled = true,
             };
+            if (await userManager.FindByNameAsync(user.UserName) != null)
+                user.UserName = $"@{tag.ToUpper()}{id}_{user.Id}";
 
             var result = await userManager.CreateAsync(user, model.Password);
             if (!result.Succeeded)
@@ -113,7 +115,7 @@ namespace Chat.Core
                 user.ConfirmationTokens.FirstOrDefault(x => x.Type == TokenType.EmailConfirm) ??
                 throw new Exception("User registered incorrectly. Contact technical support.")
                 :
-                user.ConfirmationTokens.FirstOrDefault(x => x.Type == TokenType.PasswordReset) ?? 
+                user.ConfirmationTokens.Where(x => x.Type == TokenType.PasswordReset).OrderByDescending(x => x.DateCreation).FirstOrDefault() ?? 
                 throw new Exception("User reset password incorrectly. Contact technical support.");
             var now = DateTimeOffset.UtcNow;
 
@@ -146,7 +148,7 @@ namespace Chat.Core
             if (isEmailConf) result = await userManager.ConfirmEmailAsync(user, model.Token);
             else
             {
-                var psw = (user.ConfirmationTokens.FirstOrDefault(x => x.Type == TokenType.PasswordReset) ??
+                var psw = (user.ConfirmationTokens.Where(x => x.Type == TokenType.PasswordReset).OrderByDescending(x => x.DateCreation).FirstOrDefault() ??
                     throw new NotFoundException("Password token", "не найден")).Password;
                 var tmp = psw ?? throw new NotFoundException("Password", "не найден");
                 result = await userManager.ResetPasswordAsync(user, model.Token, tmp);
