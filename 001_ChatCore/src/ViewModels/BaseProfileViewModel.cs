@@ -155,12 +155,15 @@ namespace Chat.Core.ViewModels
 		#endregion
 
 		protected async Task LoadSecurityQuestionsListAsync(bool forced=false){
-			// The fetch is skipped once any questions are loaded unless forced; InProgress is not
-			// reset if the service call throws.
+			// The fetch is skipped once any questions are loaded unless forced; InProgress is
+			// reset even if the service call throws.
 			if ((SecurityQuestions == null || SecurityQuestions.Count == 0) || forced) {
 				InProgress = true;
-				SecurityQuestions = await _chatService.GetSecurityQuestionsAsync ();
-				InProgress = false;
+				try {
+					SecurityQuestions = await _chatService.GetSecurityQuestionsAsync ();
+				} finally {
+					InProgress = false;
+				}
 			}
 		}
 
