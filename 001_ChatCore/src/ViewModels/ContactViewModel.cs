@@ -44,10 +44,17 @@ namespace Chat.Core.ViewModels
         private async void LoadData(int contactId)
         {
             Contact = _storeService.GetCachedContact(contactId);
-            var contactData = await _chatService.GetContactAsync(contactId);
-            if (contactData != null)
+            try
             {
-                Contact = await _dataService.UpdateContactDataAsync(contactData);
+                var contactData = await _chatService.GetContactAsync(contactId);
+                if (contactData != null)
+                {
+                    Contact = await _dataService.UpdateContactDataAsync(contactData);
+                }
+            }
+            catch (Exception ex)
+            {
+                Mvx.Error("LoadData failed for contact {0}: {1}", contactId, ex);
             }
         }
 
