@@ -165,9 +165,8 @@ namespace Chat.Core.ViewModels
                     this.RaisePropertyChanged(() => this.SelectedUsersCount);
                     this.RaisePropertyChanged(() => this.SelectedUsersInfo);
                     this.RaisePropertyChanged(() => this.AnySelectedUsers);
-                    // The can-execute change is raised only while the command can already execute,
-                    // so a change from zero to one selected user raises nothing here.
-                    if(CreateGroupCommand.CanExecute(null)) _createGroupCommand.RaiseCanExecuteChanged();
+                    // The can-execute change is raised on every change of the selected count.
+                    _createGroupCommand?.RaiseCanExecuteChanged();
                 }
             }
 
@@ -421,7 +420,7 @@ namespace Chat.Core.ViewModels
 
                 // Decrements the loading counter of the level being left before switching away
                 // from it.
-                this.LoadingMore = false;
+                if (this.LoadingMore) this.LoadingMore = false;
 
                 // The title shown now becomes the parent title of the level being entered, and
                 // must be read before the new title is set.
@@ -623,7 +622,7 @@ namespace Chat.Core.ViewModels
 
                 // Only the first page drives the full loading indicator; later pages show an
                 // inline loading row instead.
-                this.LoadingMore = (page == 1);
+                if (page == 1) this.LoadingMore = true;
                 localDnd.InternalLoadingMore = true;
 
                 var sw = new Stopwatch();
@@ -731,12 +730,14 @@ namespace Chat.Core.ViewModels
                 catch (Exception ex)
                 {
                     Mvx.TaggedTrace("[DVM]", "StartLoadingEntriesAtPage {0} failed with '{1}' after {2}ms", page, ex, sw.ElapsedMilliseconds);
+                    localDnd.DirectoryEntries.Remove(loadingFlag);
+                    if (page > 1) localDnd.Page = page - 1;
                 }
                 finally
                 {
                     // Only the level still shown may lower the shared loading counter; a level
                     // already left was lowered on navigation.
-                    if (localDnd == _currentDnd)
+                    if (localDnd == _currentDnd && page == 1)
                     {
                         LoadingMore = false;
                     }
