@@ -324,7 +324,7 @@ namespace Chat.Core.ViewModels
             if (_wasReloadingNeedsRefresh)
             {
                 // Only refresh if there was a real change, and not just when we re-checked the data and got the same thing.
-                if (_pendingGroupUpdate.Name != _groupCopy.Name || _pendingGroupUpdate.Url != _groupCopy.Url || _pendingGroupUpdate.MembersString != _groupCopy.MembersString)
+                if (_pendingGroupUpdate == null || _pendingGroupUpdate.Name != _groupCopy.Name || _pendingGroupUpdate.Url != _groupCopy.Url || _pendingGroupUpdate.MembersString != _groupCopy.MembersString)
                 {
                     // If the pending data matches the snapshot, the flag stays set and the check
                     // runs again after the next fetch.
