@@ -33,8 +33,8 @@ namespace Chat.Core.ViewModels
         }
 
         /// <summary>
-        /// async void, so Init returns before loading finishes. Each run appends to the lists
-        /// without clearing them, so a later refresh adds duplicates.
+        /// async void, so Init returns before loading finishes. Each run clears the lists
+        /// before filling them again.
         /// </summary>
         async void LoadData(string messageId)
         {
@@ -54,6 +54,8 @@ namespace Chat.Core.ViewModels
             // collection that may change.
             group.RunUnderLock(() => memberCopy = group.Members.ToArray());
             
+            SeenList.Clear();
+            NotSeenList.Clear();
             foreach (var member in memberCopy)
             {
                 if (member.UserId != Settings.Me)
