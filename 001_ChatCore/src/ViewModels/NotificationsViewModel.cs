@@ -176,7 +176,7 @@ namespace Chat.Core.ViewModels
                                 Group = taskGroup;
                             }
 
-                            if (!Group.IsActive)
+                            if (Group != null && !Group.IsActive)
                             {
                                 Group.StartMessagesLoad();
                             }
@@ -546,7 +546,7 @@ namespace Chat.Core.ViewModels
                 return;
             }
 
-            RefreshViewModelData(Group.Id);
+            RefreshViewModelData(_groupId);
         }
 
         /// <summary>
