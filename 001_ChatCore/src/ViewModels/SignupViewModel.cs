@@ -163,9 +163,20 @@ namespace Chat.Core.ViewModels
         public override void Start()
         {
             ctq.AddCTQStage(GetType().Name, "Start");
-            // Runs on the thread pool without awaiting, so Start returns at once and exceptions
-            // from StartAsync are not observed here.
-            var startTask = Task.Run(async () => await StartAsync());
+            // Runs on the thread pool without awaiting, so Start returns at once; exceptions
+            // from StartAsync are traced here and clear InProgress.
+            var startTask = Task.Run(async () =>
+            {
+                try
+                {
+                    await StartAsync();
+                }
+                catch (Exception ex)
+                {
+                    Mvx.TaggedTrace(MvxTraceLevel.Error, "[SVM]", "StartAsync failed: {0}", ex.ToString());
+                    InProgress = false;
+                }
+            });
         }
 
         /// <summary>
@@ -309,8 +320,8 @@ namespace Chat.Core.ViewModels
                 await LoadSecurityQuestionsListAsync(false);
             }
             Mvx.TaggedTrace(MvxTraceLevel.Diagnostic, "[SVM]", "StartAsync Completed");
-            // InProgress is cleared only at the end; an exception above leaves it true because
-            // there is no finally here.
+            // InProgress is cleared here only at the end; on an exception above it is cleared
+            // by the handler in Start.
             InProgress = false;
         }
 
