@@ -80,8 +80,8 @@ namespace Chat.Core.ViewModels
         }
 
         /// <summary>
-        /// Average is an integer division of sum by count, so it rounds down (sum 7, count 2 gives
-        /// 3) and throws when the count is zero.
+        /// Average is the double sum divided by the count, so sum 7 and count 2 give 3.5; with no
+        /// count yet it is NaN, as 0 / 0 in doubles, and nothing throws.
         /// </summary>
         public UnreadStatistics DSUnreadStatistics
         {
