@@ -796,6 +796,7 @@ namespace Com.Sytalia.Android
 
 		static IntPtr id_attachToSession_Lcom_sytalia_android_Session_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.sytalia.android']/class[@name='SubscriberKit']/method[@name='attachToSession' and count(parameter)=1 and parameter[1][@type='com.sytalia.android.Session']]"
+		[Register ("attachToSession", "(Lcom/sytalia/android/Session;)V", "GetAttachToSession_Lcom_sytalia_android_Session_Handler")]
 		public virtual unsafe void AttachToSession (global::Com.Sytalia.Android.Session p0)
 		{
 			// The method ID is looked up once and kept for all instances.
@@ -807,7 +808,10 @@ namespace Com.Sytalia.Android
 				JValue* __args = stackalloc JValue [1];
 				// A null session is passed to Java as a null reference.
 				__args [0] = new JValue (p0);
-				JNIEnv.CallVoidMethod (Handle, id_attachToSession_Lcom_sytalia_android_Session_, __args);
+				if (GetType () == ThresholdType)
+					JNIEnv.CallVoidMethod (Handle, id_attachToSession_Lcom_sytalia_android_Session_, __args);
+				else
+					JNIEnv.CallNonvirtualVoidMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "attachToSession", "(Lcom/sytalia/android/Session;)V"), __args);
 			} finally {
 			}
 		}
