@@ -154,11 +154,13 @@ namespace Chat.Core.Tests
             {
                 new OrganizationData { id = "1", name = "A", client_passcode_timeout_in_minutes = 5, client_retention_policy = 30, client_passcode = true, photo_access = true },
                 new OrganizationData { id = "2", name = "B", directory_enabled = true, video_disabled = true, closed_network = true },
+                new OrganizationData { id = "3", name = "", client_retention_policy = 7, closed_network = true },
             };
 
             var read = (";" + orgs.ToOrganizationsDBString() + ";;").ToOrganizations();
 
-            Assert.Equal(2, read.Length);
+            Assert.Equal(3, read.Length);
+            Assert.Equal(("3", "", 7, true), (read[2].id, read[2].name, read[2].client_retention_policy, read[2].closed_network));
             Assert.Equal(("1", "A", 5, 30, true, true), (read[0].id, read[0].name, read[0].client_passcode_timeout_in_minutes, read[0].client_retention_policy, read[0].client_passcode, read[0].photo_access));
             Assert.True(read[1].directory_enabled && read[1].video_disabled && read[1].closed_network && !read[1].client_passcode);
             Assert.Empty(((string)null).ToOrganizations());
@@ -185,14 +187,26 @@ namespace Chat.Core.Tests
         [Fact]
         public void MergeProfiles_FillsOnlyEmptyFieldsOfSecond()
         {
-            var saved = new Profile { FirstName = "John", LastName = "Smith", Phone = "+15551234567", Url = "pic" };
-            var fetched = new Profile { LastName = "Doe", Phone = "+1", Url = "" };
+            var saved = new Profile { FirstName = "John", LastName = "Smith", Phone = "+15551234567", Url = "pic", SavedSecurityAnswer = new SecurityAnswer { key = "pet", answer = "Rex" } };
+            var fetched = new Profile { LastName = "Doe", Phone = "+1", Url = "", SavedSecurityAnswer = new SecurityAnswer { key = "pet", answer = "" } };
 
             var merged = ProfileExtensions.MergeProfiles(saved, fetched);
 
             Assert.Same(fetched, merged);
-            Assert.Equal(("John", "Doe", "+15551234567", "pic"), (merged.FirstName, merged.LastName, merged.Phone, merged.Url));
+            Assert.Equal(("John", "Doe", "+15551234567", "pic", "Rex"), (merged.FirstName, merged.LastName, merged.Phone, merged.Url, merged.SecurityAnswer));
             Assert.Same(fetched, ProfileExtensions.MergeProfiles(null, fetched));
+            var blank = new Profile { Phone = "+1", SavedSecurityAnswer = new SecurityAnswer { key = "pet", answer = " " } };
+            Assert.Equal("Rex", ProfileExtensions.MergeProfiles(blank, merged).SecurityAnswer);
+        }
+
+        [Fact]
+        public void DeepCopy_AnswerEditedOnTheCopyLeavesTheOriginal()
+        {
+            var profile = new Profile { SavedSecurityAnswer = new SecurityAnswer { key = "pet", answer = "Rex" } };
+
+            profile.DeepCopy().SecurityAnswer = "Max";
+
+            Assert.Equal("Rex", profile.SecurityAnswer);
         }
 
         [Theory]
@@ -208,6 +222,20 @@ namespace Chat.Core.Tests
 
             Assert.Equal(expected, profile.ShouldGoToSignup());
             Assert.False(((Profile)null).ShouldGoToSignup());
+        }
+
+        [Fact]
+        public void GenericStore_FailedFetchLetsTheNextCallerFetchAgain()
+        {
+            var calls = 0;
+            var store = new Chat.Core.Services.GenericStoreService<int, Contact>(100,
+                id => ++calls == 1 ? throw new InvalidOperationException("offline") : new Contact { UserId = id }, id => null);
+
+            Assert.Throws<InvalidOperationException>(() => store.GetStoreData(5));
+            var next = Task.Run(() => store.GetStoreData(5));
+
+            Assert.True(next.Wait(5000), "the second caller waits for a fetch that ended");
+            Assert.Equal(5, next.Result.UserId);
         }
 
         [Fact]
