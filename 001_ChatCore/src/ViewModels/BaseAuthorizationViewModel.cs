@@ -55,10 +55,10 @@ namespace Chat.Core.ViewModels
             var success = false;
             try
             {
-                aiv.AddCTQStage(GetType().Name, "CompleteLoginForUser");
+                _ctqContext.AddCTQStage(GetType().Name, "CompleteLoginForUser");
                 CTQ.Resume(CTQ.Scenarios.Boot | CTQ.Scenarios.Push, CTQ.Partials.Authentication);
                 _messenger.Publish(new ConnectionMessage(_messenger, "validating...", "CompleteLoginForUser"));
-                var tokenVerified = token != null && await _chatService.VerifyTokenAsync(token,aiv);
+                var tokenVerified = token != null && await _chatService.VerifyTokenAsync(token,_ctqContext);
                 // If an unrecoverable operation started during verification, this returns at once
                 // with no dialog and no logout. The finally block still publishes BusyDone.
                 if (Settings.UnrecoverableOperationInProgress)
@@ -75,11 +75,11 @@ namespace Chat.Core.ViewModels
                         // registered".
                         justRegistered = a0 != null && a0.justRegistered;
                     }
-                    var profile = _dataService.GetProfile(aiv);
+                    var profile = _dataService.GetProfile(_ctqContext);
                     // JustRegistered is true either when Auth0 reports a new account or when the
                     // local profile still needs sign-up.
                     var shouldGoToSignup = justRegistered || profile.ShouldGoToSignup();
-                    _messenger.Publish(new AuthenticationStateChangedMessage(this, AuthenticationState.Authenticated, false, aiv.GetContextId())
+                    _messenger.Publish(new AuthenticationStateChangedMessage(this, AuthenticationState.Authenticated, false, _ctqContext.GetContextId())
                     {
                         JustRegistered = shouldGoToSignup,
                         QuickRegisterCompleted = _fromQuickRegister,

@@ -67,7 +67,7 @@ namespace Chat.Core.ViewModels
             _initialGroupName = groupname;
             _groupCreateExecuteOperation = groupCreateExecuteOperation;
 
-            aiv = CTQ.GetContext(ctqContextId);
+            _ctqContext = CTQ.GetContext(ctqContextId);
             switch (clearBack)
             {
                 case WhatToClearOnBackStack.Previous:
@@ -81,7 +81,7 @@ namespace Chat.Core.ViewModels
                     ChangePresentation(new RemoveNBackEntriesPresentationHint(3));
                     break;
             }
-            aiv = CTQ.GetContext(ctqContextId);
+            _ctqContext = CTQ.GetContext(ctqContextId);
         }
 
         /// <summary>
@@ -251,8 +251,8 @@ namespace Chat.Core.ViewModels
                         _mreInitialized.Set();
 
                         Mvx.TaggedTrace("[BCVM]", "initialization completed for group = {0}", _groupId);
-                        Mvx.TaggedTrace("[BCVM]", "initialization completed ctq = {0}", aiv);
-                        CTQ.End(aiv, "StartInitRequiredDataOnBackground");
+                        Mvx.TaggedTrace("[BCVM]", "initialization completed ctq = {0}", _ctqContext);
+                        CTQ.End(_ctqContext, "StartInitRequiredDataOnBackground");
                     }
                 }
             }, _startCancellationTokenSource.Token);
@@ -467,8 +467,8 @@ namespace Chat.Core.ViewModels
         {
             if (!string.IsNullOrWhiteSpace(ChatLine))
             {
-                aiv = CTQ.Start(CTQ.Scenarios.SendMessage, true);
-                _chatService.SendChatMessage(ChatLine, Group, aiv);
+                _ctqContext = CTQ.Start(CTQ.Scenarios.SendMessage, true);
+                _chatService.SendChatMessage(ChatLine, Group, _ctqContext);
                 ChatLine = String.Empty;
             }
         }
@@ -873,7 +873,7 @@ namespace Chat.Core.ViewModels
         /// </summary>
         public async Task RefreshGroupData()
         {
-            aiv.AddCTQStage("", "RefreshGroupData");
+            _ctqContext.AddCTQStage("", "RefreshGroupData");
             var newData = await _storeService.GetGroupAsync(_groupId);
             if (newData != null)
             {

@@ -37,7 +37,7 @@ namespace Chat.Core.ViewModels
         protected readonly IDataService _dataService;
         protected readonly IDeviceService _deviceService;
         private bool _passcodePrivacyEnforced = true;
-        protected CTQContext aiv;
+        protected CTQContext _ctqContext;
         protected bool _wasJustStarted;
 
         protected BaseViewModel(IMvxMessenger messenger, IDataService dataService, ISettingsService settings, IDeviceService deviceService)

@@ -67,8 +67,8 @@ namespace Chat.Core.ViewModels
             }
 
             // A context id of 0 is the default when none is passed.
-            aiv = CTQ.GetContext(ctqContextId);
-            aiv.AddCTQStage(GetType().Name, "Init");
+            _ctqContext = CTQ.GetContext(ctqContextId);
+            _ctqContext.AddCTQStage(GetType().Name, "Init");
         }
 
         public override void Start()

@@ -238,7 +238,7 @@ namespace Chat.Core.ViewModels
             // through to the login screen without a dialog.
             if (StringHelper.HasValue(tokenResponse.jwtToken))
             {
-                var tokenVerified = await _chatService.VerifyTokenAsync(tokenResponse.jwtToken,aiv);
+                var tokenVerified = await _chatService.VerifyTokenAsync(tokenResponse.jwtToken,_ctqContext);
                 // Non-short-circuit &, so both conditions are evaluated. An unrecoverable
                 // operation with a valid token skips both branches and leaves errorMessage empty.
                 if (!Settings.UnrecoverableOperationInProgress & tokenVerified)
@@ -351,7 +351,7 @@ namespace Chat.Core.ViewModels
                     // The invitation is cleared only after the server accepts the profile.
                     Settings.QuickRegistration = null;
                     _messenger.Publish(new AuthenticationStateChangedMessage(this
-                        , AuthenticationState.Authenticated, false, aiv.GetContextId()
+                        , AuthenticationState.Authenticated, false, _ctqContext.GetContextId()
                     ) { QuickRegisterCompleted = true });
 
                     Mvx.Resolve<ISenderService>().Load();
