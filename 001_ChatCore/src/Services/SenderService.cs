@@ -205,9 +205,9 @@ namespace Chat.Core.Services
 			Enqueue(message, MessageState.PendindMediaSend, group, sentAt, SendFake.NeverSend, ctqContext, callerName, sourceFilePath);
 		}
 
-		private void Enqueue(SendMessageRootObject message, MessageState state, Group group, double sentAt, SendFake isNew, CTQContext ctqContext, string callerName, string sourceFilePath)
+		private void Enqueue(SendMessageRootObject message, MessageState state, Group group, double sentAt, SendFake sendFake, CTQContext ctqContext, string callerName, string sourceFilePath)
 		{
-			Enqueue(new MsgSender(message, state, group, sentAt), isNew, false, callerName, sourceFilePath);
+			Enqueue(new MsgSender(message, state, group, sentAt), sendFake, false, callerName, sourceFilePath);
 		}
 
 		/// <summary>
@@ -215,14 +215,14 @@ namespace Chat.Core.Services
 		/// on the worker. NeverSend publishes nothing, which EnqueueMedia uses so one message is
 		/// not shown twice.
 		/// </summary>
-		private void Enqueue(MsgSender msgSender, SendFake isNew, bool shouldAddNow, string callerName, string sourceFilePath)
+		private void Enqueue(MsgSender msgSender, SendFake sendFake, bool shouldAddNow, string callerName, string sourceFilePath)
 		{
-			if (isNew == SendFake.SendNow)
+			if (sendFake == SendFake.SendNow)
 				SendFakeMessage(msgSender, true);
 
 			Action process = () =>
 				{
-					if (isNew == SendFake.SendOnThread)
+					if (sendFake == SendFake.SendOnThread)
 						SendFakeMessage(msgSender, false);
 
 					Mvx.TaggedTrace(TraceTag, "Enqueue for group {0} id {1}:'{4}' from {3}::{2}", msgSender.Message.GroupId, msgSender.Message.Id, callerName, DebuggingHelper.GetFileNameFromPath(sourceFilePath), msgSender.Message.Body);
@@ -458,39 +458,39 @@ namespace Chat.Core.Services
 					bool wakeSender = false;
 					var failedMessages = new List<MsgSender>();
 
-					MsgSender peerkMsg;
+					MsgSender peekedMsg;
 					bool sendFake = false;
 					bool needsReset = false;
 					lock (_serviceLock)
 					{
-						peerkMsg = _tasks.Peek();
+						peekedMsg = _tasks.Peek();
 
 						// Continuing here skips the _controlWait.Reset below, which is harmless
 						// because the event is an AutoResetEvent.
-						if (peerkMsg == null || (!peerkMsg.Failed && !peerkMsg.WaitingServerResponse))
+						if (peekedMsg == null || (!peekedMsg.Failed && !peekedMsg.WaitingServerResponse))
 							continue;
 
 						var now = DateTime.Now;
-						var dif = now - peerkMsg.TimeSent;
+						var dif = now - peekedMsg.TimeSent;
 
 						// Example: sent at 10:00:00.000 and checked at 10:00:02.500 gives a
 						// difference of 2.5 s, which is over 2 s and counts as a timeout.
 						if (dif > TimeSpan.FromSeconds(2))
 						{
-							Mvx.TaggedTrace(TraceTag, "Timeout for {0}, sent {2:H:mm:ss.ffff}, now {1:H:mm:ss.ffff}, dif {3:h\\:mm\\:ss\\.ffff}", peerkMsg, now, peerkMsg.TimeSent, dif);
-							ValidateMoreRetries(peerkMsg, out needsReset, out wakeSender);
+							Mvx.TaggedTrace(TraceTag, "Timeout for {0}, sent {2:H:mm:ss.ffff}, now {1:H:mm:ss.ffff}, dif {3:h\\:mm\\:ss\\.ffff}", peekedMsg, now, peekedMsg.TimeSent, dif);
+							ValidateMoreRetries(peekedMsg, out needsReset, out wakeSender);
 							sendFake = true;
 						}
 					}
 
 					if (sendFake)
 					{
-						SendFakeMessage(peerkMsg, false);
+						SendFakeMessage(peekedMsg, false);
 					}
 
 					if (wakeSender)
 					{
-						failedMessages.Add(peerkMsg);
+						failedMessages.Add(peekedMsg);
 
 						// in background the OS can terminate the socket without raising the proper event.
 						// We therefore force socket reconnection on timeout
@@ -1166,40 +1166,40 @@ namespace Chat.Core.Services
 			Task.Run(
 				() =>
 				{
-					var message1 = new MessageReceivedMessage(this, jsonRootObject.message) { NewSentTime = newSentTime };
+					var receivedMessage = new MessageReceivedMessage(this, jsonRootObject.message) { NewSentTime = newSentTime };
 
 					// received messages always have the finished flag
-					message1.Message.State = MessageState.Finished;
+					receivedMessage.Message.State = MessageState.Finished;
 
-					Group group = _storeService.GetGroup(message1.Message.GroupId);
+					Group group = _storeService.GetGroup(receivedMessage.Message.GroupId);
 
 					if (group == null)
 					{
-						Mvx.TaggedError(TraceTag, "HandleMessageMessage: cannot get group {0} from server, skipped '{1}'.", message1.Message.GroupId, message1.Message);
+						Mvx.TaggedError(TraceTag, "HandleMessageMessage: cannot get group {0} from server, skipped '{1}'.", receivedMessage.Message.GroupId, receivedMessage.Message);
 						return;
 					}
 
-					message1.Message.Body = Settings.AesDecryptAsString(jsonRootObject.message.content, group.SharedKey);
+					receivedMessage.Message.Body = Settings.AesDecryptAsString(jsonRootObject.message.content, group.SharedKey);
 
-					if (!message1.Message.IsNotification && !message1.Message.SenderInfoHasValue)
-						message1.Message.SenderInfo = _storeService.GetContact(message1.Message.Sender);
+					if (!receivedMessage.Message.IsNotification && !receivedMessage.Message.SenderInfoHasValue)
+						receivedMessage.Message.SenderInfo = _storeService.GetContact(receivedMessage.Message.Sender);
 
 					///
-					/// This is legacy and not needed anymore, the server is now handling read time for me if its me sending message1, but still works
+					/// This is legacy and not needed anymore, the server is now handling read time for me if its me sending receivedMessage, but still works
 					/// Updates: 
 					/// 1) If its for the thread open - dont even need to check notification
 					/// 
-					message1.UpdateGroupRead = (Settings.CurrentThreadGroupId == message1.Message.GroupId) || ((message1.Message.Sender == Settings.Me) && !message1.Message.IsNotification && !message1.Message.IsAwayMessage);
+					receivedMessage.UpdateGroupRead = (Settings.CurrentThreadGroupId == receivedMessage.Message.GroupId) || ((receivedMessage.Message.Sender == Settings.Me) && !receivedMessage.Message.IsNotification && !receivedMessage.Message.IsAwayMessage);
 
 					// A message already shown as the group's last message, or sent before the
 					// group read time, is marked old and does not move the read marker.
-					if ((group.LastMessage != null && group.LastMessage.Equals(message1.Message)) || message1.Message.SentAt < group.ReadAt)
+					if ((group.LastMessage != null && group.LastMessage.Equals(receivedMessage.Message)) || receivedMessage.Message.SentAt < group.ReadAt)
 					{
-						message1.UpdateGroupRead = false;
-						message1.OldMessage = true;
+						receivedMessage.UpdateGroupRead = false;
+						receivedMessage.OldMessage = true;
 					}
                     
-					_messenger.Publish(message1);
+					_messenger.Publish(receivedMessage);
 					_sendingToUiThreadCount--;
 				});
 
