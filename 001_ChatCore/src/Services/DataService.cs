@@ -53,7 +53,7 @@ namespace Chat.Core.Services
         public static double UnreadCountMax = 0;
         #endregion
 
-        #region Codigo
+        #region Setup, database and settings
 
         public DataService(ISQLiteConnectionFactory factory, IMvxMessenger messenger, IMvxFileStore fileStore)
         {
@@ -780,7 +780,7 @@ namespace Chat.Core.Services
 
         #endregion
 
-        #region Crappy crap
+        #region Messages
 
 
         // Messages
