@@ -3,7 +3,7 @@ using Cirrious.CrossCore;
 
 namespace Chat.Core.Helpers.Telemetry
 {
-    public static class EnumberableExtensions
+    public static class CTQStageExtensions
     {
         #region Public Methods
 
