@@ -13,9 +13,7 @@ namespace Chat.Core
                 return false;
             }
 
-            var match = Regex.IsMatch(source, EmailRegexPattern, RegexOptions.Singleline);
-
-            return match;
+            return Regex.IsMatch(source, EmailRegexPattern, RegexOptions.Singleline);
         }
     }
 }

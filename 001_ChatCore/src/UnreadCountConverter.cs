@@ -10,8 +10,7 @@ namespace Chat.Core
     {
         protected override object Convert(int value, Type targetType, object parameter, CultureInfo culture)
         {
-            string text = Convert(value, parameter);
-            return text;
+            return Convert(value, parameter);
         }
 
         /// <summary>

@@ -11,14 +11,12 @@ namespace Chat.Core.Converters
     {
         protected override bool Convert(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            var result = !value;
-            return result;
+            return !value;
         }
 
         protected override bool ConvertBack(bool value, Type targetType, object parameter, CultureInfo culture)
         {
-            var result = !value;
-            return result;
+            return !value;
         }
     }
 }

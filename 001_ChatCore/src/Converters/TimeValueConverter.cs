@@ -40,12 +40,11 @@ namespace Chat.Core.Converters
             // and older dates show "Oct 23".
             if (DateTime.Now.Date - date.Date < TimeSpan.FromDays(7))
             {
-                var dayToUse = date.ToString("ddd", CultureInfo.InvariantCulture);
-                return dayToUse; // Show all necessary components.
+                return date.ToString("ddd", CultureInfo.InvariantCulture); // Show all necessary components.
             }
 
-            var date2Use = date.ToString("MMM d", CultureInfo.InvariantCulture); // Show all necessary components.
-            return date2Use;
+            // Show all necessary components.
+            return date.ToString("MMM d", CultureInfo.InvariantCulture);
         }
 
         static object FormatForWp(DateTime converted)

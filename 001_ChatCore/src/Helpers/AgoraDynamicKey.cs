@@ -51,8 +51,7 @@ namespace Chat.Core.Helpers
         public static string ChannelKey(string appID, string appCertificate, string channelName, long unixTs, int randomInt, long uid = 0, long expiredTs = 0)
         {
             // Channel keys use the media channel service id in the signed content.
-            var key = GenerateKey(appID, appCertificate, channelName, unixTs, randomInt, uid, expiredTs, MediaChannelService);
-            return key;
+            return GenerateKey(appID, appCertificate, channelName, unixTs, randomInt, uid, expiredTs, MediaChannelService);
         }
 
         /// <summary>

@@ -419,8 +419,7 @@ namespace Chat.Core.Helpers
 
         public static async Task<string> GenerateNewDeviceId()
         {
-            var result = await Instance.GenerateNewDeviceIdAsync();
-            return result;
+            return await Instance.GenerateNewDeviceIdAsync();
         }
 
         public static void Cleanup()

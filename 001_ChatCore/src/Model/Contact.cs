@@ -246,8 +246,7 @@ namespace Chat.Core.Model
                 if (string.IsNullOrWhiteSpace(AppName))
                     return null;
 
-                var result = AppName.ToLower() + "_contact_indicator";
-                return result;
+                return AppName.ToLower() + "_contact_indicator";
             }
         }
 

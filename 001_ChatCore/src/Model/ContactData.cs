@@ -94,9 +94,7 @@ namespace Chat.Core.Model
             // Duplicates are dropped and the rest sorted by the default string order, so {"b","a"}
             // and {"a"} give "a;b".
             var list = source.Concat(target).Distinct().OrderBy(i => i).ToList();
-            var result = string.Join(";", list);
-
-            return result;
+            return string.Join(";", list);
         }
 
         /// <summary>
@@ -111,9 +109,7 @@ namespace Chat.Core.Model
             if (string.IsNullOrWhiteSpace(source))
                 return target;
 
-            var result = forceOverride ? target : source;
-
-            return result;
+            return forceOverride ? target : source;
         }
     }
 }

@@ -247,8 +247,7 @@ namespace Chat.Core.Model
             // boolean.
             var organizations = source.Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
 
-            var result = organizations.Select(o => o.ToOrganization()).ToArray();
-            return result;
+            return organizations.Select(o => o.ToOrganization()).ToArray();
         }
 
         /// <summary>

@@ -166,8 +166,7 @@ namespace Chat.Core.Services
             if (Mvx.Resolve<ICallAgService>().CheckActiveCall(group.LastMessage))
                 return true;
 
-            var handled = await HandleIncomingCallRequest(group.LastMessage);
-			return handled;
+			return await HandleIncomingCallRequest(group.LastMessage);
 		}
 
 		private async System.Threading.Tasks.Task<bool> HandleIncomingCallRequest(Message message)

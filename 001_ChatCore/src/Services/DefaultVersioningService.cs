@@ -34,8 +34,7 @@ namespace Chat.Core.Services
 		
 		public virtual System.Version GetNewlyInstalledVersion ()
 		{
-			var version = _deviceService.GetAppVersion ();
-			return version;
+			return _deviceService.GetAppVersion ();
 		}
 
 		public virtual void OnApplicationUpdate (System.Version oldVersion, System.Version newVersion)

@@ -921,8 +921,7 @@ namespace Chat.Core.ViewModels
 
         public bool IsContactSelected(Contact contact)
         {
-            var result = SelectedUsers.Any(c => ContactsAreEqual(c, contact));
-            return result;
+            return SelectedUsers.Any(c => ContactsAreEqual(c, contact));
         }
 
         /// <summary>

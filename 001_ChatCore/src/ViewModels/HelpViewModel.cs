@@ -249,9 +249,7 @@ namespace Chat.Core.ViewModels
                     break;
             }
 
-            var returnValue = brandingString.Replace("$PLATFORM", platformString);
-
-            return returnValue;
+            return brandingString.Replace("$PLATFORM", platformString);
 
         }
     }

@@ -259,9 +259,7 @@ namespace Chat.Core.ViewModels
 
             var filled = _enteredPinCode.ToCharArray().Select(c => CharStar).ToArray();
             var combine = filled.Concat(emptyChars).ToArray();
-            var fin = string.Join(CharSpace, combine);
-
-            return fin;
+            return string.Join(CharSpace, combine);
         }
 
         /// <summary>
