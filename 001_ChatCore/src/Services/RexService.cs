@@ -504,18 +504,18 @@ namespace Chat.Core.Services
             var sw = new Stopwatch();
             if (task.IsUpload)
             {
-                var ok = await ExecuteUploadTask(task, threadId);
-                if (ok)
+                var uploaded = await ExecuteUploadTask(task, threadId);
+                if (uploaded)
                     RexServiceStatistics.TotalUploadTime = sw.ElapsedMilliseconds;
 
-                return ok;
+                return uploaded;
             }
 
-            var ok2 = await ExecuteDownloadTask(task, threadId);
-            if (ok2)
+            var downloaded = await ExecuteDownloadTask(task, threadId);
+            if (downloaded)
                 RexServiceStatistics.TotalDownloadTime = sw.ElapsedMilliseconds;
 
-            return ok2;
+            return downloaded;
         }
 
         private async Task<bool> ExecuteUploadTask(FetchTask task, int threadId)
