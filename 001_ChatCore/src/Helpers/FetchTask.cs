@@ -102,7 +102,7 @@ namespace Chat.Core.Helpers
             {
                 // One part per whole MiB plus one. For example, 2,621,440 bytes gives 2 + 1 = 3
                 // parts, and exactly 1,048,576 bytes gives 2.
-                return SupportsMultiPart ? (int)(MediaLength / (1024 * 1024)) + 1 : 1;
+                return SupportsMultiPart ? (int)(MediaLength / ChatConstants.PartSize) + 1 : 1;
             }
         }
 
@@ -242,7 +242,7 @@ namespace Chat.Core.Helpers
                         // NumberOfParts, or the parts field will not match the sizes actually
                         // used.
                         return JsonConvert.SerializeObject(new VideoMessageContent(FilePath,(double)Duration,
-                                                                                    NumberOfParts,1024 * 1024,MediaLength));
+                                                                                    NumberOfParts,ChatConstants.PartSize,MediaLength));
                     default:
                         return null;
                 }

@@ -580,8 +580,8 @@ namespace Chat.Core.Services
                         var clip = rootObjectUpload.video_clips[i - 1];
 
                         //read in chunks of 1MB,
-                        var buffer = new byte[1048576];
-                        int len = fileStream.ReadAtLeast(buffer, 1048576, false);
+                        var buffer = new byte[ChatConstants.PartSize];
+                        int len = fileStream.ReadAtLeast(buffer, ChatConstants.PartSize, false);
 
                         partList.Add(new PartData(clip.key, clip.uri));
 

@@ -93,7 +93,7 @@ namespace Chat.Core.ViewModels
                 // this setter. Names longer than 125 characters are cut to the first 125.
                 if (string.IsNullOrEmpty(value) || _groupName == value) return;
 
-                _groupName = value.Length > 125 ? value.Substring(0, 125) : value;
+                _groupName = value.Length > ChatConstants.MaxGroupNameSize ? value.Substring(0, ChatConstants.MaxGroupNameSize) : value;
                 RaisePropertyChanged(() => GroupNameIsSet);
                 RaisePropertyChanged(() => CanCreateGroup);
 
@@ -823,12 +823,12 @@ namespace Chat.Core.ViewModels
         {
             // Group images are cropped at 256 while message pictures use 800; both pass 95 as the
             // second value.
-            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), 256, 95, OnGroupPictureAvailable, null);
+            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnGroupPictureAvailable, null);
         }
 
         private void OnPickGroupImageFromCameraExecuted()
         {
-            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), 256, 95, OnGroupPictureAvailable, null);
+            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnGroupPictureAvailable, null);
         }
             
         private void OnGroupPictureAvailable(string id, int width, int height, byte[] thumbnail, long mediaSize)

@@ -397,7 +397,7 @@ namespace Chat.Core.ViewModels
 			{
                 // Names are capped at 125 characters. For example, a 200-character entry keeps its
                 // first 125. A null value throws here.
-                _groupName = value.Length > 125 ? value.Substring (0, 125) : value;
+                _groupName = value.Length > ChatConstants.MaxGroupNameSize ? value.Substring (0, ChatConstants.MaxGroupNameSize) : value;
                 
 				RaisePropertyChanged(() => GroupName);
 			}
@@ -620,13 +620,13 @@ namespace Chat.Core.ViewModels
 		{
 			// Both pickers crop to 256 with quality 95 and then hand the result to the same upload
 			// handler.
-			_pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), 256, 95, 
+			_pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, 
 				UploadGroupImageAsync, null);
 		}
 
 		private void OnPickGroupImageFromCameraExecuted()
 		{
-			_pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), 256, 95, 
+			_pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, 
 				UploadGroupImageAsync, null);
 		}
 

@@ -329,12 +329,12 @@ namespace Chat.Core.ViewModels
 		{
             // Both pickers crop with the same numeric arguments and send results to
             // OnPictureReceived.
-            _pictureChooserTask.ChoosePictureFromLibraryWithCrop (Settings.GetImageId(), 256, 95, OnPictureReceived, null);
+            _pictureChooserTask.ChoosePictureFromLibraryWithCrop (Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived, null);
 		}
 
 		private void DoChooseProfilePictureFromCameraCommand()
 		{
-            _pictureChooserTask.TakePictureWithCrop (Settings.GetImageId(), 256, 95, OnPictureReceived, null);
+            _pictureChooserTask.TakePictureWithCrop (Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived, null);
 		}
 
         private async void DoLogOutCommand()

@@ -294,12 +294,12 @@ namespace Chat.Core.ViewModels
         {
             // Requests a crop with 256 and 95 passed to the chooser. The picked image is sent with
             // the profile's shared key.
-            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), 256, 95, OnPictureReceived, null);
+            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived, null);
         }
 
         private void OnUploadProfilePictureFromCameraExecuted()
         {
-            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), 256, 95, OnPictureReceived, null);
+            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived, null);
         }
 
         private void OnPictureReceived(string imageId, int width, int height, Byte[] thumbnail, long mediaSize)

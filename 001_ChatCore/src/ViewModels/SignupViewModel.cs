@@ -232,12 +232,12 @@ namespace Chat.Core.ViewModels
         {
             // Both picker paths crop to 256 with quality 95 and share OnPictureReceived, so
             // library and camera images reach the server the same way.
-            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), 256, 95, OnPictureReceived);
+            _pictureChooserTask.ChoosePictureFromLibraryWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived);
         }
 
         private void OnUploadProfilePictureFromCameraExecuted()
         {
-            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), 256, 95, OnPictureReceived);
+            _pictureChooserTask.TakePictureWithCrop(Settings.GetImageId(), ChatConstants.AvatarImageSize, 95, OnPictureReceived);
         }
 
         private void OnPictureReceived(string imageId, int width, int height, byte[] thumbnail, long mediaSize)
