@@ -19,7 +19,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job1_ConnectsAndRaisesSessionEvents ()
+		public void Session_ConnectsAndRaisesSessionEvents ()
 		{
 			var builder = new Session.Builder (context, "key", "sid");
 			Called (Last ("<init>"), "com/sytalia/android/Session$Builder", "(Landroid/content/Context;Ljava/lang/String;Ljava/lang/String;)V", builder, context, "key", "sid");
@@ -39,7 +39,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job2_SendsAndReceivesSignals ()
+		public void Session_SendsAndReceivesSignals ()
 		{
 			var connection = New<Connection> ("com/sytalia/android/Connection");
 			session.SendSignal ("chat", "hi");
@@ -57,7 +57,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job3_PublishesCameraAndMicrophone ()
+		public void Publisher_PublishesCameraAndMicrophone ()
 		{
 			var kit = new PublisherKit (context);
 			Assert.Single (JniJournal.Entries, c => c.Member == "<init>" && c.Target == kit);
@@ -78,7 +78,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job4_SubscribesToAStream ()
+		public void Subscriber_SubscribesToAStream ()
 		{
 			var stream = New<Stream> ("com/sytalia/android/Stream");
 			var subscriber = new Subscriber (context, stream);
@@ -96,7 +96,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job5_ReadsStreamMetadataAndItsChanges ()
+		public void Stream_ReadsMetadataAndItsChanges ()
 		{
 			var stream = New<Stream> ("com/sytalia/android/Stream");
 			_ = stream.Name;
@@ -111,7 +111,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job6_ReportsErrors ()
+		public void Session_ReportsSytaliaErrors ()
 		{
 			var error = New<SytaliaError> ("com/sytalia/android/SytaliaError");
 			_ = error.Message;
@@ -125,7 +125,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job7_InstallsACustomAudioDevice ()
+		public void AudioDeviceManager_InstallsACustomAudioDevice ()
 		{
 			var device = new TestAudioDevice ();
 			Called (Last ("<init>"), "com/sytalia/android/BaseAudioDevice", "()V", device);
@@ -144,7 +144,7 @@ namespace Sytalia.Tests
 		}
 
 		[Fact]
-		public void Job8_Logs ()
+		public void OtLogToken_LogsAndTakesJavaCalls ()
 		{
 			var token = new OtLog.LogToken ();
 			Called (Last ("<init>"), "com/sytalia/android/OtLog$LogToken", "()V", token);
