@@ -211,8 +211,11 @@ namespace Chat.Host.Tests
                 Assert.Equal("Ward 3", directory.DirectoryEntries.OfType<DirectoryGroup>().Single().Name);
                 app.Type("run DirectoryVM.LoadMoreEntriesCommand");
                 app.Until(() => directory.DirectoryEntries.OfType<DirectoryContact>().Count() == 56 && directory.DirectoryEntries.Last() is DirectoryEndOfData, "second page");
+                var loadingShown = false;
+                directory.PropertyChanged += (s, e) => loadingShown |= e.PropertyName == "LoadingMore" && directory.LoadingMore;
                 app.Type("run DirectoryVM.NewSearchCommand 1 - zed");
                 app.Until(() => directory.DirectoryEntries.OfType<DirectoryContact>().Count() == 1, "search");
+                Assert.True(loadingShown, "a search after the second page shows the loading indicator");
                 Assert.Equal(bobId, directory.DirectoryEntries.OfType<DirectoryContact>().Single().SmId);
 
                 app.Type("run DirectoryVM.SelectionChangedCommand " + bobId, "run DirectoryVM.CreateGroupCommand");
