@@ -113,7 +113,7 @@ namespace Chat.Core
             }
             
             await db.SaveChangesAsync();
-            await hub.Clients.Group(group.Name).SendAsync("ReceiveGroupMessage", new MessageView(mess));
+            await hub.Clients.Group(group.Id.ToString()).SendAsync("ReceiveGroupMessage", new MessageView(mess));
             
             
         }
@@ -155,8 +155,8 @@ namespace Chat.Core
                         await db.IsReadMessages.AddAsync(isRead);
                     }
 
-                    if (addUser.ConnectionId != null) await hub.Groups.AddToGroupAsync(addUser.ConnectionId, group.Name);
-                    await hub.Clients.Group(group.Name).SendAsync("ReceiveGroupMessage", new MessageView($"Пользователь {addUser.DisplayUserName} добавлен в группу", DateTimeOffset.UtcNow));
+                    if (addUser.ConnectionId != null) await hub.Groups.AddToGroupAsync(addUser.ConnectionId, group.Id.ToString());
+                    await hub.Clients.Group(group.Id.ToString()).SendAsync("ReceiveGroupMessage", new MessageView($"Пользователь {addUser.DisplayUserName} добавлен в группу", DateTimeOffset.UtcNow));
                 }
             }
             await db.SaveChangesAsync();
@@ -196,8 +196,8 @@ namespace Chat.Core
                     }
 
                     db.UserGroupChats.Remove(userGroup);
-                    if (removeUser.ConnectionId != null) await hub.Groups.RemoveFromGroupAsync(removeUser.ConnectionId, group.Name);
-                    await hub.Clients.Group(group.Name).SendAsync("ReceiveGroupMessage", new MessageView($"Пользователь {removeUser.DisplayUserName} исключён из группы", DateTimeOffset.UtcNow));
+                    if (removeUser.ConnectionId != null) await hub.Groups.RemoveFromGroupAsync(removeUser.ConnectionId, group.Id.ToString());
+                    await hub.Clients.Group(group.Id.ToString()).SendAsync("ReceiveGroupMessage", new MessageView($"Пользователь {removeUser.DisplayUserName} исключён из группы", DateTimeOffset.UtcNow));
                 }
             }
             await db.SaveChangesAsync();
@@ -221,7 +221,7 @@ namespace Chat.Core
                 Group = group,
             };
             await db.UserGroupChats.AddAsync(userGroupChat);
-            if (owner.ConnectionId != null) await hub.Groups.AddToGroupAsync(owner.ConnectionId, group.Name);
+            if (owner.ConnectionId != null) await hub.Groups.AddToGroupAsync(owner.ConnectionId, group.Id.ToString());
             if (model.AddUserIds != null)
             {
                 foreach (var id in model.AddUserIds)
@@ -234,7 +234,7 @@ namespace Chat.Core
                         Group = group,
                     };
                     await db.UserGroupChats.AddAsync(userGroupChat2);
-                    if (addUser.ConnectionId != null) await hub.Groups.AddToGroupAsync(addUser.ConnectionId, group.Name);
+                    if (addUser.ConnectionId != null) await hub.Groups.AddToGroupAsync(addUser.ConnectionId, group.Id.ToString());
                 }
             }
             await db.SaveChangesAsync();
@@ -247,7 +247,7 @@ namespace Chat.Core
             CheckUserIsAdmin(group, ownerId, "Удаление группы", "попытался удалить группу");
             foreach (var user in group.Users)
             {
-                if (user.User.ConnectionId != null) await hub.Groups.RemoveFromGroupAsync(user.User.ConnectionId, group.Name);
+                if (user.User.ConnectionId != null) await hub.Groups.RemoveFromGroupAsync(user.User.ConnectionId, group.Id.ToString());
             }
             db.Groups.Remove(group);
             await db.SaveChangesAsync();

@@ -148,10 +148,17 @@ namespace Chat.Core
             if (isEmailConf) result = await userManager.ConfirmEmailAsync(user, model.Token);
             else
             {
-                var psw = (user.ConfirmationTokens.Where(x => x.Type == TokenType.PasswordReset).OrderByDescending(x => x.DateCreation).FirstOrDefault() ??
-                    throw new NotFoundException("Password token", "не найден")).Password;
-                var tmp = psw ?? throw new NotFoundException("Password", "не найден");
-                result = await userManager.ResetPasswordAsync(user, model.Token, tmp);
+                var resetToken = user.ConfirmationTokens.Where(x => x.Type == TokenType.PasswordReset).OrderByDescending(x => x.DateCreation).FirstOrDefault() ??
+                    throw new NotFoundException("Password token", "не найден");
+                var tmp = resetToken.Password ?? throw new NotFoundException("Password", "не найден");
+                result = await userManager.VerifyUserTokenAsync(user, userManager.Options.Tokens.PasswordResetTokenProvider, UserManager<User>.ResetPasswordTokenPurpose, model.Token)
+                    ? IdentityResult.Success : IdentityResult.Failed(userManager.ErrorDescriber.InvalidToken());
+                if (result.Succeeded)
+                {
+                    user.PasswordHash = tmp;
+                    db.ConfirmationTokens.Remove(resetToken);
+                    result = await userManager.UpdateSecurityStampAsync(user);
+                }
             }
 
             if (!result.Succeeded)
@@ -167,6 +174,15 @@ namespace Chat.Core
             var psw = model.NewPassword;
 
             var user = await GetUserByEmail(model.Email);
+            foreach (var validator in userManager.PasswordValidators)
+            {
+                var check = await validator.ValidateAsync(userManager, user, psw);
+                if (!check.Succeeded)
+                {
+                    logger.LogError(string.Join(";\n", check.Errors.Select(x => x.Description)));
+                    throw new Exception("Reset password is not success");
+                }
+            }
             var token = await userManager.GeneratePasswordResetTokenAsync(user);
 
             var tokenEntity = new ConfirmationToken
@@ -175,7 +191,7 @@ namespace Chat.Core
                 Token = token,
                 Type = TokenType.PasswordReset,
                 User = user,
-                Password = psw,
+                Password = userManager.PasswordHasher.HashPassword(user, psw),
             };
 
             await db.ConfirmationTokens.AddAsync(tokenEntity);
